@@ -1,0 +1,23 @@
+namespace Jaltanix.Core.Features.Common.Models
+{
+    /// <summary>
+    /// The glyph shown at the head of each summary line. Named so the core stays free of rendering.
+    /// </summary>
+    public enum SummaryIcon
+    {
+        /// <summary>A file was generated on disk (scripts, bootstrap, registry files).</summary>
+        WriteFile,
+
+        /// <summary>Bits are pulled from elsewhere (download phase).</summary>
+        Download,
+
+        /// <summary>Files are copied into the package (cache / reuse summaries).</summary>
+        CopyFiles,
+
+        /// <summary>A discrete assertion - trimmed, removed, framework kept.</summary>
+        Check,
+
+        /// <summary>Live status - parked, benign-if-absent, runtime-resolved.</summary>
+        Status
+    }
+}

@@ -24,7 +24,7 @@ public static class AutounattendInputService
         // with exactly one entry for it.
         return set with
         {
-            Settings = new(set.Settings.Where(c => SettingIdAliases.Normalize(c.SettingId) != SettingId).Append(required)),
+            Settings = [.. set.Settings.Where(c => SettingIdAliases.Normalize(c.SettingId) != SettingId).Append(required)],
         };
     }
 }

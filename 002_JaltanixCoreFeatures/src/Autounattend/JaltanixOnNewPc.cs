@@ -36,7 +36,7 @@ public static class JaltanixOnNewPc
         // Any existing choice under this id or an alias is replaced, not kept beside the new one.
         return set with
         {
-            Settings = new(set.Settings.Where(c => SettingIdAliases.Normalize(c.SettingId) != SettingId).Append(required)),
+            Settings = [.. set.Settings.Where(c => SettingIdAliases.Normalize(c.SettingId) != SettingId).Append(required)],
         };
     }
 }

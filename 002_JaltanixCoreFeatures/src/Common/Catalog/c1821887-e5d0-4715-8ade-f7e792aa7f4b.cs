@@ -316,7 +316,7 @@ namespace Jaltanix.Core.Features.Common.Catalog
                 // Nothing is queued when the setting has no Windows-default state for this build,
                 // or is already in it.
                 if (defaultState is not null && currentStateOf(other.Id) != defaultState)
-                    actions.Add(new ApplyAction(other.Id, defaultState.Value, Default: true));
+                    actions.Add(new ApplyAction(other.Id, defaultState.Value, IsReset: true));
             }
             return actions;
         }

@@ -180,7 +180,7 @@ public readonly partial struct LocKey : System.IEquatable<LocKey>
     /// TechnicalDetails.* keys for the per-setting technical details: the group, label and
     /// section headings, readings, notes, scripts and the registry editor handoff.
     /// </summary>
-    public static class TechnicalDetails
+    public static partial class TechnicalDetails
     {
         /// <summary>
         /// Most literals here insert an underscore between the prefix word and the rest, for
@@ -309,7 +309,7 @@ public readonly partial struct LocKey : System.IEquatable<LocKey>
     /// <summary>
     /// WIMUtil.* keys for the answer file and its validation rules.
     /// </summary>
-    public static class WIMUtil {
+    public static partial class WIMUtil {
         /// <summary>
         /// Every literal here starts with "WIMUtil_AnswerFile_". Rule keys go on to "_Rule_" and
         /// then the rule name, for example AnswerFileRuleOrderDuplicate maps to

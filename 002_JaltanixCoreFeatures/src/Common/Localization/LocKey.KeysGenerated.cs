@@ -8,7 +8,7 @@ public readonly partial struct LocKey : System.IEquatable<LocKey>
     /// <summary>
     /// <c>Review_Mode_*</c> keys.
     /// </summary>
-    public static class Review
+    public static partial class Review
     {
         /// <summary>
         /// Each access builds a fresh LocKey from the literal, so callers compare keys through
@@ -542,7 +542,7 @@ public readonly partial struct LocKey : System.IEquatable<LocKey>
     /// <summary>
     /// <c>TechnicalDetails_*</c> — technical details popups.
     /// </summary>
-    public static class TechnicalDetails
+    public static partial class TechnicalDetails
     {
         /// <summary>
         /// ApplyConfirmation and ApplyReboot each have a Detail twin key. The short and long texts

@@ -18,6 +18,21 @@ namespace Jaltanix.Core.Features.Common.Models
         Check,
 
         /// <summary>Live status - parked, benign-if-absent, runtime-resolved.</summary>
-        Status
+        Status,
+
+        /// <summary>Something that was not run or applied.</summary>
+        DidNotRun,
+
+        /// <summary>An app or item that was removed.</summary>
+        Removed,
+
+        /// <summary>An app or item that was installed.</summary>
+        Installed,
+
+        /// <summary>A note that concerns one app only.</summary>
+        AppSpecific,
+
+        /// <summary>Something that takes more space or time than usual.</summary>
+        TakingMore
     }
 }

@@ -12,9 +12,15 @@ namespace Jaltanix.Core.Features.Common.Models
         Success,
 
         /// <summary>Caveats (fallbacks, not replaceable).</summary>
-        Warning,
+        Caution,
 
         /// <summary>Faults (an install, download, or removal that failed).</summary>
-        Error
+        Critical,
+
+        /// <summary>Things left aside that need no action (shown quietly).</summary>
+        Muted,
+
+        /// <summary>Things the user should look at before going on.</summary>
+        Attention
     }
 }

@@ -6,12 +6,12 @@ namespace Jaltanix.Core.Features.Common.Selections
     public enum SettingMatch
     {
         /// <summary>The setting is in its desired state.</summary>
-        Matches,
+        SameValue,
 
         /// <summary>The setting differs from its desired state.</summary>
-        Differs,
+        DifferentValue,
 
         /// <summary>The setting cannot be evaluated on this machine.</summary>
-        Unknown
+        UnknownState
     }
 }

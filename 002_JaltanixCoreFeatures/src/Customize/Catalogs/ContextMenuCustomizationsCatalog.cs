@@ -692,7 +692,7 @@ Windows Registry Editor Version 5.00
                 {
                     Label = LocKey.Common.Enabled,
                     Links = [new Link("context-menu-classic", LinkKind.Requires, LocKey.Common.Enabled), new Link("context-menu-repair-menu", LinkKind.Requires, LocKey.Common.Enabled)],
-                    Set = new() { ["MUIVerb"] = StateValue.Of("") },
+                    Set = new() { ["MUIVerb"] = StateValue.Of("CHKDSK") },
                     Effects = [new RegContentEffect("""
 Windows Registry Editor Version 5.00
 

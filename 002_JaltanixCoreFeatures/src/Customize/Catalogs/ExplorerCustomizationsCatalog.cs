@@ -12,5 +12,5 @@ public static partial class ExplorerCustomizationsCatalog
     /// <summary>
     /// Get-only, so assigned only inside this partial class.
     /// </summary>
-    public static IReadOnlyList<Setting> All { get; }
+    public static IReadOnlyList<Setting> All { get; } = [];
 }

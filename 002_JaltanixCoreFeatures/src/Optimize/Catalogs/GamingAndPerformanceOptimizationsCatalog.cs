@@ -12,5 +12,5 @@ public static class GamingAndPerformanceOptimizationsCatalog
     /// Constant, so its value is compiled into any assembly that references it.
     /// </summary>
     public const string FeatureId = "GamingPerformance";
-    public static IReadOnlyList<Setting> All { get; }
+    public static IReadOnlyList<Setting> All { get; } = [];
 }

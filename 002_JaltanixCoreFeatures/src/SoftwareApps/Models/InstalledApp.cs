@@ -59,5 +59,8 @@ public enum InstalledAppKind
 
     PreinstalledApp,
 
-    OptionalFeature
+    OptionalFeature,
+
+    /// <summary>A program from the registry's Uninstall list.</summary>
+    Program
 }

@@ -6,7 +6,7 @@ namespace Windows.Win32 {
 	/// both would bind, so callers get the SafeHandle, string and Span versions by default.
 	/// </summary>
 	[global::System.CodeDom.Compiler.GeneratedCode("Microsoft.Windows.CsWin32", "0.3.183+73e6125f79.RR")]
-	internal static class PInvoke {
+	internal static partial class PInvoke {
 		/// <summary>
 		/// Returns the error code itself rather than setting last-error. A nonzero result is the
 		/// failure reason. Marshal.GetLastWin32Error is not meaningful after this call.

@@ -1,0 +1,50 @@
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Markup;
+using Microsoft.UI.Xaml.XamlTypeInfo;
+using Jaltanix.UI.Features.Common.Windows;
+using Jaltanix.UI.Helpers;
+
+namespace Jaltanix.UI;
+
+/// <summary>
+/// The WinUI application. There is no App.xaml (the XAML compiler does not run where this builds),
+/// so the control resources and the type metadata it would generate are supplied here.
+/// </summary>
+public partial class App : Application, IXamlMetadataProvider
+{
+    private readonly XamlControlsXamlMetaDataProvider _controlsMetadata = new();
+    private readonly LaunchOptions _options;
+    private MainWindow? _window;
+
+    /// <summary>The DI container; built before any page or control that resolves from it.</summary>
+    public static IServiceProvider Services { get; private set; } = null!;
+
+    public App(LaunchOptions options)
+    {
+        _options = options;
+        Services = ConfigureServices().BuildServiceProvider();
+    }
+
+    /// <summary>The infrastructure services, then the UI's own on top.</summary>
+    internal static IServiceCollection ConfigureServices()
+    {
+        var services = new ServiceCollection();
+        services.AddSingleton<MainWindow>();
+        return services;
+    }
+
+    protected override void OnLaunched(LaunchActivatedEventArgs args)
+    {
+        Resources.MergedDictionaries.Add(new XamlControlsResources());
+        _window = Services.GetRequiredService<MainWindow>();
+        _window.Activate();
+    }
+
+    public IXamlType GetXamlType(Type type) => _controlsMetadata.GetXamlType(type);
+
+    public IXamlType GetXamlType(string fullName) => _controlsMetadata.GetXamlType(fullName);
+
+    public XmlnsDefinition[] GetXmlnsDefinitions() => _controlsMetadata.GetXmlnsDefinitions();
+}

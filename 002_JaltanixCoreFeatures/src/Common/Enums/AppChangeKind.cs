@@ -1,0 +1,7 @@
+namespace Jaltanix.Core.Features.Common.Enums;
+
+public enum AppChangeKind
+{
+    Installed,
+    Removed,
+}

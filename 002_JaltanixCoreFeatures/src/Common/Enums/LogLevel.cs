@@ -1,0 +1,10 @@
+namespace Jaltanix.Core.Features.Common.Enums;
+
+public enum LogLevel
+{
+    Debug,
+    Information,
+    Info = Information,
+    Warning,
+    Error
+}

@@ -1,0 +1,51 @@
+using Jaltanix.Core.Features.Common.Enums;
+using Jaltanix.Core.Features.Common.Models;
+
+namespace Jaltanix.Core.Features.Common.Interfaces;
+
+/// <summary>Keep removed apps, the removal tasks and the sign-in task.</summary>
+public interface IBackgroundTaskService
+{
+    /// <summary>Raised after a maintenance run wrote its status.</summary>
+    event EventHandler? Maintained;
+
+    KeepRemovedMode GetMode();
+
+    Task<OperationResult> SetModeAsync(KeepRemovedMode mode);
+
+    IReadOnlyList<KeptApp> GetKeptApps();
+
+    KeepRemovedStatus GetStatus();
+
+    Task<OperationResult> AddKeptAppsAsync(IEnumerable<string> appIds);
+
+    void RemoveKeptApp(string appId);
+
+    Task<bool> IsKeepRemovedOnAsync();
+
+    Task<OperationResult> SetKeepRemovedOnAsync(bool on);
+
+    Task<IReadOnlyList<RemovalTaskState>> GetRemovalTasksAsync();
+
+    Task<OperationResult> RepairRemovalTaskAsync(string name);
+
+    Task<OperationResult> RemoveRemovalTaskAsync(string name);
+
+    Task<bool> IsTaskSafetyOkAsync();
+
+    Task<OperationResult> RepairTaskSafetyAsync();
+
+    Task<KeepRemovedStatus> MaintainAsync(CancellationToken ct = default);
+
+    Task<SignInOptions> GetSignInOptionsAsync();
+
+    Task<OperationResult> SetSignInOptionAsync(string flag, bool on);
+
+    Task InitializeAsync();
+
+    Task<RemovalTaskState?> GetEdgeRedirectAsync();
+
+    Task<OperationResult> SetBackgroundTaskEnabledAsync(string name, bool enabled);
+
+    Task<IReadOnlyList<JaltanixTaskInfo>> GetOtherTasksAsync();
+}

@@ -1,0 +1,17 @@
+using Jaltanix.Core.Features.Common.Models;
+
+namespace Jaltanix.Core.Features.Common.Interfaces;
+
+/// <summary>Jaltanix's own version and its updates. The implementation comes with the update job.</summary>
+public interface IVersionService
+{
+    VersionInfo GetCurrentVersion();
+
+    /// <summary>The latest release; an empty Version when it could not be checked.</summary>
+    Task<VersionInfo> CheckForUpdateAsync();
+
+    Task DownloadAndInstallUpdateAsync(CancellationToken cancellationToken);
+
+    /// <summary>Starts the downloaded installer and ends this process; relaunch starts Jaltanix again after it.</summary>
+    void LaunchInstallerAndRestart(bool relaunch);
+}

@@ -1,0 +1,12 @@
+namespace Jaltanix.Core.Features.Common.Models;
+
+/// <summary>One progress report of a running task.</summary>
+public sealed class TaskProgressDetail
+{
+    /// <summary>Percent done; null when unknown.</summary>
+    public double? Progress { get; init; }
+    public string? StatusText { get; init; }
+    public bool IsActive { get; init; }
+    public bool IsIndeterminate { get; init; }
+    public string? TerminalOutput { get; init; }
+}

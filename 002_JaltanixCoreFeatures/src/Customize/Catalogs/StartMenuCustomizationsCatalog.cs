@@ -1,0 +1,8 @@
+using Jaltanix.Core.Features.Common.Catalog;
+
+namespace Jaltanix.Core.Features.Customize.Catalogs;
+
+public static class StartMenuCustomizationsCatalog
+{
+    public static IReadOnlyList<Setting> All { get; } = [];
+}

@@ -1,0 +1,6 @@
+namespace Jaltanix.Core.Features.SoftwareApps.Enums;
+
+public enum InstallFailureReason
+{
+    None,
+}

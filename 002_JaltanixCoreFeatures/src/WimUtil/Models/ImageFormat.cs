@@ -1,0 +1,7 @@
+namespace Jaltanix.Core.Features.WimUtil.Models;
+
+public enum ImageFormat
+{
+    Wim,
+    Esd,
+}

@@ -1,0 +1,9 @@
+namespace Jaltanix.Core.Features.WimUtil.Models;
+
+public enum UpdateStageResult
+{
+    Staged,
+    DownloadFailed,
+    HashMismatch,
+    SignatureFailed
+}

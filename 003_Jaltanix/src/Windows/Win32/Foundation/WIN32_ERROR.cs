@@ -1,0 +1,33 @@
+namespace Windows.Win32.Foundation;
+
+/// <summary>The system error codes that PInvoke's callers and notes name.</summary>
+internal enum WIN32_ERROR : uint
+{
+    ERROR_SUCCESS = 0,
+    ERROR_INVALID_FUNCTION = 1,
+    ERROR_FILE_NOT_FOUND = 2,
+    ERROR_ACCESS_DENIED = 5,
+    ERROR_NO_MORE_FILES = 18,
+    ERROR_INVALID_PARAMETER = 87,
+    ERROR_INSUFFICIENT_BUFFER = 122,
+    ERROR_MORE_DATA = 234,
+    ERROR_NO_MORE_ITEMS = 259,
+    ERROR_REQUEST_ABORTED = 1235,
+    ERROR_NOT_ALL_ASSIGNED = 1300,
+}
+
+internal enum WAIT_EVENT : uint
+{
+    WAIT_OBJECT_0 = 0x00000000,
+    WAIT_ABANDONED = 0x00000080,
+    WAIT_IO_COMPLETION = 0x000000C0,
+    WAIT_TIMEOUT = 0x00000102,
+    WAIT_FAILED = 0xFFFFFFFF,
+}
+
+[Flags]
+internal enum HANDLE_FLAGS : uint
+{
+    HANDLE_FLAG_INHERIT = 0x00000001,
+    HANDLE_FLAG_PROTECT_FROM_CLOSE = 0x00000002,
+}

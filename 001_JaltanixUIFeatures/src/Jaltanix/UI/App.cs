@@ -3,6 +3,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.XamlTypeInfo;
+using Jaltanix.Infrastructure.Extensions.DI;
 using Jaltanix.UI.Features.Common.Windows;
 using Jaltanix.UI.Helpers;
 
@@ -30,7 +31,7 @@ public partial class App : Application, IXamlMetadataProvider
     /// <summary>The infrastructure services, then the UI's own on top.</summary>
     internal static IServiceCollection ConfigureServices()
     {
-        var services = new ServiceCollection();
+        var services = new ServiceCollection().AddInfrastructureServices();
         services.AddSingleton<MainWindow>();
         return services;
     }

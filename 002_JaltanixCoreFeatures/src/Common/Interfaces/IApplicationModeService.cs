@@ -3,8 +3,8 @@ using Jaltanix.Core.Features.Common.Enums;
 namespace Jaltanix.Core.Features.Common.Interfaces;
 
 /// <summary>
-/// The window's mode: Profile (changes apply to this PC), Builder (changes collect into a config or
-/// an answer file) or Install. Builder mode also carries what it builds.
+/// The window's mode: Install (changes go to this PC), Builder (changes collect into a config or an
+/// answer file) or Profile (a saved profile is switched to). Builder mode also carries what it builds.
 /// </summary>
 public interface IApplicationModeService
 {

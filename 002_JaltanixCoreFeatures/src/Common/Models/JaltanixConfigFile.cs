@@ -1,3 +1,6 @@
+using System.Text.Json.Serialization;
+using Jaltanix.Core.Features.Common.Selections;
+
 namespace Jaltanix.Core.Features.Common.Models;
 
 /// <summary>
@@ -6,6 +9,11 @@ namespace Jaltanix.Core.Features.Common.Models;
 /// </summary>
 public sealed class JaltanixConfigFile
 {
+    /// <summary>The Jaltanix version that wrote the file.</summary>
+    public string? Version { get; set; }
+
+    public DateTime? CreatedAt { get; set; }
+
     public string? ComputerName { get; set; }
 
     /// <summary>The Windows build the file was made for; null for the running one.</summary>
@@ -17,6 +25,10 @@ public sealed class JaltanixConfigFile
 
     public ConfigSection WindowsApps { get; set; } = new();
     public ConfigSection ExternalApps { get; set; } = new();
+
+    /// <summary>The pictures of the desktop slideshow's album, carried in an answer file read back.</summary>
+    [JsonIgnore]
+    public IReadOnlyList<CarriedFile> CarriedAlbumFiles { get; set; } = [];
 
     /// <summary>Every feature section that holds settings, in file order, with its side and feature key.</summary>
     public IEnumerable<(string Group, string Feature, ConfigSection Section, IReadOnlyList<ConfigurationItem> Items)> SettingSections() =>

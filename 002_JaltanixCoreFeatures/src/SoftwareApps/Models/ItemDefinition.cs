@@ -1,3 +1,4 @@
+using System.Text.Json.Serialization;
 using Jaltanix.Core.Features.SoftwareApps.Enums;
 
 namespace Jaltanix.Core.Features.SoftwareApps.Models;
@@ -18,4 +19,11 @@ public sealed class ItemDefinition
     public string? RegistrySubKeyName { get; init; }
     public DetectionSource? DetectedVia { get; init; }
     public bool IsInstalled { get; init; }
+
+    /// <summary>The removal script of its own, for apps the bloat removal cannot remove; null for the rest.</summary>
+    [JsonIgnore]
+    public Func<string>? RemovalScript { get; init; }
+
+    /// <summary>The name of that script and of the task that runs it.</summary>
+    public string? RemovalScriptName { get; init; }
 }

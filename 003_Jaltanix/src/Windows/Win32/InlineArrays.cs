@@ -36,3 +36,10 @@ internal struct __char_256
         return (end < 0 ? text : text[..end]).ToString();
     }
 }
+
+[InlineArray(64)]
+[StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
+internal struct __char_64
+{
+    private char _0;
+}

@@ -86,9 +86,9 @@ internal partial class BackgroundTaskService : IBackgroundTaskService
 
     private bool IsFolderSecure()
     {
-        // Run with run: false only reads the permissions. A result of 0 is taken as already
+        // Run with apply: false only reads the permissions. A result of 0 is taken as already
         // locked, and any exception counts as not locked.
-        try { return FolderLock.Run(_lockRoot, run: false, _logService) == 0; }
+        try { return FolderLock.Run(_lockRoot, apply: false, _logService) == 0; }
         catch (Exception ex)
         {
             _logService.LogDebug("Could not read the Jaltanix folder permissions: " + ex.Message);
@@ -104,7 +104,7 @@ internal partial class BackgroundTaskService : IBackgroundTaskService
         try
         {
             Directory.CreateDirectory(_lockRoot);
-            FolderLock.Run(_lockRoot, run: true, _logService);
+            FolderLock.Run(_lockRoot, apply: true, _logService);
         }
         catch (Exception ex) { _logService.LogWarning("Could not lock the Jaltanix folder: " + ex.Message); }
     }

@@ -2,6 +2,7 @@ namespace Jaltanix.Infrastructure.Features.Optimize.Services;
 
 using Microsoft.Win32;
 using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 

@@ -1,0 +1,28 @@
+using Jaltanix.Core.Features.SoftwareApps.Models;
+
+namespace Jaltanix.Core.Features.SoftwareApps.Catalogs;
+
+/// <summary>The Windows apps (AppX packages) Jaltanix can remove.</summary>
+public static class WindowsAppDefinitions
+{
+    private static readonly ItemGroup Apps = new("Windows apps",
+    [
+        new ItemDefinition
+        {
+            Id = "windows-app-edge",
+            Name = "Microsoft Edge",
+            AppxPackageName = ["Microsoft.MicrosoftEdge.Stable"],
+            // Edge does not come off with the AppX removal; it has a script of its own.
+            RemovalScript = () => EdgeRemovalScript.GetScript(),
+            RemovalScriptName = EdgeRemovalScript.ScriptName,
+        },
+        new ItemDefinition
+        {
+            Id = "windows-app-onenote",
+            Name = "OneNote",
+            AppxPackageName = ["Microsoft.Office.OneNote"],
+        },
+    ]);
+
+    public static ItemGroup GetWindowsApps() => Apps;
+}

@@ -1,0 +1,83 @@
+using Microsoft.Extensions.DependencyInjection;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Customize.Interfaces;
+using Jaltanix.Core.Features.Optimize.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.WimUtil.Interfaces;
+using Jaltanix.Infrastructure.Features.Autounattend.Services;
+using Jaltanix.Infrastructure.Features.Common.Catalog;
+using Jaltanix.Infrastructure.Features.Common.Services;
+using Jaltanix.Infrastructure.Features.Customize.Services;
+using Jaltanix.Infrastructure.Features.Optimize.Services;
+using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
+using Jaltanix.Infrastructure.Features.WimUtil.Services;
+
+namespace Jaltanix.Infrastructure.Extensions.DI;
+
+public static class ServiceCollectionExtensions
+{
+    /// <summary>The infrastructure services, each one instance for the life of the process.</summary>
+    public static IServiceCollection AddInfrastructureServices(this IServiceCollection services)
+    {
+        // Common
+        services.AddSingleton<ILogService, LogService>();
+        services.AddSingleton<IFileSystemService, FileSystemService>();
+        services.AddSingleton<IWindowsRegistryService, WindowsRegistryService>();
+        services.AddSingleton<IInteractiveUserService, InteractiveUserService>();
+        services.AddSingleton<IUserPreferencesService, UserPreferencesService>();
+        services.AddSingleton<ILocalizationService, LocalizationService>();
+        services.AddSingleton<IProcessExecutor, ProcessExecutor>();
+        services.AddSingleton<IBackgroundTaskService, BackgroundTaskService>();
+        services.AddSingleton<ISupportAskSchedule, SupportAskSchedule>();
+        services.AddSingleton<IServiceStartControl, ServiceStartControl>();
+        services.AddSingleton<ISystemParametersService, SystemParametersService>();
+        services.AddSingleton<IStateWriter, WindowsStateWriter>();
+        services.AddSingleton<IDetectionContext, RegistryDetectionContext>();
+        services.AddSingleton<IStateDetector, StateDetector>();
+        services.AddSingleton<ICatalogDetectionService, CatalogDetectionService>();
+        services.AddSingleton<IRegImportService, RegImportService>();
+        services.AddSingleton<IExplorerRestartService, ExplorerRestartService>();
+        services.AddSingleton<ISettingApplicationService, SettingApplicationService>();
+        services.AddSingleton<IConfigMigrationService, ConfigMigrationService>();
+        services.AddSingleton<IConfigLoadService, ConfigLoadService>();
+        services.AddSingleton<IConfigApplicationExecutionService, ConfigApplicationExecutionService>();
+        services.AddSingleton<ISettingSnapshotSource, SettingSnapshotSource>();
+        services.AddSingleton<IFileStore, FileStore>();
+        services.AddSingleton<IConfigFileWriter, ConfigFileWriter>();
+        services.AddSingleton<IScheduledTaskService, ScheduledTaskService>();
+        services.AddSingleton<IScheduledTaskStateService, ScheduledTaskStateService>();
+
+        // Optimize
+        services.AddSingleton<INetworkAdapters, NetworkAdapters>();
+        services.AddSingleton<IDnsSettingsService, DnsSettingsService>();
+        services.AddSingleton<IPowerCfgApplier, PowerCfgApplier>();
+        services.AddSingleton<PowerPlanService>();
+        services.AddSingleton<IPowerService>(sp => sp.GetRequiredService<PowerPlanService>());
+        services.AddSingleton<IPowerPlanActivationService>(sp => sp.GetRequiredService<PowerPlanService>());
+
+        // Customize
+        services.AddSingleton<IWindowsThemeService, WindowsThemeService>();
+
+        // Software and apps
+        services.AddSingleton<IDismComponentReader, DismComponentReader>();
+        services.AddSingleton<IInstalledAppsService, InstalledAppsService>();
+        services.AddSingleton<IBloatRemovalService, BloatRemovalService>();
+        services.AddSingleton<IStagedAppInstaller, StagedAppInstaller>();
+
+        // Answer file
+        services.AddSingleton<IAutounattendReader, AutounattendReader>();
+
+        // Windows image
+        services.AddSingleton(_ => new HttpClient());
+        services.AddSingleton(TimeProvider.System);
+        services.AddSingleton<IWindowsUpdateListService, WindowsUpdateListService>();
+        services.AddSingleton<IWindowsUpdateStager, WindowsUpdateStager>();
+        services.AddSingleton<IUpdateInstallStepWriter, UpdateInstallStepWriter>();
+        services.AddSingleton<IRegistryHiveNative, RegistryHiveNative>();
+        services.AddSingleton<IOfflineSettingsApplier, OfflineSettingsApplier>();
+        services.AddSingleton<IOfflineServicingService, OfflineServicingService>();
+        services.AddSingleton<IUsbMediaWriter, StorageApiUsbMediaWriter>();
+        services.AddSingleton<ISecureBootDatabase, FirmwareSecureBootDatabase>();
+        return services;
+    }
+}

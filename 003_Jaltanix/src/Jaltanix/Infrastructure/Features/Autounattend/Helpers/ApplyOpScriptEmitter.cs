@@ -1,0 +1,119 @@
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Infrastructure.Features.Common.Catalog;
+
+namespace Jaltanix.Infrastructure.Features.Autounattend.Helpers;
+
+/// <summary>
+/// Turns one setting choice into the ops that put the machine in the chosen state. Registry
+/// targets are written in the shape RegTargetReader reads back.
+/// </summary>
+internal static class ApplyOpScriptEmitter
+{
+    public static string MissingSettingMessage(string settingId) =>
+        $"'{settingId}' is not in the catalog, so its choice is skipped";
+
+    public static string UnresolvedMessage(Setting setting, ChoiceValue value) =>
+        $"'{setting.Id}' has no state for the choice {value}";
+
+    /// <summary>An action runs only when ticked; an unticked one has nothing to apply.</summary>
+    public static bool IsUnselectedAction(Setting setting, ChoiceValue value) =>
+        setting.Control == ControlKind.Action && value is ChoiceValue.Toggle { On: false } or ChoiceValue.CheckBox { Checked: false };
+
+    /// <summary>
+    /// Null when the choice names no state of the setting. A setting not offered on this build
+    /// gets no ops, and a state's effects for other builds are left out.
+    /// </summary>
+    public static IReadOnlyList<ApplyOp>? OpsFor(Setting setting, ChoiceValue value,
+        IReadOnlyList<Setting> catalog, WinBuild build, IOptionProviderRegistry optionProviders)
+    {
+        if (value is ChoiceValue.Keyed keyed) return KeyedOps(setting, keyed);
+        if (StateFor(setting, value) is not { } state) return null;
+        if (!Offered(setting.Availability.Builds, build)) return [];
+        var ops = new List<ApplyOp>();
+        AddStateOps(ops, setting, state, catalog, build);
+        return ops;
+    }
+
+    /// <summary>
+    /// Like SelectionSet.ChosenState, but a choice that matches no state stays unresolved instead
+    /// of taking the seed state. A ticked action runs its one state.
+    /// </summary>
+    private static SettingState? StateFor(Setting setting, ChoiceValue value) => value switch
+    {
+        _ when setting.Control == ControlKind.Action => setting.States.FirstOrDefault(),
+        ChoiceValue.Toggle toggle => setting.States.FirstOrDefault(s => s.Label == TwoState.Label(ControlKind.Toggle, toggle.On)),
+        ChoiceValue.CheckBox box => setting.States.FirstOrDefault(s => s.Label == TwoState.Label(ControlKind.CheckBox, box.Checked)),
+        ChoiceValue.Option option when option.Index >= 0 && option.Index < setting.States.Count => setting.States[option.Index],
+        _ => null,
+    };
+
+    /// <summary>
+    /// A keyed choice carries the value itself: a power plan is made active, a slideshow gets its
+    /// folder and registry targets get the key written.
+    /// </summary>
+    private static IReadOnlyList<ApplyOp>? KeyedOps(Setting setting, ChoiceValue.Keyed keyed)
+    {
+        if (setting.Options?.Source == OptionSource.PowerPlan) return [new EffectOp(new PowerPlanEffect(keyed.Key))];
+        var ops = setting.Targets.SelectMany<SettingTarget, ApplyOp>(target => target switch
+        {
+            DesktopSlideshowTarget slideshow => [new SlideshowSetOp(slideshow, keyed.Key)],
+            RegTarget reg => reg.Paths.Select(path => RegistryOp(reg, path, keyed.Key)),
+            _ => [],
+        }).ToList();
+        return ops.Count > 0 ? ops : null;
+    }
+
+    /// <summary>
+    /// The state's registry values, then its effects, then the states it gives the settings it
+    /// controls.
+    /// </summary>
+    private static void AddStateOps(List<ApplyOp> ops, Setting setting, SettingState state,
+        IReadOnlyList<Setting> catalog, WinBuild build)
+    {
+        foreach (var (key, value) in state.Set)
+            foreach (var target in setting.Targets.OfType<RegTarget>().Where(t => t.Key == key))
+                ops.AddRange(target.Paths.Select(path => RegistryOp(target, path, value.WritePayload)));
+
+        // Answer-file commands belong to the answer file, not to a running system.
+        ops.AddRange(state.Effects
+            .Where(e => e is not (AutounattendCommand or AutounattendFirstLogonCommand) && Offered(e.AppliesTo, build))
+            .Select(e => new EffectOp(e)));
+
+        foreach (var (childId, label) in state.Controls ?? [])
+            if (catalog.FirstOrDefault(s => s.Id == childId) is { } child
+                && child.States.FirstOrDefault(s => s.Label == label) is { } childState
+                && Offered(child.Availability.Builds, build))
+                AddStateOps(ops, child, childState, catalog, build);
+    }
+
+    private static bool Offered(IReadOnlyList<BuildRange> builds, WinBuild build) =>
+        builds.Count == 0 || builds.Any(range => range.Contains(build));
+
+    /// <summary>
+    /// One op for one path, by the target's shape. A null payload deletes the value, except for a
+    /// composite entry, which is dropped from its list. A path ending in \* stands for every direct
+    /// subkey of its parent.
+    /// </summary>
+    private static ApplyOp RegistryOp(RegTarget target, string path, object? payload)
+    {
+        if (path.EndsWith(@"\*", StringComparison.Ordinal))
+            return payload is null
+                ? new RegistryPerSubkeyDeleteOp(target, path[..^2])
+                : new RegistryPerSubkeyWriteOp(target, path[..^2], payload);
+        if (target.CompositeStringKey is { } compositeKey)
+            return new RegistryCompositeSetOp(target, path, compositeKey, payload?.ToString() ?? "");
+        if (payload is null) return new RegistryDeleteOp(target, path);
+        if (target.ValueName is null) return new RegistryEnsureKeyOp(target, path);
+        if (target.ListItem is { } item)
+            return new RegistryListItemSetOp(target, path, target.ListPrefix!, item, payload is true);
+        if (target.StringFlagMask is { } flagMask)
+            return new RegistryStringFlagSetOp(target, path, flagMask, 0, payload is true);
+        if (target.BitMask is { } bitMask && target.ByteIndex is { } bitIndex)
+            return new RegistryBitSetOp(target, path, bitIndex, bitMask, payload is true);
+        if (target.ByteOnly && target.ByteIndex is { } byteIndex)
+            return new RegistryByteSetOp(target, path, byteIndex, Convert.ToByte(payload));
+        return new RegistryWriteOp(target, path, payload);
+    }
+}

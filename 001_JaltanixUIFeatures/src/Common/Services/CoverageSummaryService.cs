@@ -285,7 +285,7 @@ public sealed class CoverageSummaryService : ICoverageSummaryService
                 target,
                 System.Text.Json.JsonSerializer.Serialize(folded, ConfigFileConstants.JsonOptions));
 
-            _log.Log(LogLevel.Info, $"Updated copy of {path} saved to {target}");
+            _log.Log(LogLevel.Information, $"Updated copy of {path} saved to {target}");
             await _dialogs.ShowInformationAsync(
                 _loc.GetString("Config_Import_UpdatedCopySaved", target),
                 _loc.GetString("Config_Import_SaveUpdatedCopy"));

@@ -237,7 +237,7 @@ public sealed class TrayController : IDisposable
         // The check is awaited before the profile switch, and both before LeaveWhenIdle, so the
         // leave wait counts from the notices they raised.
         if (launch.CheckAppUpdates is { } update)
-            await _updateMonitor.CheckAsync(update != AppUpdateCheckLaunch.None, update == AppUpdateCheckLaunch.Install);
+            await _updateMonitor.CheckAsync(update != AppUpdateCheckLaunch.Scheduled, update == AppUpdateCheckLaunch.Install);
 
         if (launch.SwitchesProfile)
             await RunCommandLineProfileAsync(launch);

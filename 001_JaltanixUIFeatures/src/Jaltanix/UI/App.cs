@@ -4,7 +4,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Markup;
 using Microsoft.UI.Xaml.XamlTypeInfo;
 using Jaltanix.Infrastructure.Extensions.DI;
-using Jaltanix.UI.Features.Common.Windows;
 using Jaltanix.UI.Helpers;
 
 namespace Jaltanix.UI;
@@ -33,6 +32,23 @@ public partial class App : Application, IXamlMetadataProvider
     {
         var services = new ServiceCollection().AddInfrastructureServices();
         services.AddSingleton<MainWindow>();
+        services.AddSingleton<Window>(sp => sp.GetRequiredService<MainWindow>());
+        services.AddSingleton<Features.Common.Interfaces.IDispatcherService, Features.Common.Services.DispatcherService>();
+        services.AddSingleton<Jaltanix.Core.Features.Common.Interfaces.IDialogService, Features.Common.Services.DialogService>();
+        services.AddSingleton<Jaltanix.Core.Features.Common.Interfaces.IApplicationModeService, Features.Common.Services.ApplicationModeService>();
+        services.AddSingleton<Features.Common.Services.PendingRestartService>();
+        services.AddSingleton<Jaltanix.Core.Features.Common.Interfaces.IPendingRestartService>(sp => sp.GetRequiredService<Features.Common.Services.PendingRestartService>());
+        services.AddSingleton<Features.Common.ViewModels.PendingRestartViewModel>();
+        services.AddSingleton<ViewModels.BuilderModeBarViewModel>();
+        services.AddSingleton<ViewModels.ReviewModeBarViewModel>();
+        services.AddSingleton<ViewModels.UpdateCheckViewModel>();
+        services.AddSingleton<ViewModels.MainWindowViewModel>();
+        services.AddSingleton<Jaltanix.Core.Features.Common.Interfaces.IConfigurationService, Features.Common.Services.ConfigurationService>();
+        services.AddSingleton<Features.Common.Interfaces.IProfileService, Features.Common.Services.ProfileService>();
+        services.AddSingleton<Features.Common.Interfaces.ICoverageSummaryService, Features.Common.Services.CoverageSummaryService>();
+        services.AddSingleton<Features.Common.Interfaces.ISystemTrayIcon, Features.Common.Services.SystemTrayIcon>();
+        services.AddSingleton<Features.Common.Interfaces.IApplicationCloseService, Features.Common.Services.ApplicationCloseService>();
+        services.AddSingleton<Features.Common.Services.MemoryDiagnostics>();
         return services;
     }
 
@@ -43,9 +59,9 @@ public partial class App : Application, IXamlMetadataProvider
         _window.Activate();
     }
 
-    public IXamlType GetXamlType(Type type) => _controlsMetadata.GetXamlType(type);
+    public IXamlType GetXamlType(Type type) => AppXamlTypes.Find(type) ?? _controlsMetadata.GetXamlType(type);
 
-    public IXamlType GetXamlType(string fullName) => _controlsMetadata.GetXamlType(fullName);
+    public IXamlType GetXamlType(string fullName) => AppXamlTypes.Find(fullName) ?? _controlsMetadata.GetXamlType(fullName);
 
     public XmlnsDefinition[] GetXmlnsDefinitions() => _controlsMetadata.GetXmlnsDefinitions();
 }

@@ -295,9 +295,9 @@ public partial class WimStep4UpdatesViewModel : ObservableObject, IMediaChoice
             // reported as a download failure.
             var stageFailure = stageResult switch
             {
-                UpdateStageResult.Success => null,
+                UpdateStageResult.Staged => null,
                 UpdateStageResult.HashMismatch => _localizationService.GetString("WIMUtil_Msg_UpdateHashMismatch"),
-                UpdateStageResult.SignatureInvalid => _localizationService.GetString("WIMUtil_Msg_UpdateSignatureInvalid"),
+                UpdateStageResult.SignatureFailed => _localizationService.GetString("WIMUtil_Msg_UpdateSignatureInvalid"),
                 _ => _localizationService.GetString("WIMUtil_Msg_UpdateDownloadFailed")
             };
 

@@ -1,5 +1,4 @@
 using Windows.System;
-using Jaltanix.UI.Features.Common.Windows;
 
 namespace Jaltanix.UI.Helpers;
 

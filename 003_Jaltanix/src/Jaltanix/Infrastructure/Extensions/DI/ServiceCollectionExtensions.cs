@@ -22,46 +22,44 @@ public static class ServiceCollectionExtensions
         // Common
         services.AddSingleton<ILogService, LogService>();
         services.AddSingleton<IFileSystemService, FileSystemService>();
+        services.AddSingleton<IFileStore, FileStore>();
         services.AddSingleton<IWindowsRegistryService, WindowsRegistryService>();
         services.AddSingleton<IInteractiveUserService, InteractiveUserService>();
         services.AddSingleton<IUserPreferencesService, UserPreferencesService>();
         services.AddSingleton<ILocalizationService, LocalizationService>();
         services.AddSingleton<IProcessExecutor, ProcessExecutor>();
-        services.AddSingleton<IBackgroundTaskService, BackgroundTaskService>();
         services.AddSingleton<ISupportAskSchedule, SupportAskSchedule>();
+        services.AddSingleton<IScheduledTaskService, ScheduledTaskService>();
+        services.AddSingleton<IScheduledTaskStateService, ScheduledTaskStateService>();
+        services.AddSingleton<IBackgroundTaskService, BackgroundTaskService>();
         services.AddSingleton<IServiceStartControl, ServiceStartControl>();
         services.AddSingleton<ISystemParametersService, SystemParametersService>();
-        services.AddSingleton<IStateWriter, WindowsStateWriter>();
+        services.AddSingleton<IExplorerRestartService, ExplorerRestartService>();
+        services.AddSingleton<IRegImportService, RegImportService>();
+
+        // Settings: reading, applying, saving
         services.AddSingleton<IDetectionContext, RegistryDetectionContext>();
         services.AddSingleton<IStateDetector, StateDetector>();
         services.AddSingleton<ICatalogDetectionService, CatalogDetectionService>();
-        services.AddSingleton<IRegImportService, RegImportService>();
-        services.AddSingleton<IExplorerRestartService, ExplorerRestartService>();
+        services.AddSingleton<IStateWriter, WindowsStateWriter>();
         services.AddSingleton<ISettingApplicationService, SettingApplicationService>();
+        services.AddSingleton<ISettingSnapshotSource, SettingSnapshotSource>();
         services.AddSingleton<IConfigMigrationService, ConfigMigrationService>();
         services.AddSingleton<IConfigLoadService, ConfigLoadService>();
-        services.AddSingleton<IConfigApplicationExecutionService, ConfigApplicationExecutionService>();
-        services.AddSingleton<ISettingSnapshotSource, SettingSnapshotSource>();
-        services.AddSingleton<IFileStore, FileStore>();
         services.AddSingleton<IConfigFileWriter, ConfigFileWriter>();
-        services.AddSingleton<IScheduledTaskService, ScheduledTaskService>();
-        services.AddSingleton<IScheduledTaskStateService, ScheduledTaskStateService>();
+        services.AddSingleton<IConfigApplicationExecutionService, ConfigApplicationExecutionService>();
 
-        // Optimize
+        // Customize and Optimize
+        services.AddSingleton<IWindowsThemeService, WindowsThemeService>();
         services.AddSingleton<INetworkAdapters, NetworkAdapters>();
         services.AddSingleton<IDnsSettingsService, DnsSettingsService>();
         services.AddSingleton<IPowerCfgApplier, PowerCfgApplier>();
         services.AddSingleton<PowerPlanService>();
-        services.AddSingleton<IPowerService>(sp => sp.GetRequiredService<PowerPlanService>());
-        services.AddSingleton<IPowerPlanActivationService>(sp => sp.GetRequiredService<PowerPlanService>());
-
-        // Customize
-        services.AddSingleton<IWindowsThemeService, WindowsThemeService>();
+        services.AddSingleton<IPowerService>(provider => provider.GetRequiredService<PowerPlanService>());
+        services.AddSingleton<IPowerPlanActivationService>(provider => provider.GetRequiredService<PowerPlanService>());
 
         // Software and apps
         services.AddSingleton<IDismComponentReader, DismComponentReader>();
-        services.AddSingleton<IInstalledAppsService, InstalledAppsService>();
-        services.AddSingleton<IBloatRemovalService, BloatRemovalService>();
         services.AddSingleton<IStagedAppInstaller, StagedAppInstaller>();
 
         // Answer file

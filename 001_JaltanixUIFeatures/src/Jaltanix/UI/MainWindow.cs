@@ -4,7 +4,7 @@ using Microsoft.UI.Xaml.Input;
 using Windows.System;
 using Jaltanix.UI.Helpers;
 
-namespace Jaltanix.UI.Features.Common.Windows;
+namespace Jaltanix.UI;
 
 /// <summary>
 /// The main window: the left navigation over a frame. A tag of NavAccelerators.Tags is shown only

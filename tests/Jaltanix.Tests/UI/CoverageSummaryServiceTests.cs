@@ -1,0 +1,65 @@
+using System.Text.Json;
+using Jaltanix.Core.Features.Common.Constants;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Infrastructure.Features.Common.Services;
+using Jaltanix.UI.Features.Common.Services;
+using Xunit;
+
+namespace Jaltanix.Tests.UI;
+
+public class CoverageSummaryServiceTests
+{
+    [Fact]
+    public async Task An_imported_file_with_a_retired_and_a_moved_setting_offers_an_updated_copy()
+    {
+        var world = new ProfileWorld();
+        world.Set("context-menu-take-ownership", true);
+        world.Set("context-menu-firewall", false);
+        var file = new JaltanixConfigFile
+        {
+            Customize = new()
+            {
+                Features = new()
+                {
+                    ["ContextMenu"] = new()
+                    {
+                        Items = [new() { Id = "context-menu-take-ownership", IsSelected = true }, new() { Id = "context-menu-gone", Name = "Gone", IsSelected = true }],
+                    },
+                },
+            },
+            // Filed under a feature it does not belong to.
+            Optimize = new() { Features = new() { ["Privacy"] = new() { Items = [new() { Id = "context-menu-firewall", IsSelected = false }] } } },
+        };
+        world.Files.WriteAllText("/in/old.jaltanix", JsonSerializer.Serialize(file, ConfigFileConstants.JsonOptions));
+        var dialogs = new ConfirmingDialogs();
+        var coverage = new CoverageSummaryService(world.ConfigLoad, new CatalogRegistry(), world.Files, dialogs,
+            world.Localization, world.Log, world.Preferences, new SettingSnapshotSource(world.Machine), null!);
+
+        await coverage.ShowImportSummaryAsync(file, "/in/old.jaltanix", [], []);
+
+        var request = Assert.Single(dialogs.Asked);
+        Assert.Equal("Gone", Assert.Single(Assert.Single(request.Sections).Rows).Title);
+        Assert.NotNull(request.Verdict);
+        Assert.Equal("Config_Import_SaveUpdatedCopy", request.ConfirmButtonText);
+        // The copy files the moved setting under its own feature and leaves the retired one out.
+        var copy = JsonSerializer.Deserialize<JaltanixConfigFile>(
+            world.Files.Files["/in/old (Config_Import_UpdatedCopySuffix).jaltanix"], ConfigFileConstants.JsonOptions)!;
+        Assert.Empty(copy.Optimize.Features);
+        Assert.Equal(["context-menu-take-ownership", "context-menu-firewall"], copy.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
+    }
+
+    private sealed class ConfirmingDialogs : IDialogService
+    {
+        internal readonly List<SummaryRequest> Asked = [];
+        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => throw new NotSupportedException();
+        public Task ShowInformationAsync(string message, string title) => Task.CompletedTask;
+        public Task ShowErrorAsync(string message) => throw new InvalidOperationException(message);
+        public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
+        public Task<SummaryResult> AskSummaryAsync(SummaryRequest request)
+        {
+            Asked.Add(request);
+            return Task.FromResult(new SummaryResult(true, false));
+        }
+    }
+}

@@ -40,4 +40,21 @@ public class LaunchCommandLineTests
         Assert.True(options.Maintain);
         Assert.True(options.MaintainsAlone);
     }
+
+    [Theory]
+    // A tray start with nothing else hosts the tray in this process.
+    [InlineData("--tray", true, false, true)]
+    // Maintenance before the tray: the tray host runs it, not a lone maintenance pass.
+    [InlineData("--tray --maintain", true, false, true)]
+    // A background job keeps the window hidden but is no tray host, and maintenance runs before it.
+    [InlineData("--reapply-profile --maintain", false, false, true)]
+    // An install needs this process and its window.
+    [InlineData("--tray --install-apps a", false, false, true)]
+    [InlineData("", false, false, false)]
+    public void Each_line_selects_its_start(string line, bool runsTrayHost, bool maintainsAlone, bool startsHidden)
+    {
+        var options = LaunchCommandLine.Parse(line.Split(' ', StringSplitOptions.RemoveEmptyEntries), _ => { });
+
+        Assert.Equal((runsTrayHost, maintainsAlone, startsHidden), (options.RunsTrayHost, options.MaintainsAlone, options.StartsHidden));
+    }
 }

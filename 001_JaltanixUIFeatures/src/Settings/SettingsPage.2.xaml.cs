@@ -35,9 +35,9 @@ namespace Jaltanix.UI.Features.Settings
         private static SettingsCard CreateTaskCard()
         {
             var card = new SettingsCard();
-            Bind(card, SettingsCard.HeaderProperty, "Title");
-            Bind(card, SettingsCard.DescriptionProperty, "Detail");
-            Bind(card, UIElement.OpacityProperty, "Opacity");
+            BindRow(card, SettingsCard.HeaderProperty, "Title");
+            BindRow(card, SettingsCard.DescriptionProperty, "Detail");
+            BindRow(card, UIElement.OpacityProperty, "Opacity");
 
             var actions = new StackPanel { Orientation = Orientation.Horizontal };
             // Only the primary action passes the row to its command; the secondary command gets no
@@ -56,14 +56,14 @@ namespace Jaltanix.UI.Features.Settings
         private static Button CreateButton(string name, string shownWhen, string textPath, string commandPath, bool passRow)
         {
             var button = new Button { Name = name };
-            Bind(button, UIElement.VisibilityProperty, shownWhen, VisibleWhenTrue);
-            Bind(button, ContentControl.ContentProperty, textPath);
-            Bind(button, Microsoft.UI.Xaml.Controls.Primitives.ButtonBase.CommandProperty, commandPath);
+            BindRow(button, UIElement.VisibilityProperty, shownWhen, VisibleWhenTrue);
+            BindRow(button, ContentControl.ContentProperty, textPath);
+            BindRow(button, Microsoft.UI.Xaml.Controls.Primitives.ButtonBase.CommandProperty, commandPath);
             if (passRow)
             {
                 // With no path the binding's source is the card's DataContext itself, so the
                 // primary command receives the whole row as its parameter.
-                Bind(button, Microsoft.UI.Xaml.Controls.Primitives.ButtonBase.CommandParameterProperty, null);
+                BindRow(button, Microsoft.UI.Xaml.Controls.Primitives.ButtonBase.CommandParameterProperty, null);
             }
             return button;
         }
@@ -71,14 +71,14 @@ namespace Jaltanix.UI.Features.Settings
         private static Border CreatePill(string name, string shownWhen, string textPath)
         {
             var text = new TextBlock();
-            Bind(text, TextBlock.TextProperty, textPath);
+            BindRow(text, TextBlock.TextProperty, textPath);
 
             var pill = new Border { Name = name, Child = text };
-            Bind(pill, UIElement.VisibilityProperty, shownWhen, VisibleWhenTrue);
+            BindRow(pill, UIElement.VisibilityProperty, shownWhen, VisibleWhenTrue);
             return pill;
         }
 
-        private static void Bind(FrameworkElement element, DependencyProperty property, string? path, IValueConverter? converter = null)
+        private static void BindRow(FrameworkElement element, DependencyProperty property, string? path, IValueConverter? converter = null)
         {
             // OneWay bindings let the card follow its row's live data through change
             // notifications, and they never write back to the row.

@@ -2,6 +2,7 @@ using CommunityToolkit.WinUI.Controls;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Data;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Helpers;
@@ -34,8 +35,8 @@ public sealed partial class SettingsPage : Page
 
         // General
         root.Children.Add(CreateLabel(nameof(SettingsViewModel.GeneralLabel)));
-        root.Children.Add(CreateCard(nameof(SettingsViewModel.LanguageHeader), nameof(SettingsViewModel.LanguageDescription)));
-        root.Children.Add(CreateCard(nameof(SettingsViewModel.ThemeHeader), nameof(SettingsViewModel.ThemeDescription)));
+        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.LanguageHeader), nameof(SettingsViewModel.LanguageDescription), nameof(SettingsViewModel.Languages), nameof(SettingsViewModel.SelectedLanguageOption)));
+        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.ThemeHeader), nameof(SettingsViewModel.ThemeDescription), nameof(SettingsViewModel.Themes), nameof(SettingsViewModel.SelectedThemeOption)));
 
         // System protection
         root.Children.Add(CreateLabel(nameof(SettingsViewModel.SystemProtectionLabel)));
@@ -59,20 +60,23 @@ public sealed partial class SettingsPage : Page
         var trayExpander = new SettingsExpander();
         Bind(trayExpander, SettingsExpander.HeaderProperty, nameof(SettingsViewModel.TrayHeader));
         Bind(trayExpander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.TrayDescription));
+        trayExpander.ItemsSource = CreateTrayCards();
         root.Children.Add(trayExpander);
 
-        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.UpdateCheckHeader), nameof(SettingsViewModel.UpdateCheckDescription)));
-        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.UpdateActionHeader), nameof(SettingsViewModel.UpdateActionDescription)));
-        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.JaltanixUpdateActionHeader), nameof(SettingsViewModel.JaltanixUpdateActionDescription)));
+        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.UpdateCheckHeader), nameof(SettingsViewModel.UpdateCheckDescription), nameof(SettingsViewModel.UpdateCheckOptions), nameof(SettingsViewModel.SelectedUpdateCheckOption)));
+        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.UpdateActionHeader), nameof(SettingsViewModel.UpdateActionDescription), nameof(SettingsViewModel.UpdateActionOptions), nameof(SettingsViewModel.SelectedUpdateActionOption)));
+        root.Children.Add(CreateOptionCard(nameof(SettingsViewModel.JaltanixUpdateActionHeader), nameof(SettingsViewModel.JaltanixUpdateActionDescription), nameof(SettingsViewModel.JaltanixUpdateActionOptions), nameof(SettingsViewModel.SelectedJaltanixUpdateActionOption)));
+        root.Children.Add(CreateLabel(nameof(SettingsViewModel.BackgroundTasksLabel)));
+        root.Children.Add(CreateKeepRemovedExpander());
 
         // Configs and profiles
         root.Children.Add(CreateLabel(nameof(SettingsViewModel.ConfigsProfilesLabel)));
-        root.Children.Add(CreateCard(nameof(SettingsViewModel.ConfigFileHeader), nameof(SettingsViewModel.ConfigFileDescription)));
+        root.Children.Add(WithContent(CreateCard(nameof(SettingsViewModel.ConfigFileHeader), nameof(SettingsViewModel.ConfigFileDescription)), CreateConfigButtons()));
 
         var profilesExpander = new SettingsExpander();
         Bind(profilesExpander, SettingsExpander.HeaderProperty, nameof(SettingsViewModel.ProfilesHeader));
         Bind(profilesExpander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.ProfilesDescription));
-        Bind(profilesExpander, SettingsExpander.ItemsSourceProperty, nameof(SettingsViewModel.Profiles), BindingMode.OneTime);
+        profilesExpander.ItemsSource = new[] { CreateRowList(nameof(SettingsViewModel.Profiles), ProfileRowTemplate) };
         root.Children.Add(profilesExpander);
 
         var reapplyCard = CreateCard(nameof(SettingsViewModel.ReapplyHeader), nameof(SettingsViewModel.ReapplyDescription));
@@ -84,6 +88,7 @@ public sealed partial class SettingsPage : Page
 
         var reapplyInfoBar = new InfoBar();
         Bind(reapplyInfoBar, InfoBar.IsOpenProperty, nameof(SettingsViewModel.ReapplyAtSignIn));
+        Bind(reapplyInfoBar, InfoBar.MessageProperty, nameof(SettingsViewModel.ReapplyWarning));
         root.Children.Add(reapplyInfoBar);
 
         Content = new ScrollViewer { Content = root };
@@ -116,11 +121,13 @@ public sealed partial class SettingsPage : Page
     /// <summary>
     /// The combo box takes its accessible name from the card header.
     /// </summary>
-    private SettingsCard CreateOptionCard(string headerPath, string descriptionPath)
+    private SettingsCard CreateOptionCard(string headerPath, string descriptionPath, string optionsPath, string selectedPath)
     {
         var card = CreateCard(headerPath, descriptionPath);
-        var options = new ComboBox();
+        var options = new ComboBox { DisplayMemberPath = "DisplayText" };
         Bind(options, AutomationProperties.NameProperty, headerPath);
+        Bind(options, ItemsControl.ItemsSourceProperty, optionsPath, BindingMode.OneTime);
+        Bind(options, Selector.SelectedItemProperty, selectedPath, BindingMode.TwoWay);
         card.Content = options;
         return card;
     }

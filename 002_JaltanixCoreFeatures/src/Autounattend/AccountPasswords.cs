@@ -12,8 +12,8 @@ public static class AccountPasswords
 {
     /// <summary>The value to write: base64 of the password followed by the word the format expects.</summary>
     /// <param name="elementName">
-    /// The word the format appends — <c>Password</c> for the administrator and a created account,
-    /// <c>AutoLogon</c> for the automatic sign-in account.
+    /// The word the format appends — <c>Password</c> for a created account and the automatic sign-in
+    /// account, <c>AdministratorPassword</c> for the administrator.
     /// </param>
     public static string Obscure(string password, string elementName) =>
         Convert.ToBase64String(System.Text.Encoding.Unicode.GetBytes(password + elementName));

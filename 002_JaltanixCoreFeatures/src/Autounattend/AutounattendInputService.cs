@@ -16,9 +16,11 @@ public static class AutounattendInputService
 
     public static SelectionSet Enforce(SelectionSet set)
     {
-        // If the catalog lacks the required state, FindIndex gives -1 and that index is stored as
-        // the choice.
-        var stateIndex = SettingCatalog.Find(SettingId).States.ToList().FindIndex(state => state.Label == RequiredState);
+        // A catalog without the service setting leaves the set as it is. If the catalog lacks the
+        // required state, FindIndex gives -1 and that index is stored as the choice.
+        if (SettingCatalog.Find(SettingId) is not { } setting)
+            return set;
+        var stateIndex = setting.States.ToList().FindIndex(state => state.Label == RequiredState);
         var required = new SettingChoice(SettingId, new ChoiceValue.Option(stateIndex));
         // Every alias of the id is dropped before the required choice is appended, so the set ends
         // with exactly one entry for it.

@@ -16,7 +16,7 @@ public class KeepRemovedMaintenanceTests
     private const string OneNote = "windows-app-onenote";
 
     private readonly FakeRegistry _registry = new();
-    private readonly MemoryFiles _files = new();
+    private readonly UI.MemoryFiles _files = new();
     private readonly Tasks _tasks = new();
     private readonly Installed _installed = new();
     private readonly Removal _removal;
@@ -89,7 +89,7 @@ public class KeepRemovedMaintenanceTests
     }
 
     /// <summary>Records what it removes; writing the scripts puts the BloatRemoval script on disk.</summary>
-    private sealed class Removal(MemoryFiles files) : IBloatRemovalService
+    private sealed class Removal(UI.MemoryFiles files) : IBloatRemovalService
     {
         internal readonly List<string> Removed = [], Written = [], Persisted = [];
 

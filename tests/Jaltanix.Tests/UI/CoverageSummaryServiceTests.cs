@@ -2,7 +2,6 @@ using System.Text.Json;
 using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
-using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Common.Services;
 using Xunit;
 
@@ -33,8 +32,8 @@ public class CoverageSummaryServiceTests
         };
         world.Files.WriteAllText("/in/old.jaltanix", JsonSerializer.Serialize(file, ConfigFileConstants.JsonOptions));
         var dialogs = new ConfirmingDialogs();
-        var coverage = new CoverageSummaryService(world.ConfigLoad, new CatalogRegistry(), world.Files, dialogs,
-            world.Localization, world.Log, world.Preferences, new SettingSnapshotSource(world.Machine), null!);
+        var coverage = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
+            world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
 
         await coverage.ShowImportSummaryAsync(file, "/in/old.jaltanix", [], []);
 

@@ -24,17 +24,20 @@ internal sealed class ProfileWorld
     internal readonly FakeBackups Backups = new();
     internal readonly FakeLog Log = new();
     internal readonly EchoLocalization Localization = new();
+    internal readonly CatalogSettingsRegistry Registry = new();
     internal readonly ProfileService Profiles;
 
     internal ProfileWorld()
     {
         Execution = new FakeExecution(Machine);
-        Profiles = new ProfileService(Log, Localization, Preferences, Files, new HomeUser(), new CatalogRegistry(),
-            new SettingSnapshotSource(Machine), new FileStore(Files), new MachineScope(), new ConfigFileWriter(Files),
+        Profiles = new ProfileService(Log, Localization, Preferences, Files, new HomeUser(), Registry,
+            Snapshot, new FileStore(Files), new MachineScope(), new ConfigFileWriter(Files),
             ConfigLoad, Execution, Backups);
     }
 
-    internal ConfigLoadService ConfigLoad => new(Files, new ConfigMigrationService(), Log);
+    internal ConfigLoadService ConfigLoad => new(Files, new ConfigMigrationService(), Registry, Log);
+
+    internal SettingSnapshotSource Snapshot => new(Machine);
 
     /// <summary>Puts a switch of the context menu catalog on or off.</summary>
     internal void Set(string settingId, bool on) => Machine.States[settingId] = TwoState.Label(ControlKind.Toggle, on);
@@ -142,15 +145,6 @@ internal sealed class EchoLocalization : ILocalizationService
     public bool HasString(string key) => false;
     public void SetLanguage(string language) { }
     public void KeepOnly(IReadOnlyCollection<string> prefixes) { }
-}
-
-internal sealed class CatalogRegistry : ICatalogSettingsRegistry
-{
-    public Task InitializeAsync() => Task.CompletedTask;
-    public IReadOnlyList<Setting> GetByFeature(string featureId, CatalogScope scope = default) => SettingCatalog.ByFeature[featureId];
-    public Setting GetById(string settingId, CatalogScope scope = default) => SettingCatalog.Find(settingId)!;
-    public string GetFeatureIdForSetting(string settingId) => SettingCatalog.FeatureById.GetValueOrDefault(settingId)!;
-    public IReadOnlyDictionary<string, IReadOnlyList<Setting>> GetAll(CatalogScope scope = default) => SettingCatalog.ByFeature;
 }
 
 internal sealed class HomeUser : IInteractiveUserService

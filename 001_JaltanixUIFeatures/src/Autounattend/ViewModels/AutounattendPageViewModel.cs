@@ -1,13 +1,10 @@
 using Jaltanix.Core.Features.Common.Interfaces;
-using Jaltanix.UI.Features.Autounattend.Interfaces;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 using System.Threading.Tasks;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Models;
 using Jaltanix.UI.Features.Common.ViewModels;
 using System.Collections.Generic;
-using Jaltanix.Core.Features.Common.Interfaces;
-using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Autounattend.ViewModels
 {

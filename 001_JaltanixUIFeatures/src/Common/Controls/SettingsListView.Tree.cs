@@ -3,6 +3,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using global::Windows.System;
+using Jaltanix.UI.Features.Common.Resources;
 
 namespace Jaltanix.UI.Features.Common.Controls;
 
@@ -30,7 +31,15 @@ public sealed partial class SettingsListView
         var technicalDetails = new KeyboardAccelerator { Key = VirtualKey.T, Modifiers = VirtualKeyModifiers.Control | VirtualKeyModifiers.Menu };
         technicalDetails.Invoked += TechnicalDetailsAccelerator_Invoked;
 
-        SettingsListViewControl = new ListView { Header = new StackPanel { Children = { header, noResultsMessage, showAllLink } } };
+        // Each setting as a card under its group's heading.
+        var templates = new SettingTemplates();
+        SettingsListViewControl = new ListView
+        {
+            Header = new StackPanel { Children = { header, noResultsMessage, showAllLink } },
+            ItemTemplate = (DataTemplate)templates["SettingItemTemplate"],
+            ItemContainerStyle = new Style(typeof(ListViewItem)) { Setters = { new Setter(Control.HorizontalContentAlignmentProperty, HorizontalAlignment.Stretch) } },
+        };
+        SettingsListViewControl.GroupStyle.Add(new GroupStyle { HeaderTemplate = (DataTemplate)templates["SettingsGroupHeaderTemplate"] });
         SettingsListViewControl.KeyboardAccelerators.Add(technicalDetails);
 
         Content = new Grid { Children = { LoadingRocket, SettingsListViewControl } };

@@ -9,6 +9,7 @@ using Microsoft.UI.Xaml.Markup;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Converters;
 using Jaltanix.UI.Features.Common.Helpers;
+using Jaltanix.UI.Features.Common.TemplateSelectors;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Common.Resources;
@@ -20,6 +21,8 @@ namespace Jaltanix.UI.Features.Common.Resources;
 /// </summary>
 public sealed partial class SettingTemplates
 {
+    private readonly SettingTemplateSelector _inputSelector = new();
+
     private void InitializeComponent()
     {
         this["BoolToDimOpacityConverter"] = new BoolToDimOpacityConverter();
@@ -77,7 +80,9 @@ public sealed partial class SettingTemplates
         {
             b.Set((IconSourceElement)card.HeaderIcon, IconSourceElement.IconSourceProperty, string.Empty, iconConverter);
         }
-        IncludeBox(b, (ContentControl)card.Content);
+        var includeBox = IncludeBox(b, (ContentControl)card.Content);
+        card.Content = null;
+        card.Content = WithInput(b, includeBox);
         b.Set((FluentIcon)card.ActionIcon, FluentIcon.IconProperty, "IsExpanderExpanded", CodeBindings.Converter(expanded => ExpandChevron.For(expanded is true)));
 
         TechnicalDetails(b, (TechnicalDetailsPanel)root.Children[1]);
@@ -99,7 +104,7 @@ public sealed partial class SettingTemplates
 
         var description = Description(b, "ChildDescriptionText");
         b.Load(description, "ShowsChildDescription");
-        var card = new SettingsCard { Header = CardHeader(b, "ChildHeader"), Description = description, Content = IncludeBox(b, new ContentControl()) };
+        var card = new SettingsCard { Header = CardHeader(b, "ChildHeader"), Description = description, Content = WithInput(b, IncludeBox(b, new ContentControl())) };
         b.Set(card, Control.IsEnabledProperty, "IsIncluded");
         b.Set(card, ToolTipService.ToolTipProperty, "DisabledReason");
         b.Set(card, AutomationProperties.AutomationIdProperty, "SettingId", mode: BindingMode.OneTime);
@@ -255,6 +260,14 @@ public sealed partial class SettingTemplates
         b.Set(includeBox, ContentControl.ContentProperty, string.Empty, mode: BindingMode.OneTime);
         b.Load(includeBox, "ShowIncludeCheckbox");
         return includeBox;
+    }
+
+    /// <summary>The include box beside the setting's own input, which the selector picks from its catalog entry.</summary>
+    private StackPanel WithInput(CodeBindings b, ContentControl includeBox)
+    {
+        var input = new ContentControl { ContentTemplateSelector = _inputSelector };
+        b.Set(input, ContentControl.ContentProperty, string.Empty, mode: BindingMode.OneTime);
+        return new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8, Children = { includeBox, input } };
     }
 
     /// <summary>The card in its item, with the ring that covers it while a change applies.</summary>

@@ -10,13 +10,14 @@ namespace Jaltanix.UI.Features.Common.Services;
 /// ContentDialogs over the main window. WinUI allows one open dialog per window, so each waits for
 /// the one before it to close. Call on the UI thread.
 /// </summary>
-public sealed class DialogService(Window window, ILocalizationService localization) : IDialogService
+/// <remarks>The window is asked for only when a dialog opens, since the window's own bars take this service.</remarks>
+public sealed class DialogService(Func<Window> window, ILocalizationService localization) : IDialogService
 {
     private readonly SemaphoreSlim _oneAtATime = new(1, 1);
 
     public async Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request)
     {
-        var root = window.Content.XamlRoot;
+        var root = window().Content.XamlRoot;
         // The message may be a long list of names, so it scrolls within the window's height.
         var list = new ScrollViewer { Content = Text(request.Message) };
         var content = new StackPanel();
@@ -48,7 +49,7 @@ public sealed class DialogService(Window window, ILocalizationService localizati
     public async Task<SummaryResult> AskSummaryAsync(SummaryRequest request)
     {
         var builder = new SummaryDialogBuilder(localization);
-        var result = await ShowAsync(builder.Build(window.Content.XamlRoot, request));
+        var result = await ShowAsync(builder.Build(window().Content.XamlRoot, request));
         return new SummaryResult(result == ContentDialogResult.Primary, builder.CheckboxChecked);
     }
 
@@ -57,7 +58,7 @@ public sealed class DialogService(Window window, ILocalizationService localizati
         await _oneAtATime.WaitAsync();
         try
         {
-            dialog.XamlRoot = window.Content.XamlRoot;
+            dialog.XamlRoot = window().Content.XamlRoot;
             return await dialog.ShowAsync();
         }
         finally

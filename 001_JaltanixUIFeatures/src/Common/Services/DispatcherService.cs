@@ -1,13 +1,15 @@
 using Microsoft.UI.Dispatching;
-using Microsoft.UI.Xaml;
 using Jaltanix.UI.Features.Common.Interfaces;
 
 namespace Jaltanix.UI.Features.Common.Services;
 
-/// <summary>The main window's dispatcher queue behind <see cref="IDispatcherService"/>.</summary>
-public sealed class DispatcherService(Window window) : IDispatcherService
+/// <summary>
+/// The UI thread's dispatcher queue behind <see cref="IDispatcherService"/>. Created on that thread,
+/// while the window's own controls are built, so it does not wait for the window.
+/// </summary>
+public sealed class DispatcherService : IDispatcherService
 {
-    private readonly DispatcherQueue _queue = window.DispatcherQueue;
+    private readonly DispatcherQueue _queue = DispatcherQueue.GetForCurrentThread();
 
     public void Enqueue(Action action) => _queue.TryEnqueue(() => action());
 

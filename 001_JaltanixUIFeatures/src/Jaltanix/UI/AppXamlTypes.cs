@@ -14,7 +14,8 @@ namespace Jaltanix.UI;
 /// </summary>
 internal static class AppXamlTypes
 {
-    private static readonly Type[] Custom = [typeof(SettingsCard), typeof(CodeTemplateHost)];
+    private static readonly Type[] Custom = [typeof(SettingsCard), typeof(CodeTemplateHost),
+        typeof(SectionPage), typeof(Features.Optimize.OptimizePage), typeof(Features.Customize.CustomizePage), typeof(Features.Settings.SettingsPage)];
     private static readonly Dictionary<Type, IXamlType> Made = new();
 
     public static IXamlType? Find(Type type) => Custom.Contains(type) ? For(type) : null;

@@ -22,6 +22,11 @@ public sealed class MainWindow : Window
     /// <summary>The page behind each navigation tag.</summary>
     internal static readonly IReadOnlyDictionary<string, Type> Pages = new Dictionary<string, Type>
     {
+        ["SoftwareApps"] = typeof(Features.SoftwareApps.SoftwareAppsPage),
+        ["Optimize"] = typeof(Features.Optimize.OptimizePage),
+        ["Customize"] = typeof(Features.Customize.CustomizePage),
+        ["Autounattend"] = typeof(Features.Autounattend.AutounattendPage),
+        ["Settings"] = typeof(Features.Settings.SettingsPage),
     };
 
     private readonly NavigationView _navigation = new() { IsSettingsVisible = false };
@@ -50,7 +55,8 @@ public sealed class MainWindow : Window
         ReviewModeBarViewModel reviewBar,
         UpdateCheckViewModel updateCheck,
         MainWindowViewModel main,
-        PendingRestartViewModel pendingRestart)
+        PendingRestartViewModel pendingRestart,
+        MemoryDiagnostics diagnostics)
     {
         _mode = mode;
         _review = review;
@@ -73,6 +79,8 @@ public sealed class MainWindow : Window
         pageHost.Children.Add(loader);
         _navigation.Content = pageHost;
         _curtain = new PageCurtain(_frame, loader, logService);
+        // --diag writes a snapshot on each navigation (nothing otherwise).
+        _frame.Navigated += (_, args) => diagnostics.LogNavigation((Page)args.Content);
         _navigation.SelectionChanged += (_, args) =>
             NavigateAsync(args.SelectedItemContainer?.Tag as string).FireAndForget(logService, nameof(NavigateAsync));
         _navigation.BackRequested += (_, _) => GoBack();

@@ -1,9 +1,7 @@
-using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Optimize.Interfaces;
-using Jaltanix.UI.Features.Common.Interfaces;
 
 namespace Jaltanix.UI.Features.Optimize.ViewModels;
 
@@ -12,15 +10,14 @@ namespace Jaltanix.UI.Features.Optimize.ViewModels;
 /// where each deletable plan option carries the plan's GUID as its key.
 /// </summary>
 public sealed partial class PowerOptimizationsViewModel(
-    IPowerService powerService, IDialogService dialogService, ILocalizationService localization)
-    : ObservableObject, ISettingsFeatureViewModel
+    IPowerService powerService, IDialogService dialogService, ILocalizationService localization,
+    ILogService log, ICatalogDetectionService detection, ISettingApplicationService application)
+    : BaseSettingsFeatureViewModel("Power", localization, log, detection, application, dialogService)
 {
-    public string FeatureId => "Power";
-
     [RelayCommand]
     private async Task DeletePowerPlanAsync(DynamicOption option)
     {
         if (!await powerService.DeletePowerPlanAsync(option.Key))
-            await dialogService.ShowErrorAsync(localization.GetString("PowerPlan_Delete_Error"));
+            await Dialogs.ShowErrorAsync(Localization.GetString("PowerPlan_Delete_Error"));
     }
 }

@@ -9,4 +9,9 @@ public sealed class TaskProgressDetail
     public bool IsActive { get; init; }
     public bool IsIndeterminate { get; init; }
     public string? TerminalOutput { get; init; }
+
+    /// <summary>A queue of items worked through one by one: how many, which one (from 1), and the next one's name.</summary>
+    public int QueueTotal { get; init; }
+    public int QueueCurrent { get; init; }
+    public string? QueueNextItemName { get; init; }
 }

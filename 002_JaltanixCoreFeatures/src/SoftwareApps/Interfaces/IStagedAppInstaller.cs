@@ -11,9 +11,9 @@ namespace Jaltanix.Core.Features.SoftwareApps.Interfaces
     public interface IStagedAppInstaller
     {
         /// <summary>
-        /// Locates the runnable installer for a staged install item.
+        /// Locates the runnable installer for a staged install item; null when none is staged.
         /// </summary>
-        StagedInstaller Find(ItemDefinition app);
+        StagedInstaller? Find(ItemDefinition app);
 
         /// <summary>
         /// Every installer in the staged folder. Empty when the folder holds none.
@@ -27,8 +27,8 @@ namespace Jaltanix.Core.Features.SoftwareApps.Interfaces
         Task<bool> InstallAsync(StagedInstaller installer, IProgress<TaskProgressDetail>? progress = null, CancellationToken cancellationToken = default);
 
         /// <summary>
-        /// Uninstalls a portable app.
+        /// Uninstalls a portable app; null when the app is no staged portable.
         /// </summary>
-        Task<OperationResult<bool>> UninstallPortableAsync(ItemDefinition app, CancellationToken cancellationToken = default);
+        Task<OperationResult<bool>?> UninstallPortableAsync(ItemDefinition app, CancellationToken cancellationToken = default);
     }
 }

@@ -32,6 +32,8 @@ public static class ServiceCollectionExtensions
         services.AddSingleton<IScheduledTaskService, ScheduledTaskService>();
         services.AddSingleton<IScheduledTaskStateService, ScheduledTaskStateService>();
         services.AddSingleton<IBackgroundTaskService, BackgroundTaskService>();
+        services.AddSingleton<IRestorePointService, RestorePointService>();
+        services.AddSingleton<IVersionService, VersionService>();
         services.AddSingleton<IServiceStartControl, ServiceStartControl>();
         services.AddSingleton<ISystemParametersService, SystemParametersService>();
         services.AddSingleton<IExplorerRestartService, ExplorerRestartService>();
@@ -40,6 +42,8 @@ public static class ServiceCollectionExtensions
         // Settings: reading, applying, saving
         services.AddSingleton<IDetectionContext, RegistryDetectionContext>();
         services.AddSingleton<IStateDetector, StateDetector>();
+        services.AddSingleton<IOptionProviderRegistry, OptionProviderRegistry>();
+        services.AddSingleton<ICatalogSettingsRegistry, CatalogSettingsRegistry>();
         services.AddSingleton<ICatalogDetectionService, CatalogDetectionService>();
         services.AddSingleton<IStateWriter, WindowsStateWriter>();
         services.AddSingleton<ISettingApplicationService, SettingApplicationService>();
@@ -61,9 +65,20 @@ public static class ServiceCollectionExtensions
         // Software and apps
         services.AddSingleton<IDismComponentReader, DismComponentReader>();
         services.AddSingleton<IStagedAppInstaller, StagedAppInstaller>();
+        services.AddSingleton<IInstalledAppsService, InstalledAppsService>();
+        services.AddSingleton<IBloatRemovalService, BloatRemovalService>();
+        services.AddSingleton<IInstallOptionsService, InstallOptionsService>();
+        services.AddSingleton<IWinGetBootstrapper, Features.SoftwareApps.Services.WinGet.WinGetBootstrapper>();
+        services.AddSingleton<IServicingSession, ServicingSession>();
+        services.AddSingleton<IOptionalFeatureService, OptionalFeatureService>();
+        services.AddSingleton<ILegacyCapabilityService, LegacyCapabilityService>();
+        services.AddSingleton<IAppInstallationService, AppInstallationService>();
+        services.AddSingleton<IExternalAppUninstallService, ExternalAppUninstallService>();
+        services.AddSingleton<IWindowsUIManagementService, WindowsUIManagementService>();
 
         // Answer file
         services.AddSingleton<IAutounattendReader, AutounattendReader>();
+        services.AddSingleton<Features.Autounattend.AutounattendRenderer>();
 
         // Windows image
         services.AddSingleton(_ => new HttpClient());
@@ -71,11 +86,22 @@ public static class ServiceCollectionExtensions
         services.AddSingleton<IWindowsUpdateListService, WindowsUpdateListService>();
         services.AddSingleton<IWindowsUpdateStager, WindowsUpdateStager>();
         services.AddSingleton<IUpdateInstallStepWriter, UpdateInstallStepWriter>();
+        services.AddSingleton<IAnswerFileValidator, AnswerFileValidator>();
         services.AddSingleton<IRegistryHiveNative, RegistryHiveNative>();
         services.AddSingleton<IOfflineSettingsApplier, OfflineSettingsApplier>();
         services.AddSingleton<IOfflineServicingService, OfflineServicingService>();
         services.AddSingleton<IUsbMediaWriter, StorageApiUsbMediaWriter>();
         services.AddSingleton<ISecureBootDatabase, FirmwareSecureBootDatabase>();
+        services.AddSingleton<IWimImageService, WimImageService>();
+        services.AddSingleton<IDismProcessRunner, DismProcessRunner>();
+        services.AddSingleton<IOfflineHiveLoader, OfflineHiveLoader>();
+        services.AddSingleton<IDriverInstallStepWriter, DriverInstallStepWriter>();
+        services.AddSingleton<IOfflineAppRemover, OfflineAppRemover>();
+        services.AddSingleton<IStorageOperations, StorageOperations>();
+        services.AddSingleton<IMediaCopier, MediaCopier>();
+        services.AddSingleton<IAuthenticodeVerifier, AuthenticodeVerifier>();
+        services.AddSingleton<IWimCustomizationService, WimCustomizationService>();
+        services.AddSingleton<IDirectDownloadService, DirectDownloadService>();
         return services;
     }
 }

@@ -1,4 +1,6 @@
+using System.Text.RegularExpressions;
 using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Infrastructure.Features.Common.Catalog;
@@ -6,8 +8,9 @@ using Jaltanix.Infrastructure.Features.Common.Catalog;
 namespace Jaltanix.Infrastructure.Features.Autounattend.Helpers;
 
 /// <summary>
-/// Turns one setting choice into the ops that put the machine in the chosen state. Registry
-/// targets are written in the shape RegTargetReader reads back.
+/// Turns one setting choice into the ops that put the machine in the chosen state, and an op into
+/// the PowerShell an answer file runs for it. Registry targets are written in the shape
+/// RegTargetReader reads back.
 /// </summary>
 internal static class ApplyOpScriptEmitter
 {
@@ -87,6 +90,68 @@ internal static class ApplyOpScriptEmitter
                 && Offered(child.Availability.Builds, build))
                 AddStateOps(ops, child, childState, catalog, build);
     }
+
+    /// <summary>
+    /// The PowerShell that performs one op during setup, and whether it belongs to the user's side
+    /// (HKEY_CURRENT_USER, a user script) rather than to SYSTEM's. Null for an op that edits a value
+    /// already on the machine (bits, bytes, flags, list items, composites, subkeys) or needs a
+    /// running desktop.
+    /// </summary>
+    public static (string Script, bool User)? ScriptFor(ApplyOp op)
+    {
+        switch (op)
+        {
+            case RegistryWriteOp o:
+                var (key, sub, user) = Hive(o.Path);
+                return ($"{key}.CreateSubKey({sub}).SetValue({Quote(o.Target.ValueName!)}, {Literal(o.Value, o.Target.Kind)}, '{o.Target.Kind}')", user);
+            case RegistryDeleteOp o:
+                (key, sub, user) = Hive(o.Path);
+                return (o.Target.ValueName is null
+                    ? $"{key}.DeleteSubKeyTree({sub}, $false)"
+                    : $"if ($key = {key}.OpenSubKey({sub}, $true)) {{ $key.DeleteValue({Quote(o.Target.ValueName)}, $false) }}", user);
+            case RegistryEnsureKeyOp o:
+                (key, sub, user) = Hive(o.Path);
+                return ($"$null = {key}.CreateSubKey({sub})", user);
+            // reg.exe reads a .reg file as UTF-16. The here-string keeps the content as it is.
+            case EffectOp { Effect: RegContentEffect reg }:
+                return ($"Set-Content -LiteralPath \"$env:TEMP\\Jaltanix.reg\" -Encoding Unicode -Value @'\n{reg.Content.Trim('\r', '\n')}\n'@\n"
+                    + "reg.exe import \"$env:TEMP\\Jaltanix.reg\"",
+                    reg.Content.Contains("HKEY_CURRENT_USER", StringComparison.OrdinalIgnoreCase));
+            case EffectOp { Effect: ScriptEffect script }:
+                return ($"& {{\n{script.Script.Trim('\r', '\n')}\n}}", script.Run == RunContext.User);
+            case EffectOp { Effect: PowerPlanEffect plan }:
+                return ($"powercfg.exe /setactive {Quote(plan.Guid)}", false);
+            default:
+                return null;
+        }
+    }
+
+    /// <summary>The .NET registry root a path starts in, the quoted rest, and whether it is the user's.</summary>
+    private static (string Key, string Sub, bool User) Hive(string path)
+    {
+        var split = path.IndexOf('\\');
+        var root = (split < 0 ? path : path[..split]).ToUpperInvariant() switch
+        {
+            "HKEY_CURRENT_USER" or "HKCU" => "CurrentUser",
+            "HKEY_CLASSES_ROOT" or "HKCR" => "ClassesRoot",
+            "HKEY_USERS" or "HKU" => "Users",
+            _ => "LocalMachine",
+        };
+        return ($"[Microsoft.Win32.Registry]::{root}", Quote(split < 0 ? "" : path[(split + 1)..]), root == "CurrentUser");
+    }
+
+    private static string Literal(object value, Microsoft.Win32.RegistryValueKind kind) => value switch
+    {
+        string text => Quote(text),
+        string[] texts => $"[string[]]@({string.Join(", ", texts.Select(Quote))})",
+        byte[] bytes => $"[byte[]]@({string.Join(", ", bytes)})",
+        _ when kind == Microsoft.Win32.RegistryValueKind.QWord => $"[long]{Convert.ToInt64(value)}",
+        // A DWORD above int.MaxValue is stored as its two's-complement int, as .NET expects.
+        _ => $"[int]{unchecked((int)Convert.ToInt64(value))}",
+    };
+
+    /// <summary>A single-quoted PowerShell string; PowerShell also ends such a string at typographic quotes.</summary>
+    internal static string Quote(string text) => $"'{Regex.Replace(text, "['\u2018\u2019\u201A\u201B]", "$0$0")}'";
 
     private static bool Offered(IReadOnlyList<BuildRange> builds, WinBuild build) =>
         builds.Count == 0 || builds.Any(range => range.Contains(build));

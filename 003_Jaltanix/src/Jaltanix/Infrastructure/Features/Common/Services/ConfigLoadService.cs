@@ -8,8 +8,8 @@ using Jaltanix.Core.Features.Common.Selections;
 namespace Jaltanix.Infrastructure.Features.Common.Services;
 
 /// <summary>Reads .jaltanix files and brings them to the current format.</summary>
-internal sealed class ConfigLoadService(IFileSystemService files, IConfigMigrationService migration, ILogService log)
-    : IConfigLoadService
+internal sealed class ConfigLoadService(IFileSystemService files, IConfigMigrationService migration,
+    ICatalogSettingsRegistry registry, ILogService log) : IConfigLoadService
 {
     /// <summary>The running Windows build; the catalog's ranges look at the build number only.</summary>
     internal static WinBuild CurrentBuild => new(Environment.OSVersion.Version.Build, 0);
@@ -44,15 +44,13 @@ internal sealed class ConfigLoadService(IFileSystemService files, IConfigMigrati
     }
 
     /// <summary>
-    /// Drops the items of known settings that this build does not offer or that belong only in an
-    /// answer file; an unknown item stays, so whoever applies it can report it.
+    /// Drops the items of known settings that this machine does not offer; an unknown item stays,
+    /// so whoever applies it can report it.
     /// </summary>
     public JaltanixConfigFile FilterConfigForCurrentSystem(JaltanixConfigFile config)
     {
-        var build = CurrentBuild;
-        bool Offered(ConfigurationItem item) => SettingCatalog.Find(item.Id) is not { } setting
-            || !setting.IsAnswerFileOnly && (setting.Availability.Builds.Count == 0
-                || setting.Availability.Builds.Any(range => range.Contains(build)));
+        bool Offered(ConfigurationItem item) => SettingCatalog.Find(item.Id) is null
+            || registry.GetById(item.Id, CatalogScope.CurrentMachine) is not null;
 
         FeatureGroupSection Filter(FeatureGroupSection side) => new()
         {

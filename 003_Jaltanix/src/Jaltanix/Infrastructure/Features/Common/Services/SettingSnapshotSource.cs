@@ -11,9 +11,12 @@ namespace Jaltanix.Infrastructure.Features.Common.Services;
 /// </summary>
 internal sealed class SettingSnapshotSource(ICatalogDetectionService detection) : ISettingSnapshotSource
 {
+    // A view of the fixed catalog, so one serves the process.
+    private static readonly CatalogSettingsRegistry Registry = new();
+
     public async Task<IReadOnlyList<SettingChoice>> CaptureAsync(CatalogScope scope)
     {
-        var settings = InScope(SettingCatalog.All, scope)
+        var settings = Registry.GetAll(scope).Values.SelectMany(features => features)
             .Where(setting => setting.Control is not (ControlKind.Action or ControlKind.Special))
             .ToList();
         var detected = await detection.DetectAsync(settings).ConfigureAwait(false);
@@ -30,7 +33,7 @@ internal sealed class SettingSnapshotSource(ICatalogDetectionService detection) 
     public async Task<IReadOnlyDictionary<string, SettingMatch>> CompareAsync(
         IReadOnlyList<SettingChoice> wanted, IReadOnlyList<CarriedFile> carried, CatalogScope scope)
     {
-        var settings = InScope(wanted.Select(choice => SettingCatalog.Find(choice.SettingId)).OfType<Setting>(), scope)
+        var settings = wanted.Select(choice => Registry.GetById(choice.SettingId, scope)).OfType<Setting>()
             .DistinctBy(setting => setting.Id)
             .ToList();
         var detected = await detection.DetectAsync(settings).ConfigureAwait(false);
@@ -39,7 +42,7 @@ internal sealed class SettingSnapshotSource(ICatalogDetectionService detection) 
         foreach (var choice in wanted)
         {
             matches[choice.SettingId] =
-                SettingCatalog.Find(choice.SettingId) is { } setting
+                Registry.GetById(choice.SettingId, scope) is { } setting
                 && detected.GetValueOrDefault(setting.Id)?.State is { } now
                 && LabelOf(setting, choice.Value) is { } want
                     ? want == now ? SettingMatch.SameValue : SettingMatch.DifferentValue
@@ -47,12 +50,6 @@ internal sealed class SettingSnapshotSource(ICatalogDetectionService detection) 
         }
         return matches;
     }
-
-    /// <summary>This machine offers a setting on its build, outside an answer file.</summary>
-    private static IEnumerable<Setting> InScope(IEnumerable<Setting> settings, CatalogScope scope) =>
-        scope == CatalogScope.All ? settings : settings.Where(setting => !setting.IsAnswerFileOnly
-            && (setting.Availability.Builds.Count == 0
-                || setting.Availability.Builds.Any(range => range.Contains(ConfigLoadService.CurrentBuild))));
 
     private static ChoiceValue ChoiceFor(Setting setting, LocKey state)
     {

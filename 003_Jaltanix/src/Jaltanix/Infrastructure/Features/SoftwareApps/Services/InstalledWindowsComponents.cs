@@ -4,6 +4,6 @@ namespace Jaltanix.Infrastructure.Features.SoftwareApps.Services
     /// Names of installed capabilities and features; membership uses each set's own comparer.
     /// </summary>
     internal sealed record InstalledWindowsComponents(
-        HashSet<string> Capabilities,
-        HashSet<string> Features);
+        HashSet<string>? Capabilities,
+        HashSet<string>? Features);
 }

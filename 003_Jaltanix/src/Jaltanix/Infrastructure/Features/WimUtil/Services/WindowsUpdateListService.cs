@@ -18,6 +18,8 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
 {
     // The live feed, served off the updates branch's raw URL.
     private const string LiveUrl = "https://raw.githubusercontent.com/sytetor/Jaltanix/updates/updates/updates.json";
+    // The user preference that names another address for the feed, such as a local copy to try against.
+    internal const string LiveUrlPreference = "WindowsUpdateListUrl";
     /// <summary>
     /// GitHub's raw endpoint expects a User-Agent header, so requests carry this fixed one.
     /// </summary>
@@ -59,10 +61,12 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
         "Assets", "Updates", "updates.json");
 
     public WindowsUpdateListService(HttpClient httpClient, ILogService logService,
-        IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider)
+        IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider,
+        IUserPreferencesService preferences)
         // No real back-off in production: a failed live fetch falls back to the last good copy or the
         // bundled snapshot right away rather than waiting.
-        : this(httpClient, logService, fileSystemService, interactiveUserService, timeProvider, delay: null)
+        : this(httpClient, logService, fileSystemService, interactiveUserService, timeProvider,
+            preferences.GetPreference(LiveUrlPreference, LiveUrl), delay: null)
     {
     }
 
@@ -71,14 +75,14 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
     /// </summary>
     internal WindowsUpdateListService(HttpClient httpClient, ILogService logService,
         IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider,
-        Func<int, CancellationToken, Task>? delay)
+        string liveUrl, Func<int, CancellationToken, Task>? delay)
     {
         _logService = logService;
         _timeProvider = timeProvider;
         _feed = new LiveJsonFeed<WindowsUpdateList>(
             httpClient, logService, fileSystemService, interactiveUserService, delay,
             feedName: "Windows update list",
-            liveUrl: LiveUrl,
+            liveUrl: liveUrl,
             userAgent: UserAgent,
             lastGoodFileName: LastGoodFileName,
             parse: Parse);

@@ -1,0 +1,221 @@
+using System.Collections.ObjectModel;
+using CommunityToolkit.Mvvm.ComponentModel;
+using Microsoft.Extensions.DependencyInjection;
+using Jaltanix.Core.Features.Autounattend.Catalogs;
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Constants;
+using Jaltanix.Core.Features.Common.Enums;
+using Jaltanix.Core.Features.Common.Extensions;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Localization;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.Optimize.ViewModels;
+
+namespace Jaltanix.UI.Features.Autounattend.ViewModels;
+
+/// <summary>
+/// The answer file's own settings in the builder, and the cards of what it takes over from the
+/// other pages (their settings, the apps to install and to remove), counted from the builder's
+/// selection. A saved answer file is read back, so the builder goes on from what it carries.
+/// </summary>
+public sealed partial class AutounattendViewModel : ObservableObject, ISettingsFeatureViewModel
+{
+    private static readonly BuilderSeed[] Seeds =
+        [BuilderSeed.CurrentMachine, BuilderSeed.Recommended, BuilderSeed.WindowsDefaults, BuilderSeed.ConfigFile];
+
+    private readonly BuilderSelection _selection;
+    private readonly IApplicationModeService _mode;
+    private readonly IDialogService _dialogs;
+    private readonly IAutounattendReader _reader;
+    private readonly IFileSystemService _files;
+    private readonly IInteractiveUserService _interactiveUser;
+    private readonly ILocalizationService _localization;
+    private readonly ILogService _log;
+    private readonly Dictionary<string, SettingItemViewModel> _items = [];
+
+    public AutounattendViewModel(BuilderSelection selection, IApplicationModeService mode, IDialogService dialogs,
+        IAutounattendReader reader, IFileSystemService files, IInteractiveUserService interactiveUser,
+        ILocalizationService localization, ILogService log)
+    {
+        _selection = selection;
+        _mode = mode;
+        _dialogs = dialogs;
+        _reader = reader;
+        _files = files;
+        _interactiveUser = interactiveUser;
+        _localization = localization;
+        _log = log;
+        OptimizeSettings = new IncludedCardViewModel("Optimize", "Optimize", "Optimize", OpenPage);
+        CustomizeSettings = new IncludedCardViewModel("Customize", "Customize", "Customize", OpenPage);
+        InstalledApps = new InstalledAppsCardViewModel("SoftwareApps", "ExternalApps", "SoftwareApps", OpenPage);
+        RemovedApps = new IncludedAppsCardViewModel("SoftwareApps", "WindowsApps", "SoftwareApps", OpenPage);
+    }
+
+    public string FeatureId => "Autounattend";
+
+    [ObservableProperty]
+    public partial bool IsLoading { get; set; }
+
+    public ObservableCollection<SettingsGroup> GroupedSettings { get; } = [];
+
+    public string IncludedTitle => _localization.GetString("Autounattend_Included_Name");
+
+    public string IncludedDescription => _localization.GetString("Autounattend_Included_Description");
+
+    public bool ShowsStartedFrom => _selection.Seed is not null;
+
+    public string StartedFromHeader => _localization.GetString("Builder_StartedFrom_Name");
+
+    public string StartedFromDescription => _localization.GetString("Builder_StartedFrom_Description");
+
+    public IReadOnlyList<string> StartSeedOptions => [.. OfferedSeeds.Select(seed => _localization.GetString($"Builder_Seed_{seed}"))];
+
+    public int SelectedSeedIndex => _selection.Seed is { } seed ? OfferedSeeds.IndexOf(seed) : -1;
+
+    public IncludedCardViewModel OptimizeSettings { get; }
+
+    public IncludedCardViewModel CustomizeSettings { get; }
+
+    public InstalledAppsCardViewModel InstalledApps { get; }
+
+    public IncludedAppsCardViewModel RemovedApps { get; }
+
+    /// <summary>The started-from config is offered only while the builder has one.</summary>
+    private List<BuilderSeed> OfferedSeeds => [.. Seeds.Where(seed => seed != BuilderSeed.ConfigFile || _selection.StartedFrom is not null)];
+
+    /// <summary>Seeds the builder on its first load, then shows what the answer file takes over.</summary>
+    public async Task LoadIncludedAsync()
+    {
+        if (_selection.Seed is null)
+        {
+            var path = BuilderService.AnswerFilePath(_interactiveUser, _files);
+            if (_files.FileExists(path) && await _reader.ReadAsync(path) is { Config: { } config })
+                _selection.StartFrom(config);
+            else
+                await _selection.SeedAsync(BuilderSeed.CurrentMachine);
+        }
+        ShowIncluded();
+    }
+
+    /// <summary>Builds the answer-file cards once, then shows the builder's value of each.</summary>
+    public Task RefreshSettingsAsync()
+    {
+        var settings = AutounattendCatalog.All;
+        if (_items.Count == 0)
+        {
+            foreach (var setting in settings)
+                _items[setting.Id] = Card(setting);
+            foreach (var child in settings.Where(s => s.UiParentId is not null))
+                _items[child.UiParentId!].Children.Add(_items[child.Id]);
+            foreach (var group in settings.Where(s => s.UiParentId is null).GroupBy(s => Text(s.Display.GroupName)))
+                GroupedSettings.Add(new SettingsGroup(group.Key, group.Select(s => _items[s.Id])));
+        }
+
+        foreach (var setting in settings)
+        {
+            var value = _selection.Current.Value(setting.Id);
+            _items[setting.Id].IsSelected = value is ChoiceValue.Toggle { On: true } or ChoiceValue.CheckBox { Checked: true };
+            _items[setting.Id].SelectedValue = value is ChoiceValue.Option option ? option.Index : null;
+        }
+        return Task.CompletedTask;
+    }
+
+    /// <summary>Drops the app names the cards hold while no view shows them.</summary>
+    public void ReleaseIncluded()
+    {
+        InstalledApps.ShowNames([], string.Empty, string.Empty);
+        RemovedApps.ShowNames([], string.Empty, string.Empty);
+    }
+
+    public void ShowModeTags(bool show)
+    {
+        var tag = show ? _localization.GetString("Mode_Builder") : string.Empty;
+        foreach (var card in new[] { OptimizeSettings, CustomizeSettings, InstalledApps, RemovedApps })
+            card.ShowTag(tag);
+    }
+
+    /// <summary>Starts the builder again from the seed at this index of the options, once the user agrees to lose the changes.</summary>
+    public async Task ChangeSeedAsync(int index)
+    {
+        var seeds = OfferedSeeds;
+        if (index < 0 || index >= seeds.Count || seeds[index] == _selection.Seed)
+            return;
+        if (_mode.HasBuilderChanges && !(await _dialogs.ShowConfirmationAsync(new ConfirmationRequest
+            {
+                Title = _localization.GetString("Builder_Reseed_Title"),
+                Message = _localization.GetString("Builder_Reseed_Message"),
+                ConfirmButtonText = _localization.GetString("Builder_Reseed_Confirm"),
+            })).Confirmed)
+        {
+            // The box goes back to the seed the builder still holds.
+            OnPropertyChanged(nameof(SelectedSeedIndex));
+            return;
+        }
+
+        await _selection.SeedAsync(seeds[index]);
+        _mode.HasBuilderChanges = false;
+        ShowIncluded();
+        await RefreshSettingsAsync();
+    }
+
+    /// <summary>A matter of taste is left as it is by apply recommended and reset to defaults.</summary>
+    public bool TakesQuickActions(SettingItemViewModel setting) =>
+        SettingCatalog.Find(setting.SettingId)?.Display.IsSubjectivePreference != true;
+
+    private void ShowIncluded()
+    {
+        var set = _selection.Current;
+        var change = _localization.GetString("Autounattend_Included_Change");
+        foreach (var (card, features) in new[] { (OptimizeSettings, FeatureDefinitions.Optimize), (CustomizeSettings, FeatureDefinitions.Customize) })
+        {
+            var count = set.Settings.Count(c => SettingCatalog.FeatureById.TryGetValue(c.SettingId, out var feature) && features.Contains(feature));
+            card.Show(_localization.GetStringOrDefault($"Nav_{card.PageTag}", card.PageTag),
+                _localization.GetString(count == 1 ? "Autounattend_Included_Settings_One" : "Autounattend_Included_Settings", count), change);
+        }
+        foreach (var (card, apps, key) in new[] { (InstalledApps, set.ExternalApps, "Autounattend_Included_ExternalApps"), (RemovedApps, set.WindowsApps, "Autounattend_Included_WindowsApps") })
+        {
+            card.Show(_localization.GetString(apps.Count switch { 0 => key + "_None", 1 => key + "_One", _ => key }, apps.Count),
+                _localization.GetString(key + "_Hint"), change);
+            card.ShowNames([.. apps.Select(app => app.Name)],
+                _localization.GetString("Autounattend_Included_SeeList"), _localization.GetString("Autounattend_Included_HideList"));
+        }
+        OnPropertyChanged(nameof(ShowsStartedFrom));
+        OnPropertyChanged(nameof(StartSeedOptions));
+        OnPropertyChanged(nameof(SelectedSeedIndex));
+    }
+
+    private SettingItemViewModel Card(Setting setting)
+    {
+        var item = new SettingItemViewModel(setting.Id, _localization, _log)
+        {
+            ParentFeatureViewModel = this,
+            ApplyChange = (item, _) =>
+            {
+                Choose(setting, item);
+                return Task.CompletedTask;
+            },
+            Name = _localization.SettingName(setting),
+            Description = Text(setting.Display.Description),
+        };
+        if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
+            item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
+        return item;
+    }
+
+    /// <summary>In the builder a pick is collected into the selection, not applied to this PC.</summary>
+    private void Choose(Setting setting, SettingItemViewModel item)
+    {
+        ChoiceValue? value = TwoState.Matches(setting.States, setting.Control)
+            ? setting.Control == ControlKind.CheckBox ? new ChoiceValue.CheckBox(item.IsSelected) : new ChoiceValue.Toggle(item.IsSelected)
+            : item.SelectedValue is int index ? new ChoiceValue.Option(index) : null;
+        if (value is not null)
+            _selection.Choose(new SettingChoice(setting.Id, value));
+    }
+
+    private static void OpenPage(string pageTag, string featureId) => App.Services.GetRequiredService<MainWindow>().Select(pageTag);
+
+    private string Text(LocKey key) => key.Value is { } name ? _localization.GetString(name) : string.Empty;
+}

@@ -1,0 +1,126 @@
+using System.Collections.ObjectModel;
+using CommunityToolkit.Mvvm.ComponentModel;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Extensions;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Localization;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.UI.Features.Common.Controls;
+using Jaltanix.UI.Features.Common.Dialogs;
+using Jaltanix.UI.Features.Common.Helpers;
+using Jaltanix.UI.Features.Common.Interfaces;
+
+namespace Jaltanix.UI.Features.Optimize.ViewModels;
+
+/// <summary>
+/// One feature's section of a settings page: its catalog settings as cards under their group
+/// names (a setting with a parent as a child card), each showing what this PC holds and applying
+/// what the user picks.
+/// </summary>
+public partial class BaseSettingsFeatureViewModel(
+    string featureId, ILocalizationService localization, ILogService log,
+    ICatalogDetectionService detection, ISettingApplicationService application, IDialogService dialogs)
+    : ObservableObject, ISettingsFeatureViewModel
+{
+    private readonly Dictionary<string, SettingItemViewModel> _items = [];
+
+    protected ILocalizationService Localization { get; } = localization;
+
+    protected IDialogService Dialogs { get; } = dialogs;
+
+    public string FeatureId => featureId;
+
+    public ObservableCollection<SettingsGroup> GroupedSettings { get; } = [];
+
+    private IReadOnlyList<Setting> Settings => SettingCatalog.ByFeature.GetValueOrDefault(featureId, []);
+
+    /// <summary>Builds the cards on the first call, then reads every setting's state on this PC.</summary>
+    public async Task LoadAsync()
+    {
+        if (_items.Count == 0)
+        {
+            foreach (var setting in Settings)
+                _items[setting.Id] = Card(setting);
+            foreach (var child in Settings.Where(s => s.UiParentId is not null))
+                _items[child.UiParentId!].Children.Add(_items[child.Id]);
+            foreach (var group in Settings.Where(s => s.UiParentId is null).GroupBy(s => Text(s.Display.GroupName)))
+                GroupedSettings.Add(new SettingsGroup(group.Key, group.Select(s => _items[s.Id])));
+        }
+
+        await RefreshAsync();
+    }
+
+    /// <summary>Shows each setting's detected state; a pick applied elsewhere in the feature (a cascade) shows too.</summary>
+    public async Task RefreshAsync()
+    {
+        var found = await detection.DetectAsync(Settings);
+        foreach (var setting in Settings)
+        {
+            if (found.TryGetValue(setting.Id, out var result))
+                Show(_items[setting.Id], setting, result);
+        }
+    }
+
+    private SettingItemViewModel Card(Setting setting)
+    {
+        var item = new SettingItemViewModel(setting.Id, Localization, log)
+        {
+            ParentFeatureViewModel = this,
+            ApplyChange = (item, _) => ApplyAsync(setting, item),
+            Name = Localization.SettingName(setting),
+            Description = Text(setting.Display.Description),
+        };
+        if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
+            item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
+        return item;
+    }
+
+    private void Show(SettingItemViewModel item, Setting setting, CatalogDetectionResult found)
+    {
+        var index = setting.States.ToList().FindIndex(s => s.Label == found.State);
+        item.IsSelected = found.State == TwoState.OnLabel(setting.Control);
+        item.SelectedValue = index < 0 ? null : index;
+        item.SetOutcome(SettingInputMode.Single, found.Outcome);
+        item.GroupPolicyLink = SettingChoices.IsPolicyManaged(setting, found)
+            ? new DescriptionLinkSpec(Localization.GetString("GroupPolicy_ManagedMessage"), ShowGroupPolicyNotice)
+            : null;
+    }
+
+    /// <summary>A setting that asks first (confirmation or reboot) is applied, forced, only once the user agrees.</summary>
+    private async Task ApplyAsync(Setting setting, SettingItemViewModel item)
+    {
+        if (SettingChoices.ActionFor(setting, item.IsSelected, item.SelectedValue) is not { } action)
+            return;
+        if (setting.Apply.RequiresConfirmation || setting.Apply.RequiresReboot)
+        {
+            var request = setting.Apply.RequiresConfirmation
+                ? new ConfirmationRequest { Title = Localization.GetString($"Setting_{setting.Id}_ConfirmTitle"), Message = Localization.GetString($"Setting_{setting.Id}_ConfirmMessage") }
+                : new ConfirmationRequest { Title = item.Name, Message = Localization.GetString(LocKey.TechnicalDetails.ApplyRebootDetail.Value) };
+            if (!(await Dialogs.ShowConfirmationAsync(request)).Confirmed)
+            {
+                // The card goes back to what the PC holds.
+                await RefreshAsync();
+                return;
+            }
+            action = action with { Force = true };
+        }
+
+        var result = await application.ApplyAsync(action);
+        if (result.Failures.Count > 0)
+            await Dialogs.ShowErrorAsync(string.Join(Environment.NewLine, result.Failures));
+        await RefreshAsync();
+    }
+
+    private void ShowGroupPolicyNotice() => _ = new ContentDialog
+    {
+        Title = Localization.GetString("GroupPolicy_ManagedMessage"),
+        Content = GroupPolicyDialogBuilder.BuildContent(Localization),
+        CloseButtonText = Localization.GetString("Button_Close"),
+        XamlRoot = App.Services.GetRequiredService<Window>().Content.XamlRoot,
+    }.ShowAsync();
+
+    private string Text(LocKey key) => key.Value is { } name ? Localization.GetString(name) : string.Empty;
+}

@@ -1,0 +1,32 @@
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Enums;
+
+namespace Jaltanix.UI.Features.Optimize.ViewModels;
+
+/// <summary>How a catalog setting's card offers its states, and what a pick on it applies.</summary>
+public static class SettingChoices
+{
+    /// <summary>
+    /// The input template of a card: a switch or box for a two-state setting, a drop-down of the
+    /// states (valued by index) for any other; none for a setting without states.
+    /// </summary>
+    public static string? InputTemplateKey(Setting setting) =>
+        setting.States.Count == 0 ? null
+        : !TwoState.Matches(setting.States, setting.Control) ? "ComboBoxInputTemplate"
+        : setting.Control == ControlKind.CheckBox ? "CheckBoxInputTemplate"
+        : "ToggleSwitchInputTemplate";
+
+    /// <summary>The action that puts the setting in the state its card now shows; null when the card names none.</summary>
+    public static ApplyAction? ActionFor(Setting setting, bool isOn, object? selectedValue) =>
+        TwoState.Matches(setting.States, setting.Control) ? new(setting.Id, TwoState.Label(setting.Control, isOn))
+        : selectedValue is int index && index >= 0 && index < setting.States.Count ? new(setting.Id, setting.States[index].Label)
+        : null;
+
+    /// <summary>
+    /// A policy holds the setting: one of its registry values sits under a Policies key and was
+    /// found holding a value none of the setting's states writes.
+    /// </summary>
+    public static bool IsPolicyManaged(Setting setting, CatalogDetectionResult found) =>
+        found.Outcome is SettingDetectionOutcome.Custom or SettingDetectionOutcome.Malformed
+        && setting.Targets.OfType<RegTarget>().Any(t => t.Paths.Any(p => p.Contains(@"\Policies\", StringComparison.OrdinalIgnoreCase)));
+}

@@ -1,0 +1,437 @@
+using System.Collections.ObjectModel;
+using System.Globalization;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Xaml;
+using Microsoft.Windows.Storage.Pickers;
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Enums;
+using Jaltanix.Core.Features.Common.Extensions;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Localization;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.SoftwareApps.Enums;
+using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.Common.Models;
+
+namespace Jaltanix.UI.Features.Settings.ViewModels;
+
+/// <summary>
+/// The Settings page. A choice is saved as the user's preference under the key its reader uses:
+/// Language and Theme (App at start), CloseToTray and MinimizeToTray (the tray), and
+/// AppUpdateCheckFrequency, AppUpdateAction and JaltanixUpdateAction (AppUpdateMonitor). The
+/// sign-in options live in the sign-in task; the services behind the cards are resolved when used.
+/// </summary>
+public sealed partial class SettingsViewModel : ObservableObject
+{
+    private const string LanguageTablePrefix = "Jaltanix.Localization.";
+
+    private readonly IServiceProvider _services;
+    private readonly ILocalizationService _localization;
+    private readonly IUserPreferencesService _preferences;
+
+    // Set while the view model itself moves a choice, so the move is not taken as the user's.
+    private bool _quiet;
+
+    public SettingsViewModel() : this(App.Services) { }
+
+    internal SettingsViewModel(IServiceProvider services)
+    {
+        _services = services;
+        _localization = services.GetRequiredService<ILocalizationService>();
+        _preferences = services.GetRequiredService<IUserPreferencesService>();
+
+        // The languages are the string tables built into the localization service.
+        Languages = [.. _localization.GetType().Assembly.GetManifestResourceNames()
+            .Where(name => name.StartsWith(LanguageTablePrefix, StringComparison.Ordinal) && name.EndsWith(".json", StringComparison.Ordinal))
+            .Select(name => name[LanguageTablePrefix.Length..^".json".Length])
+            .Select(code => new ComboBoxDisplayOption(CultureInfo.GetCultureInfo(code).NativeName, code))];
+        Themes = [Option(LocKey.Theme.System, "System"), Option(LocKey.Theme.LightNative, "LightNative"), Option(LocKey.Theme.DarkNative, "DarkNative")];
+        UpdateCheckOptions = [Option(LocKey.Settings.UpdateCheckOff, AppUpdateCheckFrequency.Off),
+            Option(LocKey.Settings.UpdateCheckDaily, AppUpdateCheckFrequency.Daily), Option(LocKey.Settings.UpdateCheckWeekly, AppUpdateCheckFrequency.Weekly)];
+        UpdateActionOptions = [Option(LocKey.Settings.UpdateActionNotify, AppUpdateAction.Notify), Option(LocKey.Settings.UpdateActionInstall, AppUpdateAction.Install)];
+        JaltanixUpdateActionOptions = [Option(LocKey.Settings.UpdateActionNotify, AppUpdateAction.Notify), Option(LocKey.Settings.UpdateActionInstall, AppUpdateAction.Install)];
+        ModeOptions = [Option(LocKey.BackgroundTasks.ModeJaltanix, KeepRemovedMode.Modern), Option(LocKey.BackgroundTasks.ModeScripts, KeepRemovedMode.Script)];
+
+        // The defaults are the readers' own.
+        Quietly(() =>
+        {
+            SelectedLanguageOption = Pick(Languages, _preferences.GetPreference("Language", "en"));
+            SelectedThemeOption = Pick(Themes, _preferences.GetPreference("Theme", "System"));
+            SelectedUpdateCheckOption = Pick(UpdateCheckOptions, _preferences.GetPreference("AppUpdateCheckFrequency", AppUpdateCheckFrequency.Daily));
+            SelectedUpdateActionOption = Pick(UpdateActionOptions, _preferences.GetPreference("AppUpdateAction", AppUpdateAction.Notify));
+            SelectedJaltanixUpdateActionOption = Pick(JaltanixUpdateActionOptions, _preferences.GetPreference("JaltanixUpdateAction", AppUpdateAction.Notify));
+            CloseToTray = _preferences.GetPreference("CloseToTray", false);
+            MinimizeToTray = _preferences.GetPreference("MinimizeToTray", false);
+        });
+    }
+
+    // ---- texts ----
+
+    public string PageTitle => Text(LocKey.Settings.Title);
+    public string PageDescription => Text(LocKey.Settings.Description);
+    public string GeneralLabel => Text(LocKey.Category.General);
+    public string LanguageHeader => Text(LocKey.Settings.MenuLanguage);
+    public string LanguageDescription => Text(LocKey.Settings.LanguageDescription);
+    public string ThemeHeader => Text(LocKey.Settings.ThemeTitle);
+    public string ThemeDescription => Text(LocKey.Settings.ThemeDescription);
+    public string SystemProtectionLabel => Text(LocKey.Category.SystemProtection);
+    public string SystemProtectionHeader => Text(LocKey.Settings.SystemProtectionTitle);
+    public string SystemProtectionDescription => Text(LocKey.Settings.SystemProtectionDescription);
+    public string CreateRestorePointButtonText => Text(LocKey.Settings.CreateRestorePointButton);
+    public string BackgroundLabel => Text(LocKey.Settings.BackgroundLabel);
+    public string TrayHeader => Text(LocKey.Settings.TrayTitle);
+    public string TrayDescription => Text(LocKey.Settings.TrayDescription);
+    public string CloseToTrayHeader => Text(LocKey.Settings.CloseToTrayTitle);
+    public string CloseToTrayDescription => Text(LocKey.Settings.CloseToTrayDescription);
+    public string MinimizeToTrayHeader => Text(LocKey.Settings.MinimizeToTrayTitle);
+    public string MinimizeToTrayDescription => Text(LocKey.Settings.MinimizeToTrayDescription);
+    public string StartInTrayHeader => Text(LocKey.Settings.StartInTrayTitle);
+    public string StartInTrayDescription => Text(LocKey.Settings.StartInTrayDescription);
+    public string UpdateCheckHeader => Text(LocKey.Settings.UpdateCheckTitle);
+    public string UpdateCheckDescription => Text(LocKey.Settings.UpdateCheckDescription);
+    public string UpdateActionHeader => Text(LocKey.Settings.UpdateActionTitle);
+    public string UpdateActionDescription => Text(LocKey.Settings.UpdateActionDescription);
+    public string JaltanixUpdateActionHeader => Text(LocKey.Settings.JaltanixUpdateActionTitle);
+    public string JaltanixUpdateActionDescription => Text(LocKey.Settings.JaltanixUpdateActionDescription);
+    public string ConfigsProfilesLabel => Text(LocKey.Settings.ConfigsProfilesLabel);
+    public string ConfigFileHeader => Text(LocKey.Settings.ConfigFileTitle);
+    public string ConfigFileDescription => Text(LocKey.Settings.ConfigFileDescription);
+    public string ImportButtonText => Text(LocKey.Button.Import);
+    public string ExportButtonText => Text(LocKey.Button.Export);
+    public string ProfilesHeader => Text(LocKey.Profiles.Title);
+    public string ProfilesDescription => Text(LocKey.Profiles.Description);
+    public string ReapplyHeader => Text(LocKey.Profiles.ReapplyTitle);
+    public string ReapplyDescription => Text(LocKey.Profiles.ReapplyDescription);
+    public string ReapplyWarning => Text(LocKey.Profiles.ReapplyWarning);
+
+    // ---- language and theme ----
+
+    public ObservableCollection<ComboBoxDisplayOption> Languages { get; }
+    public ObservableCollection<ComboBoxDisplayOption> Themes { get; }
+
+    [ObservableProperty]
+    private ComboBoxDisplayOption? _selectedLanguageOption;
+
+    [ObservableProperty]
+    private ComboBoxDisplayOption? _selectedThemeOption;
+
+    partial void OnSelectedLanguageOptionChanged(ComboBoxDisplayOption? value)
+    {
+        if (_quiet || value?.Value is not string language)
+            return;
+        Save("Language", language);
+        _localization.SetLanguage(language);
+        foreach (var option in Themes.Concat(UpdateCheckOptions).Concat(UpdateActionOptions).Concat(JaltanixUpdateActionOptions).Concat(ModeOptions))
+            option.DisplayText = Text((LocKey)option.Tag!);
+        OnPropertyChanged(string.Empty);
+        if (_loaded)
+            LoadAsync().FireAndForget(Log);
+    }
+
+    partial void OnSelectedThemeOptionChanged(ComboBoxDisplayOption? value)
+    {
+        if (_quiet || value?.Value is not string theme)
+            return;
+        Save("Theme", theme);
+        if (_services.GetService<Window>() is { } window)
+            ApplyTheme(window, theme);
+    }
+
+    /// <summary>The saved theme names the tray's menu reads too; any other name follows Windows.</summary>
+    internal static ElementTheme ThemeFor(string theme) => theme switch
+    {
+        "DarkNative" => ElementTheme.Dark,
+        "LightNative" => ElementTheme.Light,
+        _ => ElementTheme.Default,
+    };
+
+    public static void ApplyTheme(Window window, string theme)
+    {
+        if (window.Content is FrameworkElement root)
+            root.RequestedTheme = ThemeFor(theme);
+    }
+
+    // ---- restore point ----
+
+    [ObservableProperty]
+    private bool _isCreatingRestorePoint;
+
+    [RelayCommand]
+    private async Task CreateRestorePointAsync()
+    {
+        IsCreatingRestorePoint = true;
+        try
+        {
+            var error = await Get<IRestorePointService>().CreateAsync("Jaltanix");
+            var dialogs = Get<IDialogService>();
+            if (error == 0)
+                await dialogs.ShowInformationAsync(Text(LocKey.Settings.RestorePointSuccess), SystemProtectionHeader);
+            else
+                await dialogs.ShowErrorAsync(Text(LocKey.Settings.RestorePointFail, RestorePointError(error)));
+        }
+        finally
+        {
+            IsCreatingRestorePoint = false;
+        }
+    }
+
+    internal string RestorePointError(uint code) => code switch
+    {
+        112 => Text(LocKey.RestorePoint.ErrorDiskFull),              // ERROR_DISK_FULL
+        1058 => Text(LocKey.RestorePoint.ErrorServiceDisabled),      // ERROR_SERVICE_DISABLED
+        1359 => Text(LocKey.RestorePoint.ErrorInternal),             // ERROR_INTERNAL_ERROR
+        1460 => Text(LocKey.RestorePoint.ErrorTimeout),              // ERROR_TIMEOUT
+        _ => Text(LocKey.RestorePoint.ErrorWindowsCode, code),
+    };
+
+    // ---- tray and sign-in ----
+
+    [ObservableProperty]
+    private bool _closeToTray;
+
+    [ObservableProperty]
+    private bool _minimizeToTray;
+
+    [ObservableProperty]
+    private bool _startInTrayAtSignIn;
+
+    [ObservableProperty]
+    private bool _reapplyAtSignIn;
+
+    partial void OnCloseToTrayChanged(bool value) => Save("CloseToTray", value);
+
+    partial void OnMinimizeToTrayChanged(bool value) => Save("MinimizeToTray", value);
+
+    partial void OnStartInTrayAtSignInChanged(bool value)
+    {
+        if (!_quiet)
+            SetSignInOptionAsync("--tray", value).FireAndForget(Log);
+    }
+
+    partial void OnReapplyAtSignInChanged(bool value)
+    {
+        if (!_quiet)
+            SetSignInOptionAsync("--reapply-profile", value).FireAndForget(Log);
+    }
+
+    /// <summary>One sign-in task carries both options; a refusal (a portable copy, an unsafe folder) puts the switch back.</summary>
+    private async Task SetSignInOptionAsync(string flag, bool on)
+    {
+        var tasks = Get<IBackgroundTaskService>();
+        var result = await tasks.SetSignInOptionAsync(flag, on);
+        if (!result.Success)
+            await Get<IDialogService>().ShowErrorAsync(result.ErrorMessage ?? string.Empty);
+        await LoadSignInOptionsAsync(tasks);
+    }
+
+    private async Task LoadSignInOptionsAsync(IBackgroundTaskService tasks)
+    {
+        var options = await tasks.GetSignInOptionsAsync();
+        Quietly(() =>
+        {
+            StartInTrayAtSignIn = options.StartInTray;
+            ReapplyAtSignIn = options.Reapply;
+        });
+    }
+
+    // ---- update options ----
+
+    public ObservableCollection<ComboBoxDisplayOption> UpdateCheckOptions { get; }
+    public ObservableCollection<ComboBoxDisplayOption> UpdateActionOptions { get; }
+    public ObservableCollection<ComboBoxDisplayOption> JaltanixUpdateActionOptions { get; }
+
+    [ObservableProperty]
+    private ComboBoxDisplayOption? _selectedUpdateCheckOption;
+
+    [ObservableProperty]
+    private ComboBoxDisplayOption? _selectedUpdateActionOption;
+
+    [ObservableProperty]
+    private ComboBoxDisplayOption? _selectedJaltanixUpdateActionOption;
+
+    partial void OnSelectedUpdateCheckOptionChanged(ComboBoxDisplayOption? value)
+    {
+        if (value?.Value is AppUpdateCheckFrequency frequency)
+            Save("AppUpdateCheckFrequency", frequency);
+    }
+
+    partial void OnSelectedUpdateActionOptionChanged(ComboBoxDisplayOption? value)
+    {
+        if (value?.Value is AppUpdateAction action)
+            Save("AppUpdateAction", action);
+    }
+
+    partial void OnSelectedJaltanixUpdateActionOptionChanged(ComboBoxDisplayOption? value)
+    {
+        if (value?.Value is AppUpdateAction action)
+            Save("JaltanixUpdateAction", action);
+    }
+
+    // ---- config file ----
+
+    /// <summary>Applies a .jaltanix file after backing up the current settings, then sums up what it did.</summary>
+    [RelayCommand]
+    private async Task ImportConfigAsync()
+    {
+        if (await PickFileAsync(save: false) is not { } path)
+            return;
+        var load = Get<IConfigLoadService>();
+        if (await load.ReadConfigurationAsync(path) is not { } config)
+        {
+            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.ErrorLoad));
+            return;
+        }
+
+        config = load.FilterConfigForCurrentSystem(config);
+        var failed = await Get<IConfigApplicationExecutionService>().ApplySettingsQuietlyAsync(
+            config, Path.GetFileNameWithoutExtension(path), createBackup: true, restartExplorer: true, restartRegional: true);
+        await Get<ICoverageSummaryService>().ShowImportSummaryAsync(config, path, [], failed);
+    }
+
+    /// <summary>Writes the machine's current settings to a .jaltanix file.</summary>
+    [RelayCommand]
+    private async Task ExportConfigAsync()
+    {
+        if (await PickFileAsync(save: true) is not { } path)
+            return;
+        try
+        {
+            await Get<ICatalogSettingsRegistry>().InitializeAsync();
+            var current = await Get<ISettingSnapshotSource>().CaptureAsync(CatalogScope.CurrentMachine);
+            var set = await Get<IFileStore>().LoadAsync(new SelectionSet(current, [], []));
+            await Get<IConfigFileWriter>().WriteAsync(set, CatalogScope.CurrentMachine, path);
+        }
+        catch (Exception ex) when (ex is IOException or UnauthorizedAccessException)
+        {
+            await Get<IDialogService>().ShowErrorAsync(ex.Message);
+        }
+    }
+
+    private async Task<string?> PickFileAsync(bool save, string name = "Jaltanix")
+    {
+        var window = Get<Window>().AppWindow.Id;
+        if (save)
+        {
+            var saver = new FileSavePicker(window) { SuggestedFileName = name };
+            saver.FileTypeChoices.Add("Jaltanix", [".jaltanix"]);
+            return (await saver.PickSaveFileAsync())?.Path;
+        }
+
+        var opener = new FileOpenPicker(window);
+        opener.FileTypeFilter.Add(".jaltanix");
+        return (await opener.PickSingleFileAsync())?.Path;
+    }
+
+    // ---- profiles ----
+
+    public ObservableCollection<ProfileRow> Profiles { get; } = [];
+
+    private void RefreshProfiles()
+    {
+        var service = Get<IProfileService>();
+        Profiles.Clear();
+        foreach (var profile in service.GetProfiles())
+            Profiles.Add(ProfileRowFor(profile, service));
+    }
+
+    /// <summary>Only the active profile carries a badge; a failed or unfinished switch needs attention.</summary>
+    internal ProfileRow ProfileRowFor(SettingsProfile profile, IProfileService service)
+    {
+        var active = profile.Id == service.ActiveProfileId;
+        var badge = !active ? string.Empty
+            : service.LastSwitchFailed ? Text(LocKey.Profiles.StatusFailed)
+            : service.PendingReboot.Count > 0 ? Text(LocKey.Profiles.StatusRestartNeeded)
+            : Text(LocKey.Profiles.StatusActive);
+        return new ProfileRow(profile, profile.Name, profile.Description ?? string.Empty, badge,
+            BadgeNeedsAttention: active && (service.LastSwitchFailed || service.PendingReboot.Count > 0),
+            FailedText: string.Empty, CanDelete: profile.Kind == ProfileKind.User,
+            Text(LocKey.Button.Apply), Text(LocKey.Profiles.EditInBuilder), Text(LocKey.Button.Export), Text(LocKey.Button.Delete),
+            new AsyncRelayCommand(() => ApplyProfileAsync(profile)),
+            // Editing a profile belongs to Builder mode, which this page does not open.
+            new RelayCommand(() => { }, () => false),
+            new AsyncRelayCommand(() => ExportProfileAsync(profile)),
+            new AsyncRelayCommand(() => DeleteProfileAsync(profile)));
+    }
+
+    private async Task ApplyProfileAsync(SettingsProfile profile)
+    {
+        // Null: another switch is running, and it reports for itself.
+        if (await Get<IProfileService>().SwitchAsync(profile) is { } result)
+        {
+            var dialogs = Get<IDialogService>();
+            if (result.NotApplied.Count > 0)
+                await dialogs.ShowInformationAsync(result.NotApplied.Count == 1
+                    ? Text(LocKey.Profiles.FailedMessageOne, profile.Name)
+                    : Text(LocKey.Profiles.FailedMessage, profile.Name, result.NotApplied.Count), Text(LocKey.Profiles.FailedTitle));
+            else if (result.NeedsRestart.Count > 0)
+                await dialogs.ShowInformationAsync(Text(LocKey.Profiles.RestartNeededMessage, profile.Name), Text(LocKey.Profiles.RestartNeededTitle));
+        }
+        RefreshProfiles();
+    }
+
+    private async Task ExportProfileAsync(SettingsProfile profile)
+    {
+        if (await PickFileAsync(save: true, profile.Name) is { } path && !await Get<IProfileService>().ExportAsync(profile, path))
+            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.ExportFailed));
+    }
+
+    private async Task DeleteProfileAsync(SettingsProfile profile)
+    {
+        if (!await ConfirmAsync(LocKey.Profiles.DeleteTitle, Text(LocKey.Profiles.DeleteMessage, profile.Name)))
+            return;
+        await Get<IProfileService>().DeleteAsync(profile);
+        RefreshProfiles();
+    }
+
+    // ---- loading and helpers ----
+
+    private bool _loaded;
+
+    /// <summary>Reads what lives outside the preferences: the profiles, the sign-in task and the background tasks.</summary>
+    public async Task LoadAsync()
+    {
+        _loaded = true;
+        var tasks = Get<IBackgroundTaskService>();
+        await LoadSignInOptionsAsync(tasks);
+        await RefreshBackgroundAsync(tasks);
+        RefreshProfiles();
+    }
+
+    private ILogService Log => Get<ILogService>();
+
+    private T Get<T>() where T : notnull => _services.GetRequiredService<T>();
+
+    private string Text(LocKey key, params object?[] args) => _localization.GetString(key.Value, args);
+
+    /// <summary>The key rides in the tag, so a new language can rename the option.</summary>
+    private ComboBoxDisplayOption Option(LocKey key, object value) => new(Text(key), value, tag: key);
+
+    private static ComboBoxDisplayOption? Pick(IEnumerable<ComboBoxDisplayOption> options, object value) =>
+        options.FirstOrDefault(option => option.Value.Equals(value));
+
+    /// <summary>The preferences service logs its own failures.</summary>
+    private void Save<T>(string key, T value)
+    {
+        if (!_quiet)
+            _ = _preferences.SetPreferenceAsync(key, value);
+    }
+
+    private void Quietly(Action change)
+    {
+        _quiet = true;
+        try
+        {
+            change();
+        }
+        finally
+        {
+            _quiet = false;
+        }
+    }
+
+    private async Task<bool> ConfirmAsync(LocKey title, string message) =>
+        (await Get<IDialogService>().ShowConfirmationAsync(new ConfirmationRequest { Title = Text(title), Message = message })).Confirmed;
+}

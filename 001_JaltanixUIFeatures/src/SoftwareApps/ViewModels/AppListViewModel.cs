@@ -1,0 +1,248 @@
+using System.Collections.ObjectModel;
+using System.Windows.Input;
+using CommunityToolkit.Mvvm.ComponentModel;
+using CommunityToolkit.Mvvm.Input;
+using FluentIcons.Common;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.SoftwareApps.Models;
+
+namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
+
+/// <summary>
+/// One of the two app lists: the catalog's apps and the installed apps the catalog does not know,
+/// grouped by category and marked from the installed-apps scan, with the select-all boxes and the
+/// install, remove and update of the selected apps.
+/// </summary>
+public abstract partial class AppListViewModel : ObservableObject, ISelectAllSource
+{
+    protected readonly IInstalledAppsService InstalledApps;
+    protected readonly ITaskProgressService Progress;
+    protected readonly ILocalizationService Localization;
+    protected readonly ILogService Log;
+    private readonly IAppInstallationService _installer;
+    private readonly IDialogService _dialogs;
+
+    // Rows by id, kept across scans so a rescan marks the same instances the view already shows.
+    private Dictionary<string, AppItemViewModel> _rows = new(StringComparer.OrdinalIgnoreCase);
+
+    protected AppListViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
+        ITaskProgressService progress, IDialogService dialogs, ILocalizationService localization, ILogService log)
+    {
+        InstalledApps = installedApps;
+        _installer = installer;
+        Progress = progress;
+        _dialogs = dialogs;
+        Localization = localization;
+        Log = log;
+    }
+
+    /// <summary>The catalog's groups this list shows.</summary>
+    protected abstract IReadOnlyList<ItemGroup> Groups { get; }
+
+    /// <summary>Whether an installed app the catalog does not know belongs in this list.</summary>
+    protected abstract bool Lists(InstalledApp app);
+
+    /// <summary>Removes one app; false when it failed.</summary>
+    protected abstract Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken);
+
+    public bool IsInitialized { get; private set; }
+
+    public ObservableCollection<AppItemViewModel> Items { get; } = [];
+
+    /// <summary>When a scan last read the available updates.</summary>
+    public DateTime UpdatesReadUtc { get; private set; } = DateTime.MinValue;
+
+    /// <summary>The rows by category, each ordered by <see cref="SortMode"/>.</summary>
+    [ObservableProperty]
+    private IReadOnlyList<AppCategory> _categories = [];
+
+    [ObservableProperty]
+    private AppSortMode _sortMode;
+
+    partial void OnSortModeChanged(AppSortMode value) => Regroup();
+
+    public async Task LoadItemsAsync()
+    {
+        await ScanAsync();
+        IsInitialized = true;
+    }
+
+    /// <summary>
+    /// Reads what is installed and marks the rows; true when the scan could also read the updates.
+    /// </summary>
+    protected async Task<bool> ScanAsync()
+    {
+        var definitions = Groups.SelectMany(group => group.Items).DistinctBy(item => item.Id).ToList();
+        InstalledAppsScan scan;
+        try
+        {
+            scan = await InstalledApps.GetInstalledAppsAsync(definitions, new StatusRules());
+        }
+        catch (Exception exception)
+        {
+            Log.LogError("Reading the installed apps failed", exception);
+            return false;
+        }
+
+        var rows = new Dictionary<string, AppItemViewModel>(StringComparer.OrdinalIgnoreCase);
+        AppItemViewModel Row(ItemDefinition definition, InstalledApp? app, bool installed)
+        {
+            var row = rows[definition.Id] = _rows.GetValueOrDefault(definition.Id) ?? Watch(new AppItemViewModel(definition));
+            row.Installed = app;
+            row.IsInstalled = installed || app is not null;
+            return row;
+        }
+
+        List<AppItemViewModel> items =
+        [
+            .. definitions.Select(definition => Row(definition,
+                scan.Apps.FirstOrDefault(app => app.CatalogId == definition.Id), scan.Status.GetValueOrDefault(definition.Id))),
+            .. scan.Apps.Where(app => app.CatalogId is null && Lists(app)).DistinctBy(app => app.Key)
+                .Select(app => Row(OtherInstalledItem.Create(app), app, true)),
+        ];
+        _rows = rows;
+        Items.Clear();
+        foreach (var item in items)
+            Items.Add(item);
+        if (scan.UpdatesKnown)
+            UpdatesReadUtc = DateTime.UtcNow;
+        Regroup();
+        OnSelectionChanged();
+        return scan.UpdatesKnown;
+    }
+
+    /// <summary>
+    /// A catalog row falls in its catalog group, any other in its own group name; the catalog's
+    /// groups come first, in their order.
+    /// </summary>
+    private void Regroup()
+    {
+        var groupOf = Groups.SelectMany(group => group.Items.Select(item => (item.Id, group.Name)))
+            .DistinctBy(pair => pair.Id).ToDictionary(pair => pair.Id, pair => pair.Name, StringComparer.OrdinalIgnoreCase);
+        List<AppCategory> rebuilt = [.. Items
+            .GroupBy(row => groupOf.GetValueOrDefault(row.Definition.Id, row.Definition.GroupName))
+            .Select(group => new AppCategory(group.Key, group.Key, Icon.Apps, AppSortHelper.Order(group, SortMode).ToList()))];
+        if (!AppCategory.SameLayout(Categories, rebuilt))
+            Categories = rebuilt;
+    }
+
+    /// <summary>
+    /// Updates the apps under one progress task, then reads their state again. Nothing starts
+    /// while another task runs. With <paramref name="prompt"/>, open apps are named and closed first.
+    /// </summary>
+    public async Task<AppUpdateRun> UpdateAppsAsync(IReadOnlyList<AppItemViewModel> apps, bool prompt)
+    {
+        if (apps.Count == 0 || Progress.IsTaskRunning)
+            return new AppUpdateRun(false, false, false);
+        var cancelled = await AppUpdateRunner.RunAsync(apps, InstalledApps, Progress, Localization, Log, prompt ? _dialogs : null);
+        InstalledApps.Invalidate();
+        return new AppUpdateRun(true, cancelled, await ScanAsync());
+    }
+
+    [RelayCommand]
+    private Task InstallSelectedAsync() => RunEachAsync("Progress_Task_InstallingApps", Selected(row => !row.IsInstalled),
+        async (row, progress, _) => (await _installer.InstallAppAsync(row.Definition, progress)).Success);
+
+    [RelayCommand]
+    private async Task RemoveSelectedAsync()
+    {
+        var apps = Selected(row => row.IsInstalled);
+        if (apps.Count == 0)
+            return;
+        var answer = await _dialogs.ShowConfirmationAsync(new ConfirmationRequest
+        {
+            Title = Localization.GetString("Apps_Remove_Title"),
+            Message = Localization.GetString("Apps_Remove_Message", string.Join(Environment.NewLine, apps.Select(app => "• " + app.Name))),
+        });
+        if (answer.Confirmed)
+            await RunEachAsync("Progress_Task_RemovingApps", apps, RemoveAsync);
+    }
+
+    [RelayCommand]
+    private Task UpdateSelectedAsync() => UpdateAppsAsync(Selected(row => row.HasUpdate), prompt: true);
+
+    private List<AppItemViewModel> Selected(Func<AppItemViewModel, bool> filter) => [.. Items.Where(row => row.IsSelected && filter(row))];
+
+    /// <summary>
+    /// Runs the job for each app in turn under one progress task (a skip passes over one, a cancel
+    /// stops the rest), reads the installed state again and names the apps it failed for.
+    /// </summary>
+    private async Task RunEachAsync(string taskKey, IReadOnlyList<AppItemViewModel> apps,
+        Func<AppItemViewModel, IProgress<TaskProgressDetail>, CancellationToken, Task<bool>> job)
+    {
+        if (apps.Count == 0 || Progress.IsTaskRunning)
+            return;
+        List<string> failed = [];
+        var cancellation = Progress.StartTask(Localization.GetString(taskKey), false);
+        try
+        {
+            foreach (var app in apps)
+            {
+                cancellation.Token.ThrowIfCancellationRequested();
+                if (!Progress.ConsumeSkipNextRequest() && !await job(app, Progress.CreateDetailedProgress(), cancellation.Token))
+                    failed.Add(app.Name);
+            }
+            Progress.CompleteTask();
+        }
+        catch (OperationCanceledException)
+        {
+            Progress.CancelTask();
+        }
+        catch (Exception exception)
+        {
+            Progress.FailTask();
+            Log.LogError($"{Localization.GetString(taskKey)} failed", exception);
+        }
+
+        InstalledApps.Invalidate();
+        await ScanAsync();
+        if (failed.Count > 0)
+            await _dialogs.ShowErrorAsync(Localization.GetString("Apps_Failed_Message", string.Join(", ", failed)));
+    }
+
+    // ---- the select-all bar ----
+
+    public string SelectAllLabel => Localization.GetString("Apps_SelectAll");
+    public string SelectAllInstalledLabel => Localization.GetString("Apps_SelectAll_Installed");
+    public string SelectAllNotInstalledLabel => Localization.GetString("Apps_SelectAll_NotInstalled");
+    public string SelectAllWithUpdatesLabel => Localization.GetString("Apps_SelectAll_WithUpdates");
+
+    public bool IsAllSelected => SelectAllRows.AreAllSelected(Items);
+    public bool IsAllSelectedInstalled => SelectAllRows.AreAllSelected(Items.Where(row => row.IsInstalled));
+    public bool IsAllSelectedNotInstalled => SelectAllRows.AreAllSelected(Items.Where(row => !row.IsInstalled));
+    public bool IsAllSelectedWithUpdates => SelectAllRows.AreAllSelected(Items.Where(row => row.HasUpdate));
+    public bool HasUpdates => Items.Any(row => row.HasUpdate);
+
+    [RelayCommand]
+    private void ToggleSelectAll() => SelectAllRows.Toggle(Items);
+
+    [RelayCommand]
+    private void ToggleSelectAllInstalled() => SelectAllRows.Toggle(Items.Where(row => row.IsInstalled));
+
+    [RelayCommand]
+    private void ToggleSelectAllNotInstalled() => SelectAllRows.Toggle(Items.Where(row => !row.IsInstalled));
+
+    [RelayCommand]
+    private void ToggleSelectAllWithUpdates() => SelectAllRows.Toggle(Items.Where(row => row.HasUpdate));
+
+    ICommand ISelectAllSource.ToggleSelectAllCommand => ToggleSelectAllCommand;
+    ICommand ISelectAllSource.ToggleSelectAllInstalledCommand => ToggleSelectAllInstalledCommand;
+    ICommand ISelectAllSource.ToggleSelectAllNotInstalledCommand => ToggleSelectAllNotInstalledCommand;
+    ICommand ISelectAllSource.ToggleSelectAllWithUpdatesCommand => ToggleSelectAllWithUpdatesCommand;
+
+    private AppItemViewModel Watch(AppItemViewModel row)
+    {
+        row.PropertyChanged += (_, _) => OnSelectionChanged();
+        return row;
+    }
+
+    private void OnSelectionChanged()
+    {
+        foreach (var name in (string[])[nameof(IsAllSelected), nameof(IsAllSelectedInstalled), nameof(IsAllSelectedNotInstalled), nameof(IsAllSelectedWithUpdates), nameof(HasUpdates)])
+            OnPropertyChanged(name);
+    }
+}

@@ -1,0 +1,24 @@
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.SoftwareApps.Catalogs;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
+
+namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
+
+/// <summary>The desktop apps: the catalog's, and the installed programs it does not know.</summary>
+public sealed class ExternalAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
+    IExternalAppUninstallService uninstaller, ITaskProgressService progress, IDialogService dialogs,
+    ILocalizationService localization, ILogService log)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log)
+{
+    protected override IReadOnlyList<ItemGroup> Groups { get; } = [ExternalAppDefinitions.GetExternalApps()];
+
+    protected override bool Lists(InstalledApp app) => app.Kind == InstalledAppKind.Program;
+
+    /// <summary>Reads the installed programs and their updates again; false when the updates could not be read.</summary>
+    public Task<bool> RefreshInstalledAppsAsync() => ScanAsync();
+
+    protected override async Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken) =>
+        (await uninstaller.UninstallAsync(app.Definition, progress, cancellationToken)).Success;
+}

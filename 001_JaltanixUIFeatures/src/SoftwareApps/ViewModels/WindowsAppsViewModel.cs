@@ -1,0 +1,41 @@
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.SoftwareApps.Catalogs;
+using Jaltanix.Core.Features.SoftwareApps.Enums;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.Core.Features.SoftwareApps.Utilities;
+
+namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
+
+/// <summary>
+/// The Windows apps, capabilities and optional features of the catalog, and the installed Store
+/// apps it does not know; they are removed by the removal scripts.
+/// </summary>
+public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
+    IBloatRemovalService bloatRemoval, ITaskProgressService progress, IDialogService dialogs,
+    ILocalizationService localization, ILogService log)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log)
+{
+    protected override IReadOnlyList<ItemGroup> Groups { get; } =
+    [
+        WindowsAppDefinitions.GetWindowsApps(),
+        CapabilityDefinitions.GetWindowsCapabilities(),
+        OptionalFeatureDefinitions.GetWindowsOptionalFeatures(),
+    ];
+
+    protected override bool Lists(InstalledApp app) => app.Kind == InstalledAppKind.StoreApp;
+
+    /// <summary>Reads the installed apps and the Store apps' updates again; false when the updates could not be read.</summary>
+    public Task<bool> RefreshUpdatesAsync() => ScanAsync();
+
+    /// <summary>An app with a removal script of its own runs it; the rest go through the shared removal.</summary>
+    protected override async Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken)
+    {
+        progress.Report(new TaskProgressDetail { StatusText = Localization.GetString("Progress_Uninstalling", app.Name), IsActive = true, IsIndeterminate = true });
+        var outcome = DedicatedRemovalScripts.OnePerScript([app.Definition]).FirstOrDefault() is { } script
+            ? await bloatRemoval.ExecuteDedicatedScriptAsync(script, cancellationToken)
+            : await bloatRemoval.ExecuteBloatRemovalAsync([app.Definition], cancellationToken);
+        return outcome != RemovalOutcome.Failed;
+    }
+}

@@ -1,0 +1,97 @@
+using System.Net;
+using System.Net.Http;
+using System.Security.Cryptography;
+using System.Text;
+using System.Text.Json;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.WimUtil.Interfaces;
+using Jaltanix.Core.Features.WimUtil.Models;
+using Jaltanix.Infrastructure.Features.Common.Services;
+using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
+using Jaltanix.Infrastructure.Features.WimUtil.Services;
+using Xunit;
+
+namespace Jaltanix.Tests.Infrastructure;
+
+/// <summary>The list is served from this machine's address through the preference, and every request stays in the fake handler.</summary>
+public sealed class WindowsUpdateStagingTests : IDisposable
+{
+    private const string ListUrl = "http://127.0.0.1:5080/updates.json";
+    private const string Sha1 = "0123456789abcdef0123456789abcdef01234567";
+    private const string Name = $"windows11.0-kb5000001-x64_{Sha1}.msu";
+    private const string FileUrl = $"https://catalog.sf.dl.delivery.mp.microsoft.com/filestreamingservice/files/01234567-89ab-cdef-0123-456789abcdef/public/{Name}";
+
+    private static readonly byte[] Package = Encoding.ASCII.GetBytes(new string('u', 4096));
+    private readonly string _root = Directory.CreateTempSubdirectory("wimutil-").FullName;
+    private readonly List<Uri> _requests = [];
+    private readonly FakeLog _log = new();
+
+    public void Dispose() => Directory.Delete(_root, recursive: true);
+
+    private HttpClient Http(byte[] served) => new(new Handler(request =>
+    {
+        _requests.Add(request.RequestUri!);
+        var update = new WindowsUpdate("KB5000001", 4000, new DateTime(2026, 1, 13),
+            [new WindowsUpdateFile(Name, FileUrl, "KB5000001", Package.Length, Sha1, Convert.ToHexStringLower(SHA256.HashData(Package)), "target")]);
+        var list = new WindowsUpdateList(1, DateTimeOffset.UnixEpoch, [new WindowsUpdateBuild(26100, "x64", "24H2", [update])]);
+        return request.RequestUri!.AbsoluteUri == ListUrl
+            ? new StringContent(JsonSerializer.Serialize(list, new JsonSerializerOptions(JsonSerializerDefaults.Web)))
+            : new ByteArrayContent(served);
+    }));
+
+    private async Task<(UpdateStageResult Result, bool Staged)> FindAndStageAsync(byte[] served)
+    {
+        var http = Http(served);
+        var files = new FileSystemService();
+        var list = new WindowsUpdateListService(http, _log, files, new User(_root), TimeProvider.System, new Preferences());
+        var update = await list.FindUpdateAsync(26100, 2000, "x64");
+        Assert.Equal("KB5000001", update?.Kb);
+
+        var stager = new WindowsUpdateStager(new DirectDownloadService(http, null!, new LocalizationService(), _log),
+            new Signed(), files, new LocalizationService(), _log);
+        var workingDirectory = Path.Combine(_root, "media");
+        return (await stager.StageAsync(workingDirectory, update!), stager.IsStaged(workingDirectory));
+    }
+
+    [Fact]
+    public async Task An_update_whose_download_matches_the_list_is_staged()
+    {
+        Assert.Equal((UpdateStageResult.Staged, true), await FindAndStageAsync(Package));
+        Assert.Equal([ListUrl, FileUrl], _requests.Select(u => u.AbsoluteUri));
+    }
+
+    [Fact]
+    public async Task A_download_with_another_hash_is_refused_and_nothing_stays_staged()
+    {
+        var tampered = Encoding.ASCII.GetBytes(new string('x', Package.Length));
+        Assert.Equal((UpdateStageResult.HashMismatch, false), await FindAndStageAsync(tampered));
+    }
+
+    private sealed class Handler(Func<HttpRequestMessage, HttpContent> respond) : HttpMessageHandler
+    {
+        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+            Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = respond(request) });
+    }
+
+    private sealed class Preferences : IUserPreferencesService
+    {
+        public T GetPreference<T>(string key, T defaultValue) =>
+            key == WindowsUpdateListService.LiveUrlPreference ? (T)(object)ListUrl : defaultValue;
+        public Task<Dictionary<string, object>> GetPreferencesAsync() => throw new NotSupportedException();
+        public Task<OperationResult> SavePreferencesAsync(Dictionary<string, object> preferences) => throw new NotSupportedException();
+        public Task<OperationResult> SetPreferenceAsync<T>(string key, T value) => throw new NotSupportedException();
+    }
+
+    private sealed class User(string root) : IInteractiveUserService
+    {
+        public bool IsOtsElevation => false;
+        public string InteractiveUserSid => string.Empty;
+        public string GetInteractiveUserFolderPath(Environment.SpecialFolder folder) => root;
+    }
+
+    private sealed class Signed : IAuthenticodeVerifier
+    {
+        public bool IsMicrosoftSigned(string path) => true;
+    }
+}

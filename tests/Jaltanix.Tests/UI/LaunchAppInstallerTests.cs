@@ -1,0 +1,77 @@
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
+using Jaltanix.Infrastructure.Features.SoftwareApps.Services.WinGet;
+using Jaltanix.Tests.Infrastructure;
+using Jaltanix.UI.Features.SoftwareApps.Services;
+using Jaltanix.UI.Helpers;
+using Xunit;
+
+namespace Jaltanix.Tests.UI;
+
+public class LaunchAppInstallerTests
+{
+    /// <summary>No installer is staged on the media.</summary>
+    private sealed class NothingStaged : IStagedAppInstaller
+    {
+        public StagedInstaller? Find(ItemDefinition app) => null;
+        public IReadOnlyList<StagedInstaller> FindAll(string folder) => [];
+        public Task<bool> InstallAsync(StagedInstaller installer, IProgress<TaskProgressDetail>? progress = null, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+        public Task<OperationResult<bool>?> UninstallPortableAsync(ItemDefinition app, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+    }
+
+    private static readonly ItemDefinition[] Catalog =
+    [
+        new() { Id = "a", Name = "A", WinGetPackageId = ["A.App"] },
+        new() { Id = "b", Name = "B", WinGetPackageId = ["B.App"] },
+    ];
+
+    private readonly FakeProcesses _processes = new();
+    private readonly FakeLog _log = new();
+    private readonly InstallOptionsService _options = new(new MemoryPreferences());
+
+    private Task<IReadOnlyList<string>> RunAsync(LaunchOptions launch)
+    {
+        var task = new FakeTaskProgress();
+        var strings = new EchoLocalization();
+        // A new PC keeps no removed apps, and the catalog rows here are no capabilities or features.
+        var installer = new AppInstallationService(_processes, new WinGetBootstrapper(_processes, _log), _options, new NothingStaged(),
+            null!, null!, null!, null!, task, strings, _log);
+        return new LaunchAppInstaller(installer, new NothingStaged(), _options, task, strings, _log).RunAsync(launch, Catalog);
+    }
+
+    private IEnumerable<string> WinGetInstalls => _processes.Runs.Where(run => run.StartsWith("winget install"));
+
+    [Fact]
+    public async Task The_apps_install_through_winget_each_with_its_own_scope()
+    {
+        var store = new InstallOptionsStore
+        {
+            Apps = new() { ["a"] = new() { Scope = InstallScope.User }, ["b"] = new() { Scope = InstallScope.Machine, Interactive = true } },
+        };
+        var launch = LaunchCommandLine.Parse(["--install-apps", "a, ,b", "--install-options", store.ToArgument()], _ => { });
+
+        var failed = await RunAsync(launch);
+
+        Assert.Empty(failed);
+        Assert.Collection(WinGetInstalls,
+            run => Assert.Contains("--id \"A.App\" --exact --source winget", run),
+            run => Assert.Contains("--id \"B.App\" --exact --source winget", run));
+        Assert.EndsWith("--silent --scope user", WinGetInstalls.First());
+        Assert.EndsWith("--interactive --scope machine", WinGetInstalls.Last());
+        // The answer file's options last only for its install.
+        Assert.Null(_options.Current);
+    }
+
+    [Fact]
+    public async Task An_empty_or_unknown_id_is_reported_and_skipped()
+    {
+        var failed = await RunAsync(new LaunchOptions(["", "nope", "b"], null, null));
+
+        Assert.Equal(["", "nope"], failed);
+        Assert.Contains("\"B.App\"", Assert.Single(WinGetInstalls));
+        Assert.Equal(2, _log.Lines.Count(line => line.StartsWith("Warning: --install-apps: no app has the id")));
+    }
+}

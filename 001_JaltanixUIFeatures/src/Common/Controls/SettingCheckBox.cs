@@ -12,8 +12,8 @@ public sealed partial class SettingCheckBox : SettingBoundControl
     public SettingCheckBox()
     {
         Content = _box;
-        _box.Checked += (_, _) => Setting?.OnCheckBoxChanged(true);
-        _box.Unchecked += (_, _) => Setting?.OnCheckBoxChanged(false);
+        // Click, not Checked: only the user's click applies, never a refresh of IsChecked.
+        _box.Click += (_, _) => Setting?.OnCheckBoxChanged(_box.IsChecked == true);
     }
 
     protected override void OnSettingChanged(SettingItemViewModel? setting)

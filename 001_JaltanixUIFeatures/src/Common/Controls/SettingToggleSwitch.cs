@@ -9,6 +9,7 @@ public sealed partial class SettingToggleSwitch : SettingBoundControl
 {
     private readonly ToggleSwitch _toggle = new();
     private readonly SettingOutcomeOverlay _overlay = new() { IsTwoState = true };
+    private bool _refreshing;
 
     public SettingToggleSwitch()
     {
@@ -16,14 +17,21 @@ public sealed partial class SettingToggleSwitch : SettingBoundControl
         panel.Children.Add(_overlay);
         panel.Children.Add(_toggle);
         Content = panel;
-        // Refreshing sets IsOn too; the setting ignores a value it already holds.
-        _toggle.Toggled += (_, _) => Setting?.OnCheckBoxChanged(_toggle.IsOn);
+        // Only the user's flip applies: a refresh sets IsOn too, and on a card whose state is neither
+        // on nor off that would apply a change nobody asked for.
+        _toggle.Toggled += (_, _) =>
+        {
+            if (!_refreshing)
+                Setting?.OnCheckBoxChanged(_toggle.IsOn);
+        };
     }
 
     protected override void OnSettingChanged(SettingItemViewModel? setting)
     {
         _overlay.Setting = setting;
+        _refreshing = true;
         _toggle.IsOn = setting?.IsSelected ?? false;
+        _refreshing = false;
         AutomationProperties.SetName(_toggle, setting?.Name ?? string.Empty);
     }
 }

@@ -71,6 +71,8 @@ public partial class App : Application, IXamlMetadataProvider
         services.AddSingleton<Features.WimUtil.Models.AnswerFileCheckState>();
         services.AddSingleton<Features.Autounattend.ViewModels.AutounattendViewModel>();
         services.AddSingleton<Features.Autounattend.ViewModels.AutounattendPageViewModel>();
+        services.AddSingleton<Features.WimUtil.ViewModels.WimStep4UpdatesViewModel>();
+        services.AddSingleton<Features.WimUtil.ViewModels.WimUtilViewModel>();
         services.AddSingleton<Features.Common.Services.TrayController>();
         services.AddSingleton<Func<string, Features.Optimize.ViewModels.BaseSettingsFeatureViewModel>>(sp => featureId => ActivatorUtilities.CreateInstance<Features.Optimize.ViewModels.BaseSettingsFeatureViewModel>(sp, featureId));
         services.AddSingleton<Features.Optimize.ViewModels.PowerOptimizationsViewModel>();

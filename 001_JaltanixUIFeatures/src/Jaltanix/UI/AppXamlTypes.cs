@@ -9,13 +9,14 @@ namespace Jaltanix.UI;
 /// <summary>
 /// The part of the XAML type information that the XAML compiler would generate: the custom types
 /// named by the program's XamlReader strings (SettingsPage's row templates name SettingsCard, every
-/// code-built template names CodeTemplateHost). App asks here first and hands every other type to
-/// the controls' provider.
+/// code-built template names CodeTemplateHost) and the pages the frame navigates to. App asks here
+/// first and hands every other type to the controls' provider.
 /// </summary>
 internal static class AppXamlTypes
 {
     private static readonly Type[] Custom = [typeof(SettingsCard), typeof(CodeTemplateHost),
-        typeof(SectionPage), typeof(Features.Optimize.OptimizePage), typeof(Features.Customize.CustomizePage), typeof(Features.Settings.SettingsPage)];
+        typeof(SectionPage), typeof(Features.Optimize.OptimizePage), typeof(Features.Customize.CustomizePage), typeof(Features.Settings.SettingsPage),
+        typeof(Features.WimUtil.WimUtilPage), typeof(Features.Autounattend.AutounattendPage), typeof(Features.SoftwareApps.SoftwareAppsPage)];
     private static readonly Dictionary<Type, IXamlType> Made = new();
 
     public static IXamlType? Find(Type type) => Custom.Contains(type) ? For(type) : null;

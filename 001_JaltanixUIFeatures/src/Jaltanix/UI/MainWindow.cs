@@ -26,6 +26,7 @@ public sealed class MainWindow : Window
         ["Optimize"] = typeof(Features.Optimize.OptimizePage),
         ["Customize"] = typeof(Features.Customize.CustomizePage),
         ["Autounattend"] = typeof(Features.Autounattend.AutounattendPage),
+        ["WimUtil"] = typeof(Features.WimUtil.WimUtilPage),
         ["Settings"] = typeof(Features.Settings.SettingsPage),
     };
 

@@ -4,7 +4,6 @@ public enum LogLevel
 {
     Debug,
     Information,
-    Info = Information,
     Warning,
     Error
 }

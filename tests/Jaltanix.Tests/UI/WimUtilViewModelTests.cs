@@ -1,0 +1,156 @@
+using Jaltanix.Core.Features.Common.Exceptions;
+using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.WimUtil.Interfaces;
+using Jaltanix.Core.Features.WimUtil.Models;
+using Jaltanix.Tests.Infrastructure;
+using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.WimUtil.Models;
+using Jaltanix.UI.Features.WimUtil.ViewModels;
+using Xunit;
+using WimFiles = Jaltanix.Tests.Infrastructure.MemoryFiles;
+
+namespace Jaltanix.Tests.UI;
+
+public class WimUtilViewModelTests
+{
+    private const string Media = @"D:\Media";
+
+    [Fact]
+    public async Task Loading_media_opens_the_steps_and_the_builders_answer_file_completes_step_3()
+    {
+        var world = new World();
+        Assert.Equal([true, false, false, false], world.Wizard.Steps.Select(s => s.IsAvailable));
+
+        await world.Wizard.LoadMediaAsync(Media);
+        Assert.Equal([true, true, true, true], world.Wizard.Steps.Select(s => s.IsAvailable));
+        var steps = world.Wizard.Steps;
+        Assert.Equal((true, true, false, false), (steps[0].IsComplete, steps[1].IsCurrent, steps[1].IsComplete, steps[2].IsComplete));
+
+        await world.Wizard.BuildInAnswerFileCommand.ExecuteAsync(null);
+        Assert.True(world.Files.FileExists(Media + @"\autounattend.xml"));
+        Assert.Equal((true, true, true), (steps[1].IsComplete, steps[2].IsComplete, steps[3].IsCurrent));
+        Assert.Equal("WIMUtil_Status_XmlOnMedia", steps[2].StatusText);
+    }
+
+    [Fact]
+    public async Task Apply_stages_the_offered_update_then_services_the_chosen_edition_with_the_builders_selection()
+    {
+        var world = new World();
+        world.Selection.Choose(new SettingChoice("context-menu-take-ownership", new ChoiceValue.Toggle(true)));
+        await world.Wizard.LoadMediaAsync(Media);
+        world.Wizard.SelectedEdition = world.Wizard.Editions[1];
+        world.Wizard.Updates.AddUpdate = true;
+
+        await world.Wizard.ApplyCommand.ExecuteAsync(null);
+
+        Assert.Equal(["stage", "install step", "service"], world.Calls);
+        var request = world.Request!;
+        Assert.Equal((Media, 2, true), (request.WorkingDirectory, request.EditionIndex, request.StagesUpdate));
+        Assert.Same(world.Selection.Current, request.Selections);
+        Assert.Equal([new(ServicingPhase.Edit, ServicingPhaseState.Done), new(ServicingPhase.Mounting, ServicingPhaseState.Done)], world.Wizard.Phases);
+        Assert.True(world.Wizard.ApplyCard.IsComplete);
+    }
+
+    [Fact]
+    public async Task A_drive_that_failed_after_it_was_erased_is_reported_as_erased()
+    {
+        var world = new World();
+        await world.Wizard.LoadMediaAsync(Media);
+        world.Wizard.RefreshUsbTargets();
+
+        await world.Wizard.WriteUsbCommand.ExecuteAsync(null);
+
+        Assert.True(world.Wizard.UsbCard.HasFailed);
+        Assert.Equal(["WIMUtil_Usb_Erased:Stick,boom"], world.Errors);
+    }
+
+    /// <summary>The wizard over fakes: one image of two editions with an update offered, a builder's answer file saved, one USB stick.</summary>
+    private sealed class World : IWimImageService, IOfflineServicingService, IUsbMediaWriter, IWindowsUpdateListService,
+        IWindowsUpdateStager, IWimCustomizationService, IAnswerFileValidator, IDialogService
+    {
+        private static readonly RemovableDrive Stick = new(3, "Stick", "USB", 16L << 30, false, false, true, "id");
+
+        internal readonly List<string> Calls = [];
+        internal readonly List<string> Errors = [];
+        internal readonly WimFiles Files = new();
+        internal readonly BuilderSelection Selection = new(new ApplicationModeService(), null!, null!, null!);
+        internal readonly WimUtilViewModel Wizard;
+        internal OfflineBuildRequest? Request;
+
+        internal World()
+        {
+            var localization = new EchoLocalization();
+            var log = new FakeLog();
+            Files.With(BuilderService.AnswerFilePath(new HomeUser(), Files));
+            Wizard = new WimUtilViewModel(this, this, this, new WimStep4UpdatesViewModel(this, localization, log, this, this),
+                Selection, new AnswerFileCheckState(), this, Files, new HomeUser(), this, localization, log);
+        }
+
+        public Task<ImageFormatInfo?> DetectImageFormatAsync(string workingDirectory) => Task.FromResult<ImageFormatInfo?>(new ImageFormatInfo
+        {
+            Editions = [new(1, "Windows 11 Home", "Core"), new(2, "Windows 11 Pro", "Professional")],
+            Build = 26100,
+            Architecture = "x64",
+        });
+
+        public Task<WindowsUpdate?> FindUpdateAsync(int build, int ubr, string architecture, CancellationToken cancellationToken = default) =>
+            Task.FromResult<WindowsUpdate?>(new WindowsUpdate("KB1", 100, DateTime.UnixEpoch, []));
+
+        public Task<UpdateStageResult> StageAsync(string workingDirectory, WindowsUpdate update,
+            IProgress<TaskProgressDetail>? progress = null, CancellationToken cancellationToken = default)
+        {
+            Calls.Add("stage");
+            return Task.FromResult(UpdateStageResult.Staged);
+        }
+
+        public Task<UpdateInstallStepResult> EnsureUpdateInstallStepAsync(string workingDirectory, CancellationToken cancellationToken = default)
+        {
+            Calls.Add("install step");
+            return Task.FromResult(UpdateInstallStepResult.Added);
+        }
+
+        public bool CanMountFor(string workingDirectory) => true;
+
+        public IReadOnlyList<ServicingPhase> PhasesFor(OfflineBuildRequest request) => [ServicingPhase.Mounting];
+
+        public Task<OfflineServicingResult> ServiceAsync(OfflineBuildRequest request, IProgress<TaskProgressDetail>? progress,
+            IProgress<ServicingPhaseUpdate>? phaseUpdates, CancellationToken cancellationToken)
+        {
+            Calls.Add("service");
+            Request = request;
+            return Task.FromResult(new OfflineServicingResult(ServicedItemOutcome.None, ServicedItemOutcome.Integrated)
+            {
+                Phases = [new(ServicingPhase.Mounting, ServicingPhaseState.Done)],
+            });
+        }
+
+        public IReadOnlyList<RemovableDrive> GetCandidateTargets(bool includeUsbHardDrives) => [Stick];
+
+        public void Write(RemovableDrive target, string workingDirectory, BootFileReplacements replacements,
+            IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) =>
+            throw new UsbMediaErasedException(target, true, new IOException("boom"));
+
+        public Task<AnswerFileReport> ValidateAsync(string answerFile) => Task.FromResult(new AnswerFileReport([]));
+
+        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => Task.FromResult(new ConfirmationResult(true));
+
+        public Task ShowErrorAsync(string message)
+        {
+            Errors.Add(message);
+            return Task.CompletedTask;
+        }
+
+        public bool IsStaged(string workingDirectory) => false;
+        public void RemoveStaged(string workingDirectory) => throw new NotSupportedException();
+        public bool HasStagedItems(string workingDirectory) => throw new NotSupportedException();
+        public Task<ImageRewriteOutcome> KeepEditionAsWimAsync(string workingDirectory, string editionName,
+            IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) => throw new NotSupportedException();
+        public Task<ImageRewriteOutcome> RewriteAsync(string workingDirectory, ImageFormat format,
+            IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) => throw new NotSupportedException();
+        public Task ShowInformationAsync(string message, string title) => throw new NotSupportedException();
+        public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
+        public Task<SummaryResult> AskSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
+    }
+}

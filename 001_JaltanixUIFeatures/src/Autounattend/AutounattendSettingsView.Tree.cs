@@ -4,7 +4,7 @@ using Jaltanix.UI.Features.Common.Controls;
 
 namespace Jaltanix.UI.Features.Autounattend;
 
-/// <summary>The tree of AutounattendSettingsView.xaml, built in code.</summary>
+/// <summary>The tree of AutounattendSettingsView.xaml, built in code; the cards of what the answer file includes sit under their heading.</summary>
 public sealed partial class AutounattendSettingsView
 {
     private SettingsListView SettingsList;
@@ -15,7 +15,7 @@ public sealed partial class AutounattendSettingsView
         var root = new Grid();
         root.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
         root.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
-        root.Children.Add(new StackPanel { Children = { b.Text("IncludedTitle"), b.Text("IncludedDescription") } });
+        root.Children.Add(new StackPanel { Children = { b.Text("IncludedTitle"), b.Text("IncludedDescription"), new IncludedFromFeaturesView() } });
 
         SettingsList = new SettingsListView();
         Grid.SetRow(SettingsList, 1);

@@ -7,12 +7,15 @@ using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Optimize;
 
-/// <summary>The body of a catalog page: a bar of its sections over the settings list of the one picked.</summary>
+/// <summary>
+/// The body of a catalog page: a bar of its sections over the settings list of the one picked.
+/// Each section keeps a list of its own, which comes back scrolled where it was left (ScrollMemory).
+/// </summary>
 public sealed partial class CatalogSettingsView : UserControl
 {
     private readonly CatalogPageViewModel _viewModel;
-    private readonly SettingsListView _list = new();
-    private CollectionViewSource? _groupedSource;
+    private readonly Dictionary<SectionInfo, SettingsListView> _lists = [];
+    private readonly ContentControl _shown = new() { HorizontalContentAlignment = HorizontalAlignment.Stretch, VerticalContentAlignment = VerticalAlignment.Stretch };
 
     public CatalogSettingsView(CatalogPageViewModel viewModel)
     {
@@ -27,10 +30,8 @@ public sealed partial class CatalogSettingsView : UserControl
             ShowSection();
         };
 
-        _list.SetBinding(SettingsListView.IsLoadingProperty,
-            new Binding { Source = viewModel, Path = new PropertyPath(nameof(CatalogPageViewModel.IsLoading)), Mode = BindingMode.OneWay });
-        Grid.SetRow(_list, 1);
-        var layout = new Grid { Children = { bar, _list } };
+        Grid.SetRow(_shown, 1);
+        var layout = new Grid { Children = { bar, _shown } };
         layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
         layout.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
         Content = layout;
@@ -38,11 +39,22 @@ public sealed partial class CatalogSettingsView : UserControl
     }
 
     /// <summary>Completes once the list has shown its settings.</summary>
-    public Task WhenShownAsync() => _list.WhenShownAsync();
+    public Task WhenShownAsync() => ((SettingsListView)_shown.Content).WhenShownAsync();
 
     private void ShowSection()
     {
-        _groupedSource = new CollectionViewSource { Source = _viewModel.Shown.GroupedSettings, IsSourceGrouped = true };
-        _list.GroupedSettingsSource = _groupedSource.View;
+        var section = _viewModel.SelectedSection;
+        if (!_lists.TryGetValue(section, out var list))
+        {
+            // Section keys are the feature ids, unique across the pages.
+            list = _lists[section] = new SettingsListView
+            {
+                ScrollMemoryKey = section.Key,
+                GroupedSettingsSource = new CollectionViewSource { Source = _viewModel.Shown.GroupedSettings, IsSourceGrouped = true }.View,
+            };
+            list.SetBinding(SettingsListView.IsLoadingProperty,
+                new Binding { Source = _viewModel, Path = new PropertyPath(nameof(CatalogPageViewModel.IsLoading)), Mode = BindingMode.OneWay });
+        }
+        _shown.Content = list;
     }
 }

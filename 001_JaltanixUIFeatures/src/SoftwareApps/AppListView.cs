@@ -1,3 +1,5 @@
+using CommunityToolkit.WinUI.Collections;
+using CommunityToolkit.WinUI.UI.Controls;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
@@ -13,7 +15,7 @@ namespace Jaltanix.UI.Features.SoftwareApps;
 
 /// <summary>
 /// One app list: its actions and sort order, the select-all bar, and the categories as boxed
-/// sections of cards, as many cards to a line as the width holds.
+/// sections of cards, as many cards to a line as the width holds, or as a table.
 /// </summary>
 internal sealed partial class AppListView : UserControl
 {
@@ -25,7 +27,9 @@ internal sealed partial class AppListView : UserControl
     private readonly AppListViewModel _viewModel;
     private readonly ILocalizationService _localization;
     private readonly ListView _list = new() { SelectionMode = ListViewSelectionMode.None };
+    private readonly DataGrid _table = new() { Visibility = Visibility.Collapsed };
     private List<AppSectionLine> _lines = [];
+    private bool _tableKept;
     private int _columns = 1;
 
     public AppListView(AppListViewModel viewModel, ILocalizationService localization)
@@ -44,6 +48,26 @@ internal sealed partial class AppListView : UserControl
         actions.Children.Add(Action("Apps_Remove", viewModel.RemoveSelectedCommand));
         actions.Children.Add(Action("Apps_Update", viewModel.UpdateSelectedCommand));
         actions.Children.Add(sort);
+        var asTable = new ToggleButton { Content = localization.GetString("Apps_TableView") };
+        asTable.Click += (_, _) =>
+        {
+            _table.Visibility = asTable.IsChecked == true ? Visibility.Visible : Visibility.Collapsed;
+            _list.Visibility = asTable.IsChecked == true ? Visibility.Collapsed : Visibility.Visible;
+            KeepTablePosition();
+        };
+        actions.Children.Add(asTable);
+
+        // The table shows the same rows, sorted by the view in the list's sort mode.
+        var rows = new AdvancedCollectionView(viewModel.Items);
+        AppSortHelper.ApplySortDescriptions(rows, viewModel.SortMode);
+        _table.ItemsSource = rows;
+        _table.Columns.Add(new DataGridCheckBoxColumn { Binding = new Binding { Path = new PropertyPath("IsSelected"), Mode = BindingMode.TwoWay } });
+        _table.Columns.Add(Column("Apps_Column_Name", "Name"));
+        _table.Columns.Add(Column("Apps_Installed", "IsInstalled", CodeBindings.Converter(installed => installed is true ? localization.GetString("Apps_Installed") : string.Empty)));
+        _table.Columns.Add(Column("Apps_Column_Version", "Installed.Version"));
+        _table.Columns.Add(Column("Apps_Column_Available", "AvailableVersion"));
+        _table.Loaded += (_, _) => KeepTablePosition();
+        _table.Unloaded += (_, _) => _tableKept = false;
 
         _list.ItemTemplate = CodeTemplateHost.Create("AppListView.Line", CreateLine);
         var layout = new Grid { RowSpacing = 12 };
@@ -52,15 +76,19 @@ internal sealed partial class AppListView : UserControl
         var selectAll = new SelectAllBar { Source = viewModel };
         Grid.SetRow(selectAll, 1);
         Grid.SetRow(_list, 2);
+        Grid.SetRow(_table, 2);
         layout.Children.Add(actions);
         layout.Children.Add(selectAll);
         layout.Children.Add(_list);
+        layout.Children.Add(_table);
         Content = layout;
 
         viewModel.PropertyChanged += (_, e) =>
         {
             if (e.PropertyName == nameof(AppListViewModel.Categories))
                 Relayout();
+            else if (e.PropertyName == nameof(AppListViewModel.SortMode))
+                AppSortHelper.ApplySortDescriptions(rows, viewModel.SortMode);
         };
         SizeChanged += (_, e) =>
         {
@@ -74,8 +102,27 @@ internal sealed partial class AppListView : UserControl
         // The list is read when first shown (the update check may have read it before), so the
         // hidden one does not scan at the same time.
         Loaded += (_, _) => LoadWhenShown();
-        RegisterPropertyChangedCallback(VisibilityProperty, (_, _) => LoadWhenShown());
+        RegisterPropertyChangedCallback(VisibilityProperty, (_, _) =>
+        {
+            LoadWhenShown();
+            KeepTablePosition();
+        });
     }
+
+    /// <summary>
+    /// Starts keeping the table's scroll position once per load, when it is on screen: a restore
+    /// needs its rows laid out, and the grid drops its handlers when it unloads.
+    /// </summary>
+    private async void KeepTablePosition()
+    {
+        if (_tableKept || !_table.IsLoaded || _table.Visibility != Visibility.Visible || Visibility != Visibility.Visible)
+            return;
+        _tableKept = true;
+        await ScrollMemory.KeepAsync("Apps." + _viewModel.GetType().Name, _table);
+    }
+
+    private DataGridTextColumn Column(string header, string path, IValueConverter? converter = null) =>
+        new() { Header = _localization.GetString(header), Binding = new Binding { Path = new PropertyPath(path), Converter = converter } };
 
     private async void LoadWhenShown()
     {

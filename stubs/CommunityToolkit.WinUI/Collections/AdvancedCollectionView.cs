@@ -7,8 +7,8 @@ using System.ComponentModel;
 namespace CommunityToolkit.WinUI.Collections;
 
 /// <summary>
-/// A view over a source list that keeps the items passing Filter, ordered by SortDescriptions,
-/// and rebuilds itself whenever the source, the filter or the sort changes.
+/// A view over a source list, ordered by SortDescriptions, that rebuilds itself whenever the
+/// source or the sort changes.
 /// </summary>
 public sealed class AdvancedCollectionView : ReadOnlyObservableCollection<object>
 {
@@ -30,16 +30,6 @@ public sealed class AdvancedCollectionView : ReadOnlyObservableCollection<object
 
     public ObservableCollection<SortDescription> SortDescriptions { get; } = [];
 
-    public Predicate<object>? Filter
-    {
-        get;
-        set
-        {
-            field = value;
-            Refresh();
-        }
-    }
-
     /// <summary>Holds back every refresh until the returned handle is disposed, then refreshes once.</summary>
     public IDisposable DeferRefresh()
     {
@@ -54,7 +44,7 @@ public sealed class AdvancedCollectionView : ReadOnlyObservableCollection<object
             return;
         }
 
-        var items = source.Cast<object>().Where(item => Filter?.Invoke(item) ?? true);
+        var items = source.Cast<object>();
         if (SortDescriptions.Count > 0)
         {
             items = items.Order(Comparer<object>.Create(Compare));

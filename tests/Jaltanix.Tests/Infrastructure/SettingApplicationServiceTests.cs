@@ -27,7 +27,7 @@ public class SettingApplicationServiceTests
         var writer = new WindowsStateWriter(_registry, null!, null!, null!, null!, null!, null!, null!, log,
             new RegImportService(_registry));
         _service = new SettingApplicationService(writer, new StateDetector(), new RegistryDetectionContext(_registry, null!),
-            _registry, _explorer, null!, log);
+            _registry, _explorer, null!, log, null!);
     }
 
     [Fact]

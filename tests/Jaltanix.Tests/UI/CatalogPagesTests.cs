@@ -1,9 +1,12 @@
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Constants;
+using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Tests.Infrastructure;
+using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Customize.ViewModels;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 using Xunit;
@@ -14,16 +17,22 @@ public class CatalogPagesTests
 {
     private readonly FakeDetection _machine = new();
     private readonly RecordingApply _apply;
+    private readonly ApplicationModeService _mode = new();
+    private readonly BuilderSelection _builder;
 
-    public CatalogPagesTests() => _apply = new RecordingApply(_machine);
+    public CatalogPagesTests()
+    {
+        _apply = new RecordingApply(_machine);
+        _builder = new BuilderSelection(_mode, null!, null!, null!);
+    }
 
     private BaseSettingsFeatureViewModel Feature(string featureId) =>
-        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs());
+        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs(), _mode, _builder);
 
     [Fact]
     public void Each_page_shows_its_features_and_the_power_section_carries_the_plan_commands()
     {
-        var power = new PowerOptimizationsViewModel(null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply);
+        var power = new PowerOptimizationsViewModel(null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder);
         var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, null!, null!, null!, null!);
         var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, null!, null!, null!, null!);
 
@@ -46,6 +55,21 @@ public class CatalogPagesTests
 
         Assert.Equal([new ApplyAction("context-menu-classic", LocKey.Common.Disabled)], _apply.Actions);
         Assert.False(classic.IsSelected);
+    }
+
+    [Fact]
+    public async Task In_the_builder_a_flip_is_collected_and_not_applied()
+    {
+        _machine.States["context-menu-classic"] = LocKey.Common.Enabled;
+        var contextMenu = Feature("ContextMenu");
+        await contextMenu.LoadAsync();
+        _mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.Autounattend);
+        var classic = contextMenu.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "context-menu-classic");
+
+        classic.OnCheckBoxChanged(false);
+
+        Assert.Empty(_apply.Actions);
+        Assert.Equal(new SettingChoice("context-menu-classic", new ChoiceValue.Toggle(false)), _builder.Current.Settings.Single());
     }
 
     /// <summary>Records each action and puts the machine in its state.</summary>

@@ -22,12 +22,6 @@ public class LaunchAppInstallerTests
         public Task<OperationResult<bool>?> UninstallPortableAsync(ItemDefinition app, CancellationToken cancellationToken = default) => throw new NotSupportedException();
     }
 
-    private static readonly ItemDefinition[] Catalog =
-    [
-        new() { Id = "a", Name = "A", WinGetPackageId = ["A.App"] },
-        new() { Id = "b", Name = "B", WinGetPackageId = ["B.App"] },
-    ];
-
     private readonly FakeProcesses _processes = new();
     private readonly FakeLog _log = new();
     private readonly InstallOptionsService _options = new(new MemoryPreferences());
@@ -36,10 +30,10 @@ public class LaunchAppInstallerTests
     {
         var task = new FakeTaskProgress();
         var strings = new EchoLocalization();
-        // A new PC keeps no removed apps, and the catalog rows here are no capabilities or features.
+        // A new PC keeps no removed apps, and picked packages are no capabilities or features.
         var installer = new AppInstallationService(_processes, new WinGetBootstrapper(_processes, _log), _options, new NothingStaged(),
             null!, null!, null!, null!, task, strings, _log);
-        return new LaunchAppInstaller(installer, new NothingStaged(), _options, task, strings, _log).RunAsync(launch, Catalog);
+        return new LaunchAppInstaller(installer, new NothingStaged(), _options, task, strings, _log).RunAsync(launch);
     }
 
     private IEnumerable<string> WinGetInstalls => _processes.Runs.Where(run => run.StartsWith("winget install"));
@@ -49,9 +43,9 @@ public class LaunchAppInstallerTests
     {
         var store = new InstallOptionsStore
         {
-            Apps = new() { ["a"] = new() { Scope = InstallScope.User }, ["b"] = new() { Scope = InstallScope.Machine, Interactive = true } },
+            Apps = new() { ["winget-A.App"] = new() { Scope = InstallScope.User }, ["winget-B.App"] = new() { Scope = InstallScope.Machine, Interactive = true } },
         };
-        var launch = LaunchCommandLine.Parse(["--install-apps", "a, ,b", "--install-options", store.ToArgument()], _ => { });
+        var launch = LaunchCommandLine.Parse(["--install-apps", "winget-A.App, ,winget-B.App", "--install-options", store.ToArgument()], _ => { });
 
         var failed = await RunAsync(launch);
 
@@ -68,7 +62,7 @@ public class LaunchAppInstallerTests
     [Fact]
     public async Task An_empty_or_unknown_id_is_reported_and_skipped()
     {
-        var failed = await RunAsync(new LaunchOptions(["", "nope", "b"], null, null));
+        var failed = await RunAsync(new LaunchOptions(["", "nope", "winget-B.App"], null, null));
 
         Assert.Equal(["", "nope"], failed);
         Assert.Contains("\"B.App\"", Assert.Single(WinGetInstalls));

@@ -144,7 +144,6 @@ public class WimUtilViewModelTests
 
         public bool IsStaged(string workingDirectory) => false;
         public void RemoveStaged(string workingDirectory) => throw new NotSupportedException();
-        public bool HasStagedItems(string workingDirectory) => throw new NotSupportedException();
         public Task<ImageRewriteOutcome> KeepEditionAsWimAsync(string workingDirectory, string editionName,
             IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) => throw new NotSupportedException();
         public Task<ImageRewriteOutcome> RewriteAsync(string workingDirectory, ImageFormat format,

@@ -208,10 +208,7 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
     /// <summary>In the builder a pick is collected into the selection, not applied to this PC.</summary>
     private void Choose(Setting setting, SettingItemViewModel item)
     {
-        ChoiceValue? value = TwoState.Matches(setting.States, setting.Control)
-            ? setting.Control == ControlKind.CheckBox ? new ChoiceValue.CheckBox(item.IsSelected) : new ChoiceValue.Toggle(item.IsSelected)
-            : item.SelectedValue is int index ? new ChoiceValue.Option(index) : null;
-        if (value is not null)
+        if (SettingChoices.ChoiceFor(setting, item.IsSelected, item.SelectedValue) is { } value)
             _selection.Choose(new SettingChoice(setting.Id, value));
     }
 

@@ -10,9 +10,6 @@ public interface ICoverageSummaryService
     Task ShowImportSummaryAsync(JaltanixConfigFile applied, string? sourcePath,
         IReadOnlyList<string> setAside, IReadOnlyList<string> notApplied);
 
-    /// <summary>Reminds about the settings a profile lacks; true when the user chose to edit it.</summary>
-    Task<bool> ShowProfileReminderAsync(SettingsProfile profile, JaltanixConfigFile config);
-
     /// <summary>Turns the reminder off without showing it; returns how many settings the profile lacks.</summary>
     Task<int> TakeProfileReminderAsync(SettingsProfile profile, JaltanixConfigFile config);
 }

@@ -8,8 +8,7 @@ using Jaltanix.UI.Features.Optimize.ViewModels;
 namespace Jaltanix.UI.Features.Common.ViewModels;
 
 /// <summary>
-/// The view model of a section page: its title, its sections and the feature view model behind each,
-/// and the services every section page works with.
+/// The view model of a section page: its title, its sections and the feature view model behind each.
 /// </summary>
 public abstract partial class SectionPageViewModel<TSection> : ObservableObject, ISectionPageViewModel
     where TSection : SectionInfo
@@ -26,24 +25,16 @@ public abstract partial class SectionPageViewModel<TSection> : ObservableObject,
         ICatalogScopeProvider scope,
         IApplicationModeService modeService)
     {
+        // The badge, review, registry, scope and mode services are handed over by the pages
+        // (AutounattendPageViewModel); nothing here reads them yet.
         LogService = logService;
         Localization = localizationService;
         Features = features;
-        BadgeService = badgeService;
-        ReviewModeService = reviewModeService;
-        Registry = registry;
-        Scope = scope;
-        ModeService = modeService;
     }
 
     protected ILogService LogService { get; }
     protected ILocalizationService Localization { get; }
     protected IReadOnlyList<ISettingsFeatureViewModel> Features { get; }
-    protected IConfigReviewBadgeService BadgeService { get; }
-    protected IConfigReviewModeService ReviewModeService { get; }
-    protected ICatalogSettingsRegistry Registry { get; }
-    protected ICatalogScopeProvider Scope { get; }
-    protected IApplicationModeService ModeService { get; }
 
     protected abstract string PageTitleKey { get; }
     protected abstract string PageDescriptionKey { get; }

@@ -125,6 +125,7 @@ public partial class App : Application, IXamlMetadataProvider
             RunLaunchAsync(launch, tray).FireAndForget(log, nameof(RunLaunchAsync));
         });
         RunLaunchAsync(_options, tray).FireAndForget(log, nameof(RunLaunchAsync));
+        Task.Run(Services.GetRequiredService<IBackgroundTaskService>().InitializeAsync).FireAndForget(log, nameof(IBackgroundTaskService.InitializeAsync));
         // The "before Jaltanix" profile, once the first backup exists.
         Services.GetRequiredService<IProfileService>().EnsureBeforeJaltanixAsync().FireAndForget(log, nameof(IProfileService.EnsureBeforeJaltanixAsync));
     }
@@ -155,8 +156,8 @@ public partial class App : Application, IXamlMetadataProvider
             await tray.RunBackgroundLaunchAsync(launch);
     }
 
-    /// <summary>--config: the file's settings applied quietly after a backup, then the summary of what it did.</summary>
-    private static async Task ApplyConfigFileAsync(string path)
+    /// <summary>--config and the Settings import: the file's settings applied quietly after a backup, then the summary of what it did.</summary>
+    internal static async Task ApplyConfigFileAsync(string path)
     {
         var load = Services.GetRequiredService<IConfigLoadService>();
         if (await load.ReadConfigurationAsync(path) is not { } file)

@@ -163,6 +163,10 @@ public sealed class MainWindow : Window
             case PageGate.Locked:
                 Select(_currentTag);
                 return;
+            // Already in the builder only the target changes, which keeps its work: nothing to ask.
+            case PageGate.EnterBuilder when _mode.CurrentMode == JaltanixMode.Builder:
+                _mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.Autounattend);
+                break;
             case PageGate.EnterBuilder:
                 if (!await ModeSwitchConfirmation.ConfirmLeavingAsync(_mode, _dialogs, _localization))
                 {

@@ -4,14 +4,17 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Extensions;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Dialogs;
 using Jaltanix.UI.Features.Common.Helpers;
 using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.Common.Services;
 
 namespace Jaltanix.UI.Features.Optimize.ViewModels;
 
@@ -22,7 +25,8 @@ namespace Jaltanix.UI.Features.Optimize.ViewModels;
 /// </summary>
 public partial class BaseSettingsFeatureViewModel(
     string featureId, ILocalizationService localization, ILogService log,
-    ICatalogDetectionService detection, ISettingApplicationService application, IDialogService dialogs)
+    ICatalogDetectionService detection, ISettingApplicationService application, IDialogService dialogs,
+    IApplicationModeService mode, BuilderSelection builder)
     : ObservableObject, ISettingsFeatureViewModel
 {
     private readonly Dictionary<string, SettingItemViewModel> _items = [];
@@ -92,6 +96,14 @@ public partial class BaseSettingsFeatureViewModel(
     /// <summary>A setting that asks first (confirmation or reboot) is applied, forced, only once the user agrees.</summary>
     private async Task ApplyAsync(Setting setting, SettingItemViewModel item)
     {
+        // In the builder a pick is collected into what it builds, not applied to this PC.
+        if (mode.CurrentMode == JaltanixMode.Builder)
+        {
+            if (SettingChoices.ChoiceFor(setting, item.IsSelected, item.SelectedValue) is { } value)
+                builder.Choose(new SettingChoice(setting.Id, value));
+            return;
+        }
+
         if (SettingChoices.ActionFor(setting, item.IsSelected, item.SelectedValue) is not { } action)
             return;
         if (setting.Apply.RequiresConfirmation || setting.Apply.RequiresReboot)

@@ -11,8 +11,9 @@ namespace Jaltanix.UI.Features.Optimize.ViewModels;
 /// </summary>
 public sealed partial class PowerOptimizationsViewModel(
     IPowerService powerService, IDialogService dialogService, ILocalizationService localization,
-    ILogService log, ICatalogDetectionService detection, ISettingApplicationService application)
-    : BaseSettingsFeatureViewModel("Power", localization, log, detection, application, dialogService)
+    ILogService log, ICatalogDetectionService detection, ISettingApplicationService application,
+    IApplicationModeService mode, Common.Services.BuilderSelection builder)
+    : BaseSettingsFeatureViewModel("Power", localization, log, detection, application, dialogService, mode, builder)
 {
     [RelayCommand]
     private async Task DeletePowerPlanAsync(DynamicOption option)

@@ -1,5 +1,6 @@
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Enums;
+using Jaltanix.Core.Features.Common.Selections;
 
 namespace Jaltanix.UI.Features.Optimize.ViewModels;
 
@@ -21,6 +22,12 @@ public static class SettingChoices
         TwoState.Matches(setting.States, setting.Control) ? new(setting.Id, TwoState.Label(setting.Control, isOn))
         : selectedValue is int index && index >= 0 && index < setting.States.Count ? new(setting.Id, setting.States[index].Label)
         : null;
+
+    /// <summary>What a pick on the card records in the builder's selection; null when the card names none.</summary>
+    public static ChoiceValue? ChoiceFor(Setting setting, bool isOn, object? selectedValue) =>
+        TwoState.Matches(setting.States, setting.Control)
+            ? setting.Control == ControlKind.CheckBox ? new ChoiceValue.CheckBox(isOn) : new ChoiceValue.Toggle(isOn)
+            : selectedValue is int index ? new ChoiceValue.Option(index) : null;
 
     /// <summary>
     /// A policy holds the setting: one of its registry values sits under a Policies key and was

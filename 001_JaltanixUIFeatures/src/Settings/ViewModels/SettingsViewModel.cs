@@ -272,23 +272,12 @@ public sealed partial class SettingsViewModel : ObservableObject
 
     // ---- config file ----
 
-    /// <summary>Applies a .jaltanix file after backing up the current settings, then sums up what it did.</summary>
+    /// <summary>Applies a .jaltanix file as --config does: after a backup, restarting only what its settings need.</summary>
     [RelayCommand]
     private async Task ImportConfigAsync()
     {
-        if (await PickFileAsync(save: false) is not { } path)
-            return;
-        var load = Get<IConfigLoadService>();
-        if (await load.ReadConfigurationAsync(path) is not { } config)
-        {
-            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.ErrorLoad));
-            return;
-        }
-
-        config = load.FilterConfigForCurrentSystem(config);
-        var failed = await Get<IConfigApplicationExecutionService>().ApplySettingsQuietlyAsync(
-            config, Path.GetFileNameWithoutExtension(path), createBackup: true, restartExplorer: true, restartRegional: true);
-        await Get<ICoverageSummaryService>().ShowImportSummaryAsync(config, path, [], failed);
+        if (await PickFileAsync(save: false) is { } path)
+            await App.ApplyConfigFileAsync(path);
     }
 
     /// <summary>Writes the machine's current settings to a .jaltanix file.</summary>

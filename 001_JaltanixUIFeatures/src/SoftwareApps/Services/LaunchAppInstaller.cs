@@ -19,9 +19,9 @@ public sealed class LaunchAppInstaller(IAppInstallationService installer, IStage
     /// neither is logged and skipped.
     /// </summary>
     /// <returns>The ids and installers that did not install.</returns>
-    public async Task<IReadOnlyList<string>> RunAsync(LaunchOptions options, IReadOnlyList<ItemDefinition>? catalog = null)
+    public async Task<IReadOnlyList<string>> RunAsync(LaunchOptions options)
     {
-        catalog ??= ExternalAppDefinitions.GetExternalApps().Items;
+        var catalog = ExternalAppDefinitions.GetExternalApps().Items;
         List<string> failed = [];
         if (options.InstallOptions is { } store)
             installOptions.BeginSession(store);

@@ -5,8 +5,6 @@ namespace Jaltanix.Core.Features.WimUtil.Interfaces;
 
 public interface IOfflineServicingService
 {
-    bool HasStagedItems(string workingDirectory);
-
     /// <summary>Whether the image can be mounted beside this working directory.</summary>
     bool CanMountFor(string workingDirectory);
 

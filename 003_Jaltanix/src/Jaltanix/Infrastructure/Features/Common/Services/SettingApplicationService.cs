@@ -18,7 +18,7 @@ namespace Jaltanix.Infrastructure.Features.Common.Services;
 internal sealed class SettingApplicationService(
     IStateWriter writer, IStateDetector detector, IDetectionContext context, IWindowsRegistryService registry,
     IExplorerRestartService explorer, IPendingRestartService pendingRestart, ILogService log,
-    IOptionProviderRegistry? optionProviders = null) : ISettingApplicationService
+    IOptionProviderRegistry optionProviders) : ISettingApplicationService
 {
     private const string CurrentVersion = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion";
 
@@ -58,7 +58,7 @@ internal sealed class SettingApplicationService(
                      .Where(a => controls?.ContainsKey(a.SettingId) != true))
             Apply(first, run);
 
-        if (ApplyOpScriptEmitter.OpsFor(setting, choice, SettingCatalog.All, run.Build, optionProviders!) is not { } ops)
+        if (ApplyOpScriptEmitter.OpsFor(setting, choice, SettingCatalog.All, run.Build, optionProviders) is not { } ops)
         {
             run.Failures.Add(ApplyOpScriptEmitter.UnresolvedMessage(setting, choice));
             return;

@@ -5,6 +5,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.Infrastructure.Features.SoftwareApps.Services.WinGet.Utilities;
 using PackageManager = global::Windows.Management.Deployment.PackageManager;
 
 namespace Jaltanix.Infrastructure.Features.SoftwareApps.Services;
@@ -12,13 +13,16 @@ namespace Jaltanix.Infrastructure.Features.SoftwareApps.Services;
 /// <summary>
 /// What is installed: the programs under the registry's Uninstall keys, the signed-in user's AppX
 /// packages, winget's and Chocolatey's lists, and the installed capabilities and features, merged
-/// by <see cref="InstalledAppsBuilder"/>. The lists are kept for a few minutes.
+/// by <see cref="InstalledAppsBuilder"/>. The lists are kept for a few minutes. A winget update
+/// shows its output in the running task; the tray process, which has none, runs only the scan.
 /// </summary>
 internal sealed class InstalledAppsService(
     IWindowsRegistryService registry,
     IDismComponentReader components,
     IProcessExecutor processes,
-    ILogService logService) : IInstalledAppsService
+    ILocalizationService localization,
+    ILogService logService,
+    ITaskProgressService? taskProgress = null) : IInstalledAppsService
 {
     private static readonly TimeSpan Fresh = TimeSpan.FromMinutes(5);
 
@@ -80,11 +84,14 @@ internal sealed class InstalledAppsService(
 
         try
         {
-            var result = await processes.ExecuteAsync(run.Program, run.Arguments, cancellationToken).ConfigureAwait(false);
+            var exitCode = run.Program == "winget"
+                ? (await WinGetCliRunner.RunAsync(processes, new WinGetOutputStream(WinGetOperation.Upgrade, app.Name, taskProgress!, localization, logService),
+                    run.Arguments, cancellationToken).ConfigureAwait(false)).ExitCode
+                : (await processes.ExecuteAsync(run.Program, run.Arguments, cancellationToken).ConfigureAwait(false)).ExitCode;
             Invalidate();
-            return result.ExitCode == 0
+            return exitCode == 0
                 ? OperationResult<bool>.Succeeded(true)
-                : OperationResult<bool>.Failed($"{run.Program} exited with {result.ExitCode}");
+                : OperationResult<bool>.Failed($"{run.Program} exited with {exitCode}");
         }
         catch (Win32Exception exception)
         {

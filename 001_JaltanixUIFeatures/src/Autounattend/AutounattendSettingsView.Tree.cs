@@ -17,7 +17,7 @@ public sealed partial class AutounattendSettingsView
         root.RowDefinitions.Add(new RowDefinition { Height = new GridLength(1, GridUnitType.Star) });
         root.Children.Add(new StackPanel { Children = { b.Text("IncludedTitle"), b.Text("IncludedDescription"), new IncludedFromFeaturesView() } });
 
-        SettingsList = new SettingsListView();
+        SettingsList = new SettingsListView { ScrollMemoryKey = "Autounattend" };
         Grid.SetRow(SettingsList, 1);
         b.Set(SettingsList, SettingsListView.IsLoadingProperty, "IsLoading");
         new CodeBindings(() => this).Set(SettingsList, SettingsListView.HasNoSearchResultsProperty, nameof(HasNoSearchResults));

@@ -68,6 +68,19 @@ public sealed class WindowsUpdateStagingTests : IDisposable
         Assert.Equal((UpdateStageResult.HashMismatch, false), await FindAndStageAsync(tampered));
     }
 
+    [Fact]
+    public async Task A_staged_update_gets_its_install_step_in_the_answer_file_once_and_loses_it_on_removal()
+    {
+        await FindAndStageAsync(Package);
+        var media = Path.Combine(_root, "media");
+        var steps = new UpdateInstallStepWriter(new FileSystemService(), _log);
+
+        Assert.Equal(UpdateInstallStepResult.CreatedMinimal, await steps.EnsureAsync(media));
+        Assert.Equal(UpdateInstallStepResult.AlreadyPresent, await steps.EnsureAsync(media));
+        Assert.True(await steps.RemoveAsync(media));
+        Assert.DoesNotContain(UpdateInstallStepWriter.Marker, File.ReadAllText(Path.Combine(media, "autounattend.xml")));
+    }
+
     private sealed class Handler(Func<HttpRequestMessage, HttpContent> respond) : HttpMessageHandler
     {
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>

@@ -4,7 +4,7 @@ using Jaltanix.UI.Features.Common.Models;
 
 namespace Jaltanix.UI.Features.Common.Interfaces;
 
-/// <summary>The settings profiles: list, save, export, delete, switch and re-apply.</summary>
+/// <summary>The settings profiles: list, save, add from a file, export, delete, switch and re-apply.</summary>
 public interface IProfileService
 {
     /// <summary>Raised when the list, the active profile or the busy state changed.</summary>
@@ -30,7 +30,11 @@ public interface IProfileService
     /// <summary>Whether a new profile may take this name.</summary>
     bool IsNameAvailable(string name);
 
+    Task<SettingsProfile?> SaveCurrentAsync(string name);
+
     Task<SettingsProfile?> SaveAsync(string name, IReadOnlyList<SettingChoice> settings);
+
+    Task<SettingsProfile?> AddFromFileAsync(string filePath, string name);
 
     Task<bool> ExportAsync(SettingsProfile profile, string destination);
 
@@ -44,6 +48,9 @@ public interface IProfileService
 
     /// <summary>Null when another switch is already running.</summary>
     Task<ProfileSwitchResult> ReapplyAsync(SettingsProfile profile);
+
+    /// <summary>The names of the active profile's settings that the machine no longer matches.</summary>
+    Task<IReadOnlyList<string>> DriftAsync();
 
     Task<JaltanixConfigFile?> LoadAsync(SettingsProfile profile);
 }

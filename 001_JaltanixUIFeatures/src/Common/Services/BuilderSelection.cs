@@ -3,6 +3,7 @@ using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.SoftwareApps.Models;
 
 namespace Jaltanix.UI.Features.Common.Services;
 
@@ -75,6 +76,17 @@ public sealed class BuilderSelection
     public void Choose(SettingChoice choice)
     {
         Current = Current with { Settings = [.. Current.Settings.Where(c => c.SettingId != choice.SettingId), choice] };
+        _mode.HasBuilderChanges = true;
+    }
+
+    /// <summary>Records the apps a removal (Windows apps) or an install (external apps) collects.</summary>
+    public void ChooseApps(bool windowsApps, IEnumerable<ItemDefinition> apps)
+    {
+        var chosen = apps.Select(app => new AppChoice(app.Id, app.Name, app.AppxPackageName ?? [], app.CapabilityName,
+            app.OptionalFeatureName, app.WinGetPackageId?.FirstOrDefault()));
+        Current = windowsApps
+            ? Current with { WindowsApps = [.. Current.WindowsApps.UnionBy(chosen, app => app.Id)] }
+            : Current with { ExternalApps = [.. Current.ExternalApps.UnionBy(chosen, app => app.Id)] };
         _mode.HasBuilderChanges = true;
     }
 

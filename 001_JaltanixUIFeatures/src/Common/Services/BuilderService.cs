@@ -68,34 +68,41 @@ internal sealed class BuilderService(
 
     public async Task SaveAsProfileAsync()
     {
-        var name = new TextBox { MaxLength = ProfileService.MaxNameLength, PlaceholderText = localization.GetString("Profiles_Save_Placeholder") };
         var title = localization.GetString("Builder_SaveProfile_Title");
-        var dialog = new ContentDialog
-        {
-            Title = title,
-            Content = new StackPanel
-            {
-                Spacing = 8,
-                Children = { new TextBlock { Text = localization.GetString("Builder_SaveProfile_Message"), TextWrapping = TextWrapping.Wrap }, name },
-            },
-            PrimaryButtonText = localization.GetString("Profiles_Save_Button"),
-            CloseButtonText = localization.GetString("Button_Cancel"),
-            DefaultButton = ContentDialogButton.Primary,
-            IsPrimaryButtonEnabled = false,
-            XamlRoot = App.Services.GetRequiredService<Window>().Content.XamlRoot,
-        };
-        name.TextChanged += (_, _) => dialog.IsPrimaryButtonEnabled = profiles.IsNameAvailable(name.Text);
-        if (await dialog.ShowAsync() != ContentDialogResult.Primary)
+        if (await AskProfileNameAsync(profiles, localization, title, localization.GetString("Builder_SaveProfile_Message")) is not { } name)
             return;
 
         await EnsureSeededAsync();
-        if (await profiles.SaveAsync(name.Text, selection.Current.Settings) is not { } profile)
+        if (await profiles.SaveAsync(name, selection.Current.Settings) is not { } profile)
         {
             await dialogs.ShowErrorAsync(localization.GetString("Profiles_Save_Failed"));
             return;
         }
         mode.HasBuilderChanges = false;
         await dialogs.ShowInformationAsync(localization.GetString("Builder_SaveProfile_Saved", profile.Name), title);
+    }
+
+    /// <summary>Asks a new profile's name; Save is offered only for a name the profiles accept. Null when cancelled.</summary>
+    internal static async Task<string?> AskProfileNameAsync(IProfileService profiles, ILocalizationService localization,
+        string title, string message, string suggested = "")
+    {
+        var name = new TextBox { Text = suggested, MaxLength = ProfileService.MaxNameLength, PlaceholderText = localization.GetString("Profiles_Save_Placeholder") };
+        var dialog = new ContentDialog
+        {
+            Title = title,
+            Content = new StackPanel
+            {
+                Spacing = 8,
+                Children = { new TextBlock { Text = message, TextWrapping = TextWrapping.Wrap }, name },
+            },
+            PrimaryButtonText = localization.GetString("Profiles_Save_Button"),
+            CloseButtonText = localization.GetString("Button_Cancel"),
+            DefaultButton = ContentDialogButton.Primary,
+            IsPrimaryButtonEnabled = profiles.IsNameAvailable(suggested),
+            XamlRoot = App.Services.GetRequiredService<Window>().Content.XamlRoot,
+        };
+        name.TextChanged += (_, _) => dialog.IsPrimaryButtonEnabled = profiles.IsNameAvailable(name.Text);
+        return await dialog.ShowAsync() == ContentDialogResult.Primary ? name.Text : null;
     }
 
     private async Task SaveAnswerFileAsync()

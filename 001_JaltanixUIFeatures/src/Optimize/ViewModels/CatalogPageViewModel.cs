@@ -27,7 +27,8 @@ public abstract partial class CatalogPageViewModel : SectionPageViewModel<Sectio
         : base(logService, localizationService, [.. featureIds.Select(feature)], badgeService, reviewModeService, registry, scope, modeService)
     {
         Sections = [.. featureIds.Select(id => new SectionInfo(id, id))];
-        SelectedSection = Sections[0];
+        // Opens on the first section that has settings to show.
+        SelectedSection = Sections.FirstOrDefault(section => SettingCatalog.ByFeature.GetValueOrDefault(section.Key, []).Count > 0) ?? Sections[0];
         InitializeSectionMappings();
     }
 

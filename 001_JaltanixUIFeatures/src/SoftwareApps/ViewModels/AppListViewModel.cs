@@ -3,11 +3,13 @@ using System.Windows.Input;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using FluentIcons.Common;
+using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.SoftwareApps.Models;
 
 namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
@@ -25,13 +27,18 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
     protected readonly ILogService Log;
     private readonly IAppInstallationService _installer;
     private readonly IDialogService _dialogs;
+    private readonly IApplicationModeService? _mode;
+    private readonly BuilderSelection? _builder;
 
     // Rows by id, kept across scans so a rescan marks the same instances the view already shows.
     private Dictionary<string, AppItemViewModel> _rows = new(StringComparer.OrdinalIgnoreCase);
 
     protected AppListViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
-        ITaskProgressService progress, IDialogService dialogs, ILocalizationService localization, ILogService log)
+        ITaskProgressService progress, IDialogService dialogs, ILocalizationService localization, ILogService log,
+        IApplicationModeService? mode, BuilderSelection? builder)
     {
+        _mode = mode;
+        _builder = builder;
         InstalledApps = installedApps;
         _installer = installer;
         Progress = progress;
@@ -144,12 +151,19 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
     }
 
     [RelayCommand]
-    private Task InstallSelectedAsync() => RunEachAsync("Progress_Task_InstallingApps", Selected(row => !row.IsInstalled),
-        async (row, progress, _) => (await _installer.InstallAppAsync(row.Definition, progress)).Success);
+    private Task InstallSelectedAsync()
+    {
+        if (CollectsForBuilder(windowsApps: false, Selected(row => true)))
+            return Task.CompletedTask;
+        return RunEachAsync("Progress_Task_InstallingApps", Selected(row => !row.IsInstalled),
+            async (row, progress, _) => (await _installer.InstallAppAsync(row.Definition, progress)).Success);
+    }
 
     [RelayCommand]
     private async Task RemoveSelectedAsync()
     {
+        if (CollectsForBuilder(windowsApps: true, Selected(row => true)))
+            return;
         var apps = Selected(row => row.IsInstalled);
         if (apps.Count == 0)
             return;
@@ -164,6 +178,15 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
 
     [RelayCommand]
     private Task UpdateSelectedAsync() => UpdateAppsAsync(Selected(row => row.HasUpdate), prompt: true);
+
+    /// <summary>In the builder an install or removal is collected into what it builds, not run on this PC.</summary>
+    private bool CollectsForBuilder(bool windowsApps, List<AppItemViewModel> apps)
+    {
+        if (_mode?.CurrentMode != JaltanixMode.Builder || _builder is null)
+            return false;
+        _builder.ChooseApps(windowsApps, apps.Select(app => app.Definition));
+        return true;
+    }
 
     private List<AppItemViewModel> Selected(Func<AppItemViewModel, bool> filter) => [.. Items.Where(row => row.IsSelected && filter(row))];
 

@@ -3,14 +3,16 @@ using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Catalogs;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.UI.Features.Common.Services;
 
 namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 
 /// <summary>The desktop apps: the catalog's, and the installed programs it does not know.</summary>
 public sealed class ExternalAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
     IExternalAppUninstallService uninstaller, ITaskProgressService progress, IDialogService dialogs,
-    ILocalizationService localization, ILogService log)
-    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log)
+    ILocalizationService localization, ILogService log,
+    IApplicationModeService? mode = null, BuilderSelection? builder = null)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder)
 {
     protected override IReadOnlyList<ItemGroup> Groups { get; } = [ExternalAppDefinitions.GetExternalApps()];
 

@@ -5,6 +5,7 @@ using Jaltanix.Core.Features.SoftwareApps.Enums;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.Core.Features.SoftwareApps.Utilities;
+using Jaltanix.UI.Features.Common.Services;
 
 namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 
@@ -13,9 +14,10 @@ namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 /// apps it does not know; they are removed by the removal scripts.
 /// </summary>
 public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
-    IBloatRemovalService bloatRemoval, ITaskProgressService progress, IDialogService dialogs,
-    ILocalizationService localization, ILogService log)
-    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log)
+    IBloatRemovalService bloatRemoval, IBackgroundTaskService backgroundTasks, ITaskProgressService progress, IDialogService dialogs,
+    ILocalizationService localization, ILogService log,
+    IApplicationModeService? mode = null, BuilderSelection? builder = null)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder)
 {
     protected override IReadOnlyList<ItemGroup> Groups { get; } =
     [
@@ -29,13 +31,19 @@ public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IA
     /// <summary>Reads the installed apps and the Store apps' updates again; false when the updates could not be read.</summary>
     public Task<bool> RefreshUpdatesAsync() => ScanAsync();
 
-    /// <summary>An app with a removal script of its own runs it; the rest go through the shared removal.</summary>
+    /// <summary>
+    /// An app with a removal script of its own runs it; the rest go through the shared removal. A
+    /// removed app is kept removed from then on (the kept list that --maintain works through).
+    /// </summary>
     protected override async Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken)
     {
         progress.Report(new TaskProgressDetail { StatusText = Localization.GetString("Progress_Uninstalling", app.Name), IsActive = true, IsIndeterminate = true });
         var outcome = DedicatedRemovalScripts.OnePerScript([app.Definition]).FirstOrDefault() is { } script
             ? await bloatRemoval.ExecuteDedicatedScriptAsync(script, cancellationToken)
             : await bloatRemoval.ExecuteBloatRemovalAsync([app.Definition], cancellationToken);
-        return outcome != RemovalOutcome.Failed;
+        if (outcome == RemovalOutcome.Failed)
+            return false;
+        await backgroundTasks.AddKeptAppsAsync([app.Definition.Id]);
+        return true;
     }
 }

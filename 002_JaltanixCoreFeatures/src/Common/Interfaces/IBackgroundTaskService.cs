@@ -6,18 +6,16 @@ namespace Jaltanix.Core.Features.Common.Interfaces;
 /// <summary>Keep removed apps, the removal tasks and the sign-in task.</summary>
 public interface IBackgroundTaskService
 {
-    /// <summary>Raised after a maintenance run wrote its status.</summary>
-    event EventHandler? Maintained;
-
     KeepRemovedMode GetMode();
 
     Task<OperationResult> SetModeAsync(KeepRemovedMode mode);
 
+    /// <summary>Keeps these apps removed from now on (the Windows apps the user removed).</summary>
+    Task<OperationResult> AddKeptAppsAsync(IEnumerable<string> appIds);
+
     IReadOnlyList<KeptApp> GetKeptApps();
 
     KeepRemovedStatus GetStatus();
-
-    Task<OperationResult> AddKeptAppsAsync(IEnumerable<string> appIds);
 
     void RemoveKeptApp(string appId);
 
@@ -43,9 +41,5 @@ public interface IBackgroundTaskService
 
     Task InitializeAsync();
 
-    Task<RemovalTaskState?> GetEdgeRedirectAsync();
-
     Task<OperationResult> SetBackgroundTaskEnabledAsync(string name, bool enabled);
-
-    Task<IReadOnlyList<JaltanixTaskInfo>> GetOtherTasksAsync();
 }

@@ -12,8 +12,6 @@ public interface ISystemParametersService
     /// <summary>Seconds notifications stay; null when unreadable.</summary>
     int? GetMessageDuration();
 
-    bool SetMessageDuration(int seconds);
-
     /// <summary>Applies an on/off parameter to the live session only.</summary>
     bool SetLive(SystemParameter parameter, bool on);
 }

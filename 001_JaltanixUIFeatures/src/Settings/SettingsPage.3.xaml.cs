@@ -78,6 +78,7 @@ public sealed partial class SettingsPage : Page
         Bind(profilesExpander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.ProfilesDescription));
         profilesExpander.ItemsSource = new[] { CreateRowList(nameof(SettingsViewModel.Profiles), ProfileRowTemplate) };
         root.Children.Add(profilesExpander);
+        root.Children.Add(WithContent(CreateCard(nameof(SettingsViewModel.SaveProfileHeader), nameof(SettingsViewModel.SaveProfileDescription)), CreateProfileButtons()));
 
         var reapplyCard = CreateCard(nameof(SettingsViewModel.ReapplyHeader), nameof(SettingsViewModel.ReapplyDescription));
         var reapplyToggle = new ToggleSwitch();

@@ -55,6 +55,14 @@ public sealed partial class SettingsPage
         return buttons;
     }
 
+    private StackPanel CreateProfileButtons()
+    {
+        var buttons = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
+        buttons.Children.Add(CreateCommandButton(nameof(SettingsViewModel.SaveProfileButtonText), nameof(SettingsViewModel.SaveProfileCommand)));
+        buttons.Children.Add(CreateCommandButton(nameof(SettingsViewModel.AddProfileFromFileButtonText), nameof(SettingsViewModel.AddProfileFromFileCommand)));
+        return buttons;
+    }
+
     /// <summary>The switch turns keeping removed apps on or off; the rows below it show how and what.</summary>
     private SettingsExpander CreateKeepRemovedExpander()
     {

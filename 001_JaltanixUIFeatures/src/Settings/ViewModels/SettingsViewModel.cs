@@ -15,6 +15,7 @@ using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.SoftwareApps.Enums;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Models;
+using Jaltanix.UI.Features.Common.Services;
 
 namespace Jaltanix.UI.Features.Settings.ViewModels;
 
@@ -103,6 +104,10 @@ public sealed partial class SettingsViewModel : ObservableObject
     public string ExportButtonText => Text(LocKey.Button.Export);
     public string ProfilesHeader => Text(LocKey.Profiles.Title);
     public string ProfilesDescription => Text(LocKey.Profiles.Description);
+    public string SaveProfileHeader => Text(LocKey.Profiles.SaveTitle);
+    public string SaveProfileDescription => Text(LocKey.Profiles.SaveDescription);
+    public string SaveProfileButtonText => Text(LocKey.Profiles.SaveButton);
+    public string AddProfileFromFileButtonText => Text(LocKey.Profiles.AddFromFileButton);
     public string ReapplyHeader => Text(LocKey.Profiles.ReapplyTitle);
     public string ReapplyDescription => Text(LocKey.Profiles.ReapplyDescription);
     public string ReapplyWarning => Text(LocKey.Profiles.ReapplyWarning);
@@ -318,24 +323,31 @@ public sealed partial class SettingsViewModel : ObservableObject
 
     public ObservableCollection<ProfileRow> Profiles { get; } = [];
 
-    private void RefreshProfiles()
+    /// <summary>The rows, with the active profile's drift measured against the machine as it is now.</summary>
+    internal async Task RefreshProfilesAsync()
     {
         var service = Get<IProfileService>();
+        var drift = (await service.DriftAsync()).Count;
         Profiles.Clear();
         foreach (var profile in service.GetProfiles())
-            Profiles.Add(ProfileRowFor(profile, service));
+            Profiles.Add(ProfileRowFor(profile, service, drift));
     }
 
-    /// <summary>Only the active profile carries a badge; a failed or unfinished switch needs attention.</summary>
-    internal ProfileRow ProfileRowFor(SettingsProfile profile, IProfileService service)
+    /// <summary>
+    /// Only the active profile carries a badge; a failed or unfinished switch, or settings changed since
+    /// (its drift), needs attention.
+    /// </summary>
+    internal ProfileRow ProfileRowFor(SettingsProfile profile, IProfileService service, int drift)
     {
         var active = profile.Id == service.ActiveProfileId;
         var badge = !active ? string.Empty
             : service.LastSwitchFailed ? Text(LocKey.Profiles.StatusFailed)
             : service.PendingReboot.Count > 0 ? Text(LocKey.Profiles.StatusRestartNeeded)
+            : drift == 1 ? Text(LocKey.Profiles.StatusChangedOne)
+            : drift > 1 ? Text(LocKey.Profiles.StatusChanged, drift)
             : Text(LocKey.Profiles.StatusActive);
         return new ProfileRow(profile, profile.Name, profile.Description ?? string.Empty, badge,
-            BadgeNeedsAttention: active && (service.LastSwitchFailed || service.PendingReboot.Count > 0),
+            BadgeNeedsAttention: active && (service.LastSwitchFailed || service.PendingReboot.Count > 0 || drift > 0),
             FailedText: string.Empty, CanDelete: profile.Kind == ProfileKind.User,
             Text(LocKey.Button.Apply), Text(LocKey.Profiles.EditInBuilder), Text(LocKey.Button.Export), Text(LocKey.Button.Delete),
             new AsyncRelayCommand(() => ApplyProfileAsync(profile)),
@@ -358,7 +370,7 @@ public sealed partial class SettingsViewModel : ObservableObject
             else if (result.NeedsRestart.Count > 0)
                 await dialogs.ShowInformationAsync(Text(LocKey.Profiles.RestartNeededMessage, profile.Name), Text(LocKey.Profiles.RestartNeededTitle));
         }
-        RefreshProfiles();
+        await RefreshProfilesAsync();
     }
 
     private async Task ExportProfileAsync(SettingsProfile profile)
@@ -372,7 +384,33 @@ public sealed partial class SettingsViewModel : ObservableObject
         if (!await ConfirmAsync(LocKey.Profiles.DeleteTitle, Text(LocKey.Profiles.DeleteMessage, profile.Name)))
             return;
         await Get<IProfileService>().DeleteAsync(profile);
-        RefreshProfiles();
+        await RefreshProfilesAsync();
+    }
+
+    /// <summary>Saves the machine's current settings under a name the user gives.</summary>
+    [RelayCommand]
+    private async Task SaveProfileAsync()
+    {
+        var service = Get<IProfileService>();
+        if (await BuilderService.AskProfileNameAsync(service, _localization, SaveProfileHeader, Text(LocKey.Builder.SaveProfileMessage)) is not { } name)
+            return;
+        if (await service.SaveCurrentAsync(name) is null)
+            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.SaveFailed));
+        await RefreshProfilesAsync();
+    }
+
+    /// <summary>Adds the settings of a .jaltanix file as a profile, named after the file unless the user renames it.</summary>
+    [RelayCommand]
+    private async Task AddProfileFromFileAsync()
+    {
+        var service = Get<IProfileService>();
+        if (await PickFileAsync(save: false) is not { } path ||
+            await BuilderService.AskProfileNameAsync(service, _localization, Text(LocKey.Profiles.AddFromFileTitle),
+                Text(LocKey.Builder.SaveProfileMessage), Path.GetFileNameWithoutExtension(path)) is not { } name)
+            return;
+        if (await service.AddFromFileAsync(path, name) is null)
+            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.AddFromFileFailed));
+        await RefreshProfilesAsync();
     }
 
     // ---- loading and helpers ----
@@ -386,7 +424,7 @@ public sealed partial class SettingsViewModel : ObservableObject
         var tasks = Get<IBackgroundTaskService>();
         await LoadSignInOptionsAsync(tasks);
         await RefreshBackgroundAsync(tasks);
-        RefreshProfiles();
+        await RefreshProfilesAsync();
     }
 
     private ILogService Log => Get<ILogService>();

@@ -10,6 +10,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.Common.TechnicalDetails;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Optimize.ViewModels;
@@ -202,6 +203,8 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
         };
         if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
             item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
+        item.TechnicalDetailMatrix = OptionMatrixBuilder.For(setting, _localization);
+        item.ShowTechnicalDetailsBar = item.TechnicalDetailMatrix.Rows.Count > 0;
         return item;
     }
 

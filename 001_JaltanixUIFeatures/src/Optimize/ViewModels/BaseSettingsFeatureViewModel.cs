@@ -10,6 +10,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.Common.TechnicalDetails;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Dialogs;
 using Jaltanix.UI.Features.Common.Helpers;
@@ -79,6 +80,8 @@ public partial class BaseSettingsFeatureViewModel(
         };
         if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
             item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
+        item.TechnicalDetailMatrix = OptionMatrixBuilder.For(setting, Localization);
+        item.ShowTechnicalDetailsBar = item.TechnicalDetailMatrix.Rows.Count > 0;
         return item;
     }
 

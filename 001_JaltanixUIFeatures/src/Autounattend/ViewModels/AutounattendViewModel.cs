@@ -7,10 +7,8 @@ using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Extensions;
 using Jaltanix.Core.Features.Common.Interfaces;
-using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
-using Jaltanix.Core.Features.Common.TechnicalDetails;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Optimize.ViewModels;
@@ -106,14 +104,11 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
     {
         var settings = AutounattendCatalog.All;
         if (_items.Count == 0)
-        {
-            foreach (var setting in settings)
-                _items[setting.Id] = Card(setting);
-            foreach (var child in settings.Where(s => s.UiParentId is not null))
-                _items[child.UiParentId!].Children.Add(_items[child.Id]);
-            foreach (var group in settings.Where(s => s.UiParentId is null).GroupBy(s => Text(s.Display.GroupName)))
-                GroupedSettings.Add(new SettingsGroup(group.Key, group.Select(s => _items[s.Id])));
-        }
+            SettingCards.Build(settings, setting => SettingCards.Card(setting, this, _localization, _log, item =>
+            {
+                Choose(setting, item);
+                return Task.CompletedTask;
+            }), _items, GroupedSettings, _localization);
 
         foreach (var setting in settings)
         {
@@ -188,26 +183,6 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
         OnPropertyChanged(nameof(SelectedSeedIndex));
     }
 
-    private SettingItemViewModel Card(Setting setting)
-    {
-        var item = new SettingItemViewModel(setting.Id, _localization, _log)
-        {
-            ParentFeatureViewModel = this,
-            ApplyChange = (item, _) =>
-            {
-                Choose(setting, item);
-                return Task.CompletedTask;
-            },
-            Name = _localization.SettingName(setting),
-            Description = Text(setting.Display.Description),
-        };
-        if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
-            item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
-        item.TechnicalDetailMatrix = OptionMatrixBuilder.For(setting, _localization);
-        item.ShowTechnicalDetailsBar = item.TechnicalDetailMatrix.Rows.Count > 0;
-        return item;
-    }
-
     /// <summary>In the builder a pick is collected into the selection, not applied to this PC.</summary>
     private void Choose(Setting setting, SettingItemViewModel item)
     {
@@ -216,6 +191,4 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
     }
 
     private static void OpenPage(string pageTag, string featureId) => App.Services.GetRequiredService<MainWindow>().Select(pageTag);
-
-    private string Text(LocKey key) => key.Value is { } name ? _localization.GetString(name) : string.Empty;
 }

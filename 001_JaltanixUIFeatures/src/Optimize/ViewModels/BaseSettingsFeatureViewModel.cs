@@ -10,7 +10,6 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
-using Jaltanix.Core.Features.Common.TechnicalDetails;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Dialogs;
 using Jaltanix.UI.Features.Common.Helpers;
@@ -46,14 +45,8 @@ public partial class BaseSettingsFeatureViewModel(
     public async Task LoadAsync()
     {
         if (_items.Count == 0)
-        {
-            foreach (var setting in Settings)
-                _items[setting.Id] = Card(setting);
-            foreach (var child in Settings.Where(s => s.UiParentId is not null))
-                _items[child.UiParentId!].Children.Add(_items[child.Id]);
-            foreach (var group in Settings.Where(s => s.UiParentId is null).GroupBy(s => Text(s.Display.GroupName)))
-                GroupedSettings.Add(new SettingsGroup(group.Key, group.Select(s => _items[s.Id])));
-        }
+            SettingCards.Build(Settings, setting => SettingCards.Card(setting, this, Localization, log, item => ApplyAsync(setting, item)),
+                _items, GroupedSettings, Localization);
 
         await RefreshAsync();
     }
@@ -67,22 +60,6 @@ public partial class BaseSettingsFeatureViewModel(
             if (found.TryGetValue(setting.Id, out var result))
                 Show(_items[setting.Id], setting, result);
         }
-    }
-
-    private SettingItemViewModel Card(Setting setting)
-    {
-        var item = new SettingItemViewModel(setting.Id, Localization, log)
-        {
-            ParentFeatureViewModel = this,
-            ApplyChange = (item, _) => ApplyAsync(setting, item),
-            Name = Localization.SettingName(setting),
-            Description = Text(setting.Display.Description),
-        };
-        if (SettingChoices.InputTemplateKey(setting) == "ComboBoxInputTemplate")
-            item.ComboBoxOptions = [.. setting.States.Select((state, index) => new ComboBoxDisplayOption(Text(state.Label), index))];
-        item.TechnicalDetailMatrix = OptionMatrixBuilder.For(setting, Localization);
-        item.ShowTechnicalDetailsBar = item.TechnicalDetailMatrix.Rows.Count > 0;
-        return item;
     }
 
     private void Show(SettingItemViewModel item, Setting setting, CatalogDetectionResult found)
@@ -136,6 +113,4 @@ public partial class BaseSettingsFeatureViewModel(
         CloseButtonText = Localization.GetString("Button_Close"),
         XamlRoot = App.Services.GetRequiredService<Window>().Content.XamlRoot,
     }.ShowAsync();
-
-    private string Text(LocKey key) => key.Value is { } name ? Localization.GetString(name) : string.Empty;
 }

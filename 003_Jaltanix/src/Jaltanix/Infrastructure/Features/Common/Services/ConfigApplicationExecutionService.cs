@@ -15,7 +15,8 @@ namespace Jaltanix.Infrastructure.Features.Common.Services;
 /// </summary>
 internal sealed class ConfigApplicationExecutionService(
     IStateWriter writer, IFileStore fileStore, IExplorerRestartService explorer,
-    IConfigurationService configuration, ILocalizationService localization, ILogService log) : IConfigApplicationExecutionService
+    IConfigurationService configuration, IOptionProviderRegistry optionProviders, ILocalizationService localization,
+    ILogService log) : IConfigApplicationExecutionService
 {
     public async Task<IReadOnlyList<string>> ApplySettingsQuietlyAsync(JaltanixConfigFile config, string name,
         bool createBackup, bool restartExplorer, bool restartRegional)
@@ -65,7 +66,7 @@ internal sealed class ConfigApplicationExecutionService(
         if (setting.IsAnswerFileOnly || ApplyOpScriptEmitter.IsUnselectedAction(setting, value))
             return null;
 
-        if (ApplyOpScriptEmitter.OpsFor(setting, value, SettingCatalog.All, ConfigLoadService.CurrentBuild, null!) is not { } ops)
+        if (ApplyOpScriptEmitter.OpsFor(setting, value, SettingCatalog.All, ConfigLoadService.CurrentBuild, optionProviders) is not { } ops)
         {
             log.LogWarning(ApplyOpScriptEmitter.UnresolvedMessage(setting, value));
             return localization.SettingName(setting);

@@ -33,8 +33,9 @@ public class CatalogPagesTests
     public void Each_page_shows_its_features_and_the_power_section_carries_the_plan_commands()
     {
         var power = new PowerOptimizationsViewModel(null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder);
-        var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, null!, null!, null!, null!);
-        var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, null!, null!, null!, null!);
+        var review = new ConfigReviewModeService(null!, null!, null!, null!, null!);
+        var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, review, null!, null!, null!);
+        var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, review, null!, null!, null!);
 
         Assert.Equal(FeatureDefinitions.Optimize, optimize.Sections.Select(s => s.FeatureId));
         Assert.Equal(FeatureDefinitions.Customize, customize.Sections.Select(s => s.FeatureId));

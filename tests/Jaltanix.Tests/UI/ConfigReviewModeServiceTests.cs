@@ -1,5 +1,4 @@
 using Jaltanix.Core.Features.Common.Catalog;
-using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.UI.Features.Common.Services;
 using Xunit;
@@ -9,13 +8,16 @@ namespace Jaltanix.Tests.UI;
 public class ConfigReviewModeServiceTests
 {
     [Fact]
-    public async Task A_reviewed_config_applies_only_what_differs_once_the_rest_is_accepted()
+    public async Task A_reviewed_config_applies_only_the_approved_setting_and_sets_the_rejected_one_aside()
     {
         var world = new ProfileWorld();
         world.Set("context-menu-take-ownership", true);
         world.Set("context-menu-firewall", false);
-        var applied = new RecordingApply();
-        var review = new ConfigReviewModeService(world.Machine, applied, world.ConfigLoad, null!, world.Localization);
+        world.Set("context-menu-toggle-extensions", false);
+        var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
+        var summary = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
+            world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
+        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization);
         var config = new JaltanixConfigFile
         {
             Customize = new()
@@ -28,6 +30,7 @@ public class ConfigReviewModeServiceTests
                         [
                             new() { Id = "context-menu-take-ownership", IsSelected = true },
                             new() { Id = "context-menu-firewall", IsSelected = true },
+                            new() { Id = "context-menu-toggle-extensions", IsSelected = true },
                             new() { Id = "context-menu-gone", Name = "Gone", IsSelected = true },
                         ],
                     },
@@ -35,28 +38,25 @@ public class ConfigReviewModeServiceTests
             },
         };
 
-        await review.EnterAsync(config);
+        await review.EnterAsync(config, null);
 
         Assert.True(review.IsInReviewMode);
-        Assert.Equal((2, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
-        Assert.Equal(["Gone"], review.SetAsideNames);
+        Assert.Equal((3, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
+        var on = TwoState.Label(ControlKind.Toggle, true);
+        Assert.Equal((on, on), review.Difference("context-menu-take-ownership"));
+        Assert.Equal((TwoState.Label(ControlKind.Toggle, false), on), review.Difference("context-menu-firewall"));
+        Assert.False(review.DecisionOf("context-menu-take-ownership"));
 
-        review.AcceptAllRemaining();
-        Assert.Equal(2, review.ReviewedCount);
+        review.Decide("context-menu-firewall", true);
+        review.Decide("context-menu-toggle-extensions", false);
+        Assert.Equal(3, review.ReviewedCount);
 
         await review.ApplyReviewedConfigAsync();
-        Assert.Equal([new ApplyAction("context-menu-firewall", TwoState.Label(ControlKind.Toggle, true))], applied.Actions);
+
+        Assert.Equal(["context-menu-firewall"], world.Execution.Applied);
         Assert.False(review.IsInReviewMode);
-    }
-
-    private sealed class RecordingApply : ISettingApplicationService
-    {
-        internal readonly List<ApplyAction> Actions = [];
-
-        public Task<SettingApplyResult> ApplyAsync(ApplyAction action)
-        {
-            Actions.Add(action);
-            return Task.FromResult(new SettingApplyResult([action.SettingId], []));
-        }
+        var setAside = Assert.Single(Assert.Single(dialogs.Asked).Sections);
+        Assert.Equal("Config_SetAside_Format:2", setAside.Heading);
+        Assert.Equal(["Gone", "context-menu-toggle-extensions"], setAside.Rows.Select(row => row.Title));
     }
 }

@@ -48,7 +48,7 @@ public class CoverageSummaryServiceTests
         Assert.Equal(["context-menu-take-ownership", "context-menu-firewall"], copy.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
     }
 
-    private sealed class ConfirmingDialogs : IDialogService
+    internal sealed class ConfirmingDialogs : IDialogService
     {
         internal readonly List<SummaryRequest> Asked = [];
         public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => throw new NotSupportedException();

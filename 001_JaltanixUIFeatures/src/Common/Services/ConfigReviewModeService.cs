@@ -4,32 +4,43 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.UI.Features.Common.Interfaces;
 
 namespace Jaltanix.UI.Features.Common.Services;
 
 /// <summary>
 /// Review mode of an imported config. Each of its settings that this PC offers is compared with
 /// what the PC holds: one that already matches needs no decision, the others wait for one, and the
-/// accepted ones are applied one by one.
+/// accepted ones are applied together as the quiet config apply does.
 /// </summary>
 public sealed class ConfigReviewModeService(
     ICatalogDetectionService detection,
-    ISettingApplicationService application,
+    IConfigApplicationExecutionService execution,
     IConfigLoadService configLoad,
-    IDialogService dialogs,
+    ICoverageSummaryService summary,
     ILocalizationService localization) : IConfigReviewModeService
 {
     /// <summary>The state the config puts each reviewed setting in, by setting id.</summary>
     private readonly Dictionary<string, LocKey> _wanted = [];
+
+    /// <summary>The state this PC held when the review began (null when unreadable), by setting id.</summary>
+    private readonly Dictionary<string, LocKey?> _current = [];
+
+    /// <summary>Where each reviewed setting stands in the file: its side, its feature and its item.</summary>
+    private readonly Dictionary<string, (string Group, string Feature, ConfigurationItem Item)> _items = [];
 
     /// <summary>The decisions so far, true to apply; a matching setting is decided as not applied.</summary>
     private readonly Dictionary<string, bool> _decisions = [];
 
     private IReadOnlyList<string> _setAside = [];
 
+    private string? _sourcePath;
+
     public bool IsInReviewMode { get; private set; }
 
     public event EventHandler? ReviewModeChanged;
+
+    public event EventHandler? DecisionsChanged;
 
     public int TotalCount => _wanted.Count;
 
@@ -39,16 +50,14 @@ public sealed class ConfigReviewModeService(
 
     public IReadOnlyList<string> SetAsideNames => _setAside;
 
-    /// <summary>Starts reviewing a config that was read from a file.</summary>
-    public async Task EnterAsync(JaltanixConfigFile config)
+    public async Task EnterAsync(JaltanixConfigFile config, string? sourcePath)
     {
-        _wanted.Clear();
-        _decisions.Clear();
+        Clear();
         var offered = configLoad.FilterConfigForCurrentSystem(config).SettingSections()
             .SelectMany(section => section.Items).ToHashSet();
         var setAside = new List<string>();
         // The answer-file side sets up a new install; it is not applied to this PC.
-        foreach (var (_, _, _, items) in config.SettingSections().Where(section => section.Group != "Autounattend"))
+        foreach (var (group, feature, _, items) in config.SettingSections().Where(section => section.Group != "Autounattend"))
         {
             foreach (var item in items)
             {
@@ -57,47 +66,95 @@ public sealed class ConfigReviewModeService(
                 if (setting is null || !offered.Contains(item) || StateOf(setting, item) is not { } state)
                     setAside.Add(setting is null ? item.Name ?? item.Id : localization.SettingName(setting));
                 else
+                {
                     _wanted[setting.Id] = state;
+                    _items[setting.Id] = (group, feature, item);
+                }
             }
         }
 
         var found = await detection.DetectAsync([.. _wanted.Keys.Select(id => SettingCatalog.Find(id)!)]);
         foreach (var (id, state) in _wanted)
         {
-            if (found.GetValueOrDefault(id)?.State == state)
+            _current[id] = found.GetValueOrDefault(id)?.State;
+            if (_current[id] == state)
                 _decisions[id] = false;
         }
         MatchingCount = _decisions.Count;
         _setAside = setAside;
+        _sourcePath = sourcePath;
         IsInReviewMode = true;
         ReviewModeChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    public (LocKey? Current, LocKey Wanted)? Difference(string settingId) =>
+        _wanted.TryGetValue(settingId, out var wanted) ? (_current.GetValueOrDefault(settingId), wanted) : null;
+
+    public bool? DecisionOf(string settingId) => _decisions.TryGetValue(settingId, out var apply) ? apply : null;
+
+    public void Decide(string settingId, bool apply)
+    {
+        if (!_wanted.ContainsKey(settingId) || DecisionOf(settingId) == apply)
+            return;
+        _decisions[settingId] = apply;
+        DecisionsChanged?.Invoke(this, EventArgs.Empty);
     }
 
     public void AcceptAllRemaining()
     {
         foreach (var id in _wanted.Keys.Where(id => !_decisions.ContainsKey(id)))
             _decisions[id] = true;
-        ReviewModeChanged?.Invoke(this, EventArgs.Empty);
+        DecisionsChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    /// <summary>
+    /// The accepted settings are applied after a backup, restarting only what they need; the ones
+    /// turned down join those set aside in the summary (one that already matched is neither).
+    /// </summary>
     public async Task ApplyReviewedConfigAsync()
     {
-        var failures = new List<string>();
-        foreach (var (id, _) in _decisions.Where(decision => decision.Value))
-            failures.AddRange((await application.ApplyAsync(new ApplyAction(id, _wanted[id]))).Failures);
+        var accepted = _decisions.Where(decision => decision.Value).Select(decision => decision.Key).ToList();
+        var setAside = _setAside.Concat(_decisions
+            .Where(decision => !decision.Value && _current[decision.Key] != _wanted[decision.Key])
+            .Select(decision => localization.SettingName(SettingCatalog.Find(decision.Key)!))).ToList();
+        var applied = Subset(accepted.Select(id => _items[id]).ToList());
+        var restarts = accepted.Select(id => SettingCatalog.Find(id)!.Apply.Restart).OfType<RestartTarget>().ToList();
+        var path = _sourcePath;
+        IReadOnlyList<string> notApplied = accepted.Count == 0 ? [] : await execution.ApplySettingsQuietlyAsync(
+            applied, path is null ? "review" : Path.GetFileNameWithoutExtension(path), createBackup: true,
+            restartExplorer: restarts.Any(RestartTarget.IsExplorer), restartRegional: restarts.Any(RestartTarget.IsRegional));
         ExitReviewMode();
-        if (failures.Count > 0)
-            await dialogs.ShowErrorAsync(string.Join(Environment.NewLine, failures));
+        await summary.ShowImportSummaryAsync(applied, path, setAside, notApplied);
     }
 
     public void ExitReviewMode()
     {
-        _wanted.Clear();
-        _decisions.Clear();
-        _setAside = [];
-        MatchingCount = 0;
+        Clear();
         IsInReviewMode = false;
         ReviewModeChanged?.Invoke(this, EventArgs.Empty);
+    }
+
+    private void Clear()
+    {
+        _wanted.Clear();
+        _current.Clear();
+        _items.Clear();
+        _decisions.Clear();
+        _setAside = [];
+        _sourcePath = null;
+        MatchingCount = 0;
+    }
+
+    /// <summary>A config of the accepted items alone, each on its side under its feature.</summary>
+    private static JaltanixConfigFile Subset(IReadOnlyList<(string Group, string Feature, ConfigurationItem Item)> items)
+    {
+        FeatureGroupSection Side(string group) => new()
+        {
+            IsIncluded = true,
+            Features = items.Where(entry => entry.Group == group).GroupBy(entry => entry.Feature)
+                .ToDictionary(feature => feature.Key, feature => new ConfigSection { IsIncluded = true, Items = [.. feature.Select(entry => entry.Item)] }),
+        };
+        return new JaltanixConfigFile { Optimize = Side("Optimize"), Customize = Side("Customize") };
     }
 
     private static LocKey? StateOf(Setting setting, ConfigurationItem item) => ConfigFileMapper.DecodeValue(setting, item) switch

@@ -156,7 +156,7 @@ public partial class App : Application, IXamlMetadataProvider
             await tray.RunBackgroundLaunchAsync(launch);
     }
 
-    /// <summary>--config and the Settings import: the file's settings applied quietly after a backup, then the summary of what it did.</summary>
+    /// <summary>--config: the file's settings applied quietly after a backup, then the summary of what it did.</summary>
     internal static async Task ApplyConfigFileAsync(string path)
     {
         var load = Services.GetRequiredService<IConfigLoadService>();

@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Extensions;
@@ -14,6 +15,8 @@ namespace Jaltanix.UI.Features.Optimize.ViewModels;
 /// </summary>
 public abstract partial class CatalogPageViewModel : SectionPageViewModel<SectionInfo>
 {
+    private readonly IConfigReviewModeService _review;
+
     protected CatalogPageViewModel(
         IReadOnlyList<string> featureIds,
         Func<string, BaseSettingsFeatureViewModel> feature,
@@ -30,6 +33,9 @@ public abstract partial class CatalogPageViewModel : SectionPageViewModel<Sectio
         // Opens on the first section that has settings to show.
         SelectedSection = Sections.FirstOrDefault(section => SettingCatalog.ByFeature.GetValueOrDefault(section.Key, []).Count > 0) ?? Sections[0];
         InitializeSectionMappings();
+        _review = reviewModeService;
+        reviewModeService.ReviewModeChanged += (_, _) => ShowReview();
+        reviewModeService.DecisionsChanged += (_, _) => ShowReview();
     }
 
     public IReadOnlyList<SectionInfo> Sections { get; }
@@ -54,11 +60,43 @@ public abstract partial class CatalogPageViewModel : SectionPageViewModel<Sectio
         {
             foreach (var feature in Features.OfType<BaseSettingsFeatureViewModel>())
                 await feature.LoadAsync();
+            ShowReview();
         }
         finally
         {
             IsLoading = false;
         }
+    }
+
+    /// <summary>
+    /// In review mode each card of a setting the imported config holds shows this PC's state against
+    /// the config's, with its Apply / Don't apply choice as the review holds it; out of it no card does.
+    /// </summary>
+    private void ShowReview()
+    {
+        static IEnumerable<SettingItemViewModel> WithChildren(SettingItemViewModel item) => item.Children.SelectMany(WithChildren).Prepend(item);
+
+        foreach (var item in Features.OfType<BaseSettingsFeatureViewModel>().SelectMany(f => f.GroupedSettings).SelectMany(g => g).SelectMany(WithChildren))
+        {
+            // Set quietly, so only the user's own pick goes back to the review.
+            item.PropertyChanged -= OnReviewChoice;
+            var difference = _review.IsInReviewMode ? _review.Difference(item.SettingId) : null;
+            item.ReviewDiffMessage = difference is (var current, var wanted)
+                ? Localization.GetString("Review_Mode_Diff_Format", current is { } state ? SettingCards.Text(state, Localization)
+                    : Localization.GetString("Common_UndeterminedState_ShortLabel"), SettingCards.Text(wanted, Localization))
+                : null;
+            item.IsReviewApproved = _review.DecisionOf(item.SettingId) == true;
+            item.IsReviewRejected = _review.DecisionOf(item.SettingId) == false;
+            if (difference is not null)
+                item.PropertyChanged += OnReviewChoice;
+        }
+    }
+
+    private void OnReviewChoice(object? sender, PropertyChangedEventArgs e)
+    {
+        if (sender is SettingItemViewModel item && e.PropertyName is nameof(item.IsReviewApproved) or nameof(item.IsReviewRejected)
+            && (item.IsReviewApproved || item.IsReviewRejected))
+            _review.Decide(item.SettingId, item.IsReviewApproved);
     }
 
     /// <summary>A matter of taste is left as it is by apply recommended and reset to defaults.</summary>

@@ -277,12 +277,16 @@ public sealed partial class SettingsViewModel : ObservableObject
 
     // ---- config file ----
 
-    /// <summary>Applies a .jaltanix file as --config does: after a backup, restarting only what its settings need.</summary>
+    /// <summary>Reads a .jaltanix file and goes through its settings in review mode before any is applied.</summary>
     [RelayCommand]
     private async Task ImportConfigAsync()
     {
-        if (await PickFileAsync(save: false) is { } path)
-            await App.ApplyConfigFileAsync(path);
+        if (await PickFileAsync(save: false) is not { } path)
+            return;
+        if (await Get<IConfigLoadService>().ReadConfigurationAsync(path) is { } config)
+            await Get<IConfigReviewModeService>().EnterAsync(config, path);
+        else
+            await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.ErrorLoad));
     }
 
     /// <summary>Writes the machine's current settings to a .jaltanix file.</summary>

@@ -20,12 +20,15 @@ public sealed partial class ReviewModeBarViewModel : ObservableObject
         _review = review;
         _dialogs = dialogs;
         _localization = localization;
-        _review.ReviewModeChanged += (_, _) =>
-        {
-            OnPropertyChanged(string.Empty);
-            ApplyReviewedConfigCommand.NotifyCanExecuteChanged();
-            AcceptAllRemainingCommand.NotifyCanExecuteChanged();
-        };
+        _review.ReviewModeChanged += (_, _) => Refresh();
+        _review.DecisionsChanged += (_, _) => Refresh();
+    }
+
+    private void Refresh()
+    {
+        OnPropertyChanged(string.Empty);
+        ApplyReviewedConfigCommand.NotifyCanExecuteChanged();
+        AcceptAllRemainingCommand.NotifyCanExecuteChanged();
     }
 
     public string ReviewModeTitleText => _localization.GetString("Review_Mode_Title");

@@ -5,7 +5,12 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.Optimize.Interfaces;
+using Jaltanix.Core.Features.Optimize.Models;
+using Jaltanix.Infrastructure.Features.Common.Catalog;
+using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Tests.Infrastructure;
+using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Customize.ViewModels;
 using Jaltanix.UI.Features.Optimize.ViewModels;
@@ -27,12 +32,14 @@ public class CatalogPagesTests
     }
 
     private BaseSettingsFeatureViewModel Feature(string featureId) =>
-        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs(), _mode, _builder);
+        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs(), _mode, _builder,
+            new CatalogSettingsRegistry(), new MachineScope(CatalogScope.All), null!);
 
     [Fact]
     public void Each_page_shows_its_features_and_the_power_section_carries_the_plan_commands()
     {
-        var power = new PowerOptimizationsViewModel(null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder);
+        var power = new PowerOptimizationsViewModel(null!, null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
+            new CatalogSettingsRegistry(), new MachineScope(), null!);
         var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, null!, null!, null!, null!);
         var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, null!, null!, null!, null!);
 
@@ -70,6 +77,73 @@ public class CatalogPagesTests
 
         Assert.Empty(_apply.Actions);
         Assert.Equal(new SettingChoice("context-menu-classic", new ChoiceValue.Toggle(false)), _builder.Current.Settings.Single());
+    }
+
+    [Fact]
+    public async Task Privacy_shows_its_cards_described_and_grouped_and_telemetry_turned_off_reads_back_as_off()
+    {
+        var registry = new FakeRegistry();
+        var machine = new RegistryDetectionContext(registry, null!);
+        var writer = new WindowsStateWriter(registry, null!, null!, null!, null!, null!, null!, null!, new FakeLog());
+        var apply = new SettingApplicationService(writer, new StateDetector(), machine, registry, null!, null!, new FakeLog(), null!);
+        BaseSettingsFeatureViewModel Privacy() => new("Privacy", new LocalizationService(), new FakeLog(), new CatalogDetectionService(machine),
+            apply, new NoDialogs(), _mode, _builder, new CatalogSettingsRegistry(), new MachineScope(), null!);
+
+        var privacy = Privacy();
+        await privacy.LoadAsync();
+        Assert.Equal(["Telemetry", "Connectivity", "Prompts", "Activity History", "App Privacy"], privacy.GroupedSettings.Select(g => g.Key));
+        Assert.Equal(7, privacy.GroupedSettings.Sum(g => g.Count));
+        var telemetry = privacy.GroupedSettings[0].Single();
+        Assert.Equal(("Telemetry and Data Collection", "Turn off Windows diagnostics and data collection"), (telemetry.Name, telemetry.Description));
+        Assert.True(telemetry.IsSelected);
+
+        telemetry.IsSelected = false;
+        await telemetry.ApplyChange!(telemetry, SettingInputMode.Single);
+
+        Assert.Equal(0, registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Policies\Microsoft\Windows\DataCollection", "AllowTelemetry"));
+        var restarted = Privacy();
+        await restarted.LoadAsync();
+        Assert.False(restarted.GroupedSettings[0].Single().IsSelected);
+    }
+
+    [Fact]
+    public async Task Power_lists_the_plans_with_the_active_one_chosen_and_a_pick_makes_it_active()
+    {
+        var plans = new FakePowerPlans();
+        var power = new PowerOptimizationsViewModel(plans, plans, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
+            new CatalogSettingsRegistry(), new MachineScope(), null!);
+        await power.LoadAsync();
+        var card = power.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "power-plan-selection");
+
+        Assert.Equal(["Balanced", "High performance", "Mine"], card.ComboBoxOptions.Select(o => o.DisplayText));
+        Assert.Equal(FakePowerPlans.Balanced, card.SelectedValue);
+        // Windows keeps Balanced; the other plans can go.
+        Assert.Equal([false, true, true], card.ComboBoxOptions.Select(o => o.CanDelete));
+
+        card.SelectedValue = FakePowerPlans.Mine;
+        await card.ApplyChange!(card, SettingInputMode.Single);
+
+        Assert.Equal(FakePowerPlans.Mine, plans.Active);
+        Assert.Equal(FakePowerPlans.Mine, card.ComboBoxOptions.Single(o => o.IsActive).Value);
+        Assert.Equal(FakePowerPlans.Mine, card.SelectedValue);
+    }
+
+    /// <summary>Three plans, Balanced active; making one active takes it as it is.</summary>
+    private sealed class FakePowerPlans : IPowerService, IPowerPlanActivationService
+    {
+        internal const string Balanced = "381b4222-f694-41f0-9685-ff5bb260df2e";
+        internal const string Mine = "0b8d7a3e-5c1f-4e1a-9c55-3f1c2a9e7d10";
+        private readonly PowerPlan[] _plans = [new(Balanced, "Balanced"), new("8c5e7fda-e8bf-4a96-9a85-a6e23a8c635c", "High performance"), new(Mine, "Mine")];
+        internal string Active = Balanced;
+
+        public Task<PowerPlan> GetActivePowerPlanAsync() => Task.FromResult(_plans.Single(p => p.Guid == Active));
+        public Task<IEnumerable<object>> GetAvailablePowerPlansAsync() => Task.FromResult<IEnumerable<object>>(_plans);
+        public Task<(bool Success, string Guid)> EnsureActivatedAsync(string powerPlanGuid, string planName = null!) =>
+            Task.FromResult((true, Active = powerPlanGuid));
+        public Task<bool> DeletePowerPlanAsync(string powerPlanGuid) => throw new NotSupportedException();
+        public Task CleanupCorruptJaltanixPlanAsync() => throw new NotSupportedException();
+        public Task<PowerPlanImportResult> ImportPowerPlanAsync(PredefinedPowerPlan predefinedPlan) => throw new NotSupportedException();
+        public Task<bool> SetActivePowerPlanAsync(string powerPlanGuid) => throw new NotSupportedException();
     }
 
     /// <summary>Records each action and puts the machine in its state.</summary>

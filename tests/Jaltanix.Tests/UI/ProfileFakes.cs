@@ -110,6 +110,8 @@ internal sealed class FakeDetection : ICatalogDetectionService
         Task.FromResult(settings.ToDictionary(setting => setting.Id, setting => States.TryGetValue(setting.Id, out var state)
             ? new CatalogDetectionResult(state, SettingDetectionOutcome.Matched)
             : new CatalogDetectionResult(null, SettingDetectionOutcome.Undetermined)));
+    public event EventHandler? StatesChanged;
+    public void NotifyStatesChanged() => StatesChanged?.Invoke(this, EventArgs.Empty);
 }
 
 internal sealed class FakeExecution(FakeDetection machine) : IConfigApplicationExecutionService
@@ -154,7 +156,7 @@ internal sealed class HomeUser : IInteractiveUserService
     public string GetInteractiveUserFolderPath(Environment.SpecialFolder folder) => "/home";
 }
 
-internal sealed class MachineScope : ICatalogScopeProvider
+internal sealed class MachineScope(CatalogScope current = CatalogScope.CurrentMachine) : ICatalogScopeProvider
 {
-    public CatalogScope Current => CatalogScope.CurrentMachine;
+    public CatalogScope Current => current;
 }

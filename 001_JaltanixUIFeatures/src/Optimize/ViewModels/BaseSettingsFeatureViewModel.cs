@@ -19,43 +19,61 @@ using Jaltanix.UI.Features.Common.Services;
 namespace Jaltanix.UI.Features.Optimize.ViewModels;
 
 /// <summary>
-/// One feature's section of a settings page: its catalog settings as cards under their group
-/// names (a setting with a parent as a child card), each showing what this PC holds and applying
-/// what the user picks.
+/// One feature's section of a settings page: the catalog settings the registry offers in the
+/// page's scope (this build, or every one for an answer file) as cards under their group names (a
+/// setting with a parent as a child card), each showing what this PC holds and applying what the
+/// user picks.
 /// </summary>
 public partial class BaseSettingsFeatureViewModel(
     string featureId, ILocalizationService localization, ILogService log,
     ICatalogDetectionService detection, ISettingApplicationService application, IDialogService dialogs,
-    IApplicationModeService mode, BuilderSelection builder)
+    IApplicationModeService mode, BuilderSelection builder,
+    ICatalogSettingsRegistry registry, ICatalogScopeProvider scope, IDispatcherService dispatcher)
     : ObservableObject, ISettingsFeatureViewModel
 {
     private readonly Dictionary<string, SettingItemViewModel> _items = [];
 
+    private IReadOnlyList<Setting> _settings = [];
+
     protected ILocalizationService Localization { get; } = localization;
 
+    protected ILogService Log { get; } = log;
+
     protected IDialogService Dialogs { get; } = dialogs;
+
+    protected IApplicationModeService Mode { get; } = mode;
+
+    protected BuilderSelection Builder { get; } = builder;
 
     public string FeatureId => featureId;
 
     public ObservableCollection<SettingsGroup> GroupedSettings { get; } = [];
 
-    private IReadOnlyList<Setting> Settings => SettingCatalog.ByFeature.GetValueOrDefault(featureId, []);
-
-    /// <summary>Builds the cards on the first call, then reads every setting's state on this PC.</summary>
+    /// <summary>
+    /// Builds the cards on the first call, then reads every setting's state on this PC. From then
+    /// on, settings applied elsewhere (a profile, a config) are read again as well.
+    /// </summary>
     public async Task LoadAsync()
     {
         if (_items.Count == 0)
-            SettingCards.Build(Settings, setting => SettingCards.Card(setting, this, Localization, log, item => ApplyAsync(setting, item)),
+        {
+            _settings = registry.GetByFeature(featureId, scope.Current);
+            SettingCards.Build(_settings, setting => SettingCards.Card(setting, this, Localization, Log, item => ApplyAsync(setting, item)),
                 _items, GroupedSettings, Localization);
+            detection.StatesChanged += (_, _) => dispatcher.RunOnUIThread(() => RefreshAsync().FireAndForget(Log, nameof(RefreshAsync)));
+        }
 
         await RefreshAsync();
     }
 
+    /// <summary>The card of a setting of this feature.</summary>
+    protected SettingItemViewModel? Card(string settingId) => _items.GetValueOrDefault(settingId);
+
     /// <summary>Shows each setting's detected state; a pick applied elsewhere in the feature (a cascade) shows too.</summary>
-    public async Task RefreshAsync()
+    public virtual async Task RefreshAsync()
     {
-        var found = await detection.DetectAsync(Settings);
-        foreach (var setting in Settings)
+        var found = await detection.DetectAsync(_settings);
+        foreach (var setting in _settings)
         {
             if (found.TryGetValue(setting.Id, out var result))
                 Show(_items[setting.Id], setting, result);
@@ -74,13 +92,13 @@ public partial class BaseSettingsFeatureViewModel(
     }
 
     /// <summary>A setting that asks first (confirmation or reboot) is applied, forced, only once the user agrees.</summary>
-    private async Task ApplyAsync(Setting setting, SettingItemViewModel item)
+    protected virtual async Task ApplyAsync(Setting setting, SettingItemViewModel item)
     {
         // In the builder a pick is collected into what it builds, not applied to this PC.
-        if (mode.CurrentMode == JaltanixMode.Builder)
+        if (Mode.CurrentMode == JaltanixMode.Builder)
         {
             if (SettingChoices.ChoiceFor(setting, item.IsSelected, item.SelectedValue) is { } value)
-                builder.Choose(new SettingChoice(setting.Id, value));
+                Builder.Choose(new SettingChoice(setting.Id, value));
             return;
         }
 

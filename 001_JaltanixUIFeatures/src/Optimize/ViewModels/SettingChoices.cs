@@ -9,10 +9,12 @@ public static class SettingChoices
 {
     /// <summary>
     /// The input template of a card: a switch or box for a two-state setting, a drop-down of the
-    /// states (valued by index) for any other; none for a setting without states.
+    /// states (valued by index) for any other, or of the options read from the system; none for a
+    /// setting without either.
     /// </summary>
     public static string? InputTemplateKey(Setting setting) =>
-        setting.States.Count == 0 ? null
+        setting.Options is not null ? "ComboBoxInputTemplate"
+        : setting.States.Count == 0 ? null
         : !TwoState.Matches(setting.States, setting.Control) ? "ComboBoxInputTemplate"
         : setting.Control == ControlKind.CheckBox ? "CheckBoxInputTemplate"
         : "ToggleSwitchInputTemplate";

@@ -13,6 +13,11 @@ public static partial class PrivacyOptimizationsCatalog
     /// </summary>
     public const string FeatureId = "Privacy";
 
+    // Where the values below live: Windows' group-policy keys and the per-user suggestion switches.
+    private const string SystemPolicies = @"HKEY_LOCAL_MACHINE\SOFTWARE\Policies\Microsoft\Windows\System";
+    private const string AppPrivacy = @"HKEY_LOCAL_MACHINE\SOFTWARE\Policies\Microsoft\Windows\AppPrivacy";
+    private const string ContentDelivery = @"HKEY_CURRENT_USER\Software\Microsoft\Windows\CurrentVersion\ContentDeliveryManager";
+
     /// <summary>
     /// Built once when the class is first used and shared by all readers. Each Id should stay
     /// unique, and here each entry's DetectionSettingIds holds only its own Id. Entries sharing a
@@ -29,7 +34,8 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "Telemetry",
             DetectionSettingIds: ["telemetry"],
             ManualDetectionOverride: true,
-            Tags: ["telemetry"]),
+            Tags: ["telemetry"])
+        { Off = [new(@"HKEY_LOCAL_MACHINE\SOFTWARE\Policies\Microsoft\Windows\DataCollection", "AllowTelemetry", 0)] },
 
         new SimpleSetting(
             Id: "wifi-sense",
@@ -39,7 +45,8 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "Connectivity",
             DetectionSettingIds: ["wifi-sense"],
             ManualDetectionOverride: true,
-            Tags: ["connectivity"]),
+            Tags: ["connectivity"])
+        { Off = [new(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\WcmSvc\wifinetworkmanager\config", "AutoConnectAllowedOEM", 0)] },
 
         new SimpleSetting(
             Id: "app-suggestions",
@@ -48,7 +55,8 @@ public static partial class PrivacyOptimizationsCatalog
             FeatureId: FeatureId,
             GroupName: "Prompts",
             DetectionSettingIds: ["app-suggestions"],
-            Tags: ["privacy", "ui"]),
+            Tags: ["privacy", "ui"])
+        { Off = [new(ContentDelivery, "SystemPaneSuggestionsEnabled", 0, 1), new(ContentDelivery, "SoftLandingEnabled", 0, 1), new(ContentDelivery, "RotatingLockScreenOverlayEnabled", 0, 1)] },
 
         new SimpleSetting(
             Id: "activity-history",
@@ -58,7 +66,8 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "Activity History",
             DetectionSettingIds: ["activity-history"],
             ManualDetectionOverride: true,
-            Tags: ["privacy"]),
+            Tags: ["privacy"])
+        { Off = [new(SystemPolicies, "EnableActivityFeed", 0), new(SystemPolicies, "PublishUserActivities", 0), new(SystemPolicies, "UploadUserActivities", 0)] },
 
         new SimpleSetting(
             Id: "location",
@@ -68,7 +77,8 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "App Privacy",
             DetectionSettingIds: ["location"],
             ManualDetectionOverride: true,
-            Tags: ["privacy"]),
+            Tags: ["privacy"])
+        { Off = [new(@"HKEY_LOCAL_MACHINE\SOFTWARE\Policies\Microsoft\Windows\LocationAndSensors", "DisableLocation", 1)] },
 
         new SimpleSetting(
             Id: "camera",
@@ -78,7 +88,8 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "App Privacy",
             DetectionSettingIds: ["camera"],
             ManualDetectionOverride: true,
-            Tags: ["privacy"]),
+            Tags: ["privacy"])
+        { Off = [new(AppPrivacy, "LetAppsAccessCamera", 2)] },
 
         new SimpleSetting(
             Id: "microphone",
@@ -88,6 +99,7 @@ public static partial class PrivacyOptimizationsCatalog
             GroupName: "App Privacy",
             DetectionSettingIds: ["microphone"],
             ManualDetectionOverride: true,
-            Tags: ["privacy"]),
+            Tags: ["privacy"])
+        { Off = [new(AppPrivacy, "LetAppsAccessMicrophone", 2)] },
     ];
 }

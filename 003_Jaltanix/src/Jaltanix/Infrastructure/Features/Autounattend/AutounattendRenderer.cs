@@ -34,6 +34,9 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
     private static readonly XNamespace U = AutounattendDocument.Unattend;
     private static readonly XNamespace X = AutounattendDocument.JaltanixExtensions;
 
+    // The providers turn a chosen option into what it does and read nothing of this PC, so one serves every file.
+    private static readonly OptionProviderRegistry OptionProviders = new();
+
     /// <summary>
     /// Renders the file and writes it, unless its check finds a fault that would stop setup; then
     /// nothing is written and the faults are thrown.
@@ -149,7 +152,7 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
             }
             if (setting.IsAnswerFileOnly || ApplyOpScriptEmitter.IsUnselectedAction(setting, choice.Value))
                 continue;
-            if (ApplyOpScriptEmitter.OpsFor(setting, choice.Value, SettingCatalog.All, build, null!) is not { } ops)
+            if (ApplyOpScriptEmitter.OpsFor(setting, choice.Value, SettingCatalog.All, build, OptionProviders) is not { } ops)
             {
                 warnings.Add(ApplyOpScriptEmitter.UnresolvedMessage(setting, choice.Value));
                 continue;

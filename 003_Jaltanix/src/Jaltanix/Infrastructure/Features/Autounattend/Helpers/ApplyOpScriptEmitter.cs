@@ -31,7 +31,7 @@ internal static class ApplyOpScriptEmitter
     public static IReadOnlyList<ApplyOp>? OpsFor(Setting setting, ChoiceValue value,
         IReadOnlyList<Setting> catalog, WinBuild build, IOptionProviderRegistry optionProviders)
     {
-        if (value is ChoiceValue.Keyed keyed) return KeyedOps(setting, keyed);
+        if (value is ChoiceValue.Keyed keyed) return KeyedOps(setting, keyed, optionProviders);
         if (StateFor(setting, value) is not { } state) return null;
         if (!Offered(setting.Availability.Builds, build)) return [];
         var ops = new List<ApplyOp>();
@@ -53,12 +53,14 @@ internal static class ApplyOpScriptEmitter
     };
 
     /// <summary>
-    /// A keyed choice carries the value itself: a power plan is made active, a slideshow gets its
-    /// folder and registry targets get the key written.
+    /// A keyed choice carries the value itself: an option read from the system does what its
+    /// source's provider says (a power plan is made active), a slideshow gets its folder and
+    /// registry targets get the key written.
     /// </summary>
-    private static IReadOnlyList<ApplyOp>? KeyedOps(Setting setting, ChoiceValue.Keyed keyed)
+    private static IReadOnlyList<ApplyOp>? KeyedOps(Setting setting, ChoiceValue.Keyed keyed, IOptionProviderRegistry optionProviders)
     {
-        if (setting.Options?.Source == OptionSource.PowerPlan) return [new EffectOp(new PowerPlanEffect(keyed.Key))];
+        if (setting.Options is { } options)
+            return [new EffectOp(optionProviders.For(options.Source).EffectFor(setting, new DynamicOption(keyed.Label, keyed.Key)))];
         var ops = setting.Targets.SelectMany<SettingTarget, ApplyOp>(target => target switch
         {
             DesktopSlideshowTarget slideshow => [new SlideshowSetOp(slideshow, keyed.Key)],

@@ -2,6 +2,7 @@ using System.Globalization;
 using System.Security;
 using System.Security.AccessControl;
 using System.Security.Principal;
+using System.Text;
 using Microsoft.Win32;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Interfaces;
@@ -32,15 +33,17 @@ internal sealed class WindowsStateWriter : IStateWriter
     private readonly IServiceStartControl _serviceControl;
     private readonly ILogService _log;
     private readonly IRegImportService? _regImport;
+    private readonly IProcessExecutor? _processes;
 
     public WindowsStateWriter(IWindowsRegistryService registry, IScheduledTaskStateService tasks,
         IPowerCfgApplier powerCfg, IPowerPlanActivationService activation, IWindowsThemeService theme,
         IDnsSettingsService dns, ISystemParametersService systemParameters,
-        IServiceStartControl serviceControl, ILogService log, IRegImportService? regImport = null)
+        IServiceStartControl serviceControl, ILogService log, IRegImportService? regImport = null,
+        IProcessExecutor? processes = null)
     {
         _registry = registry; _tasks = tasks; _powerCfg = powerCfg; _activation = activation;
         _theme = theme; _dns = dns; _systemParameters = systemParameters;
-        _serviceControl = serviceControl; _log = log; _regImport = regImport;
+        _serviceControl = serviceControl; _log = log; _regImport = regImport; _processes = processes;
     }
 
     /// <summary>
@@ -150,8 +153,8 @@ internal sealed class WindowsStateWriter : IStateWriter
     public bool SetDns(IReadOnlyList<DnsServer> servers) => _dns.SetDns(servers);
 
     /// <summary>
-    /// Registry-write, .reg, power-plan and system-parameter effects run here; scripts are not the
-    /// writer's to run, so they fail.
+    /// Registry-write, .reg, script, power-plan and system-parameter effects run here. A script
+    /// runs in PowerShell in this process's account and succeeds when it exits with 0.
     /// </summary>
     public bool RunEffect(Effect effect)
     {
@@ -171,6 +174,13 @@ internal sealed class WindowsStateWriter : IStateWriter
                     _log.LogError("The .reg import failed", ex);
                     return false;
                 }
+            case ScriptEffect script when _processes is not null:
+                // Encoded, so the script's quotes and line breaks reach PowerShell as written.
+                var run = _processes.ExecuteAsync("powershell.exe", "-NoProfile -NonInteractive -ExecutionPolicy Bypass -EncodedCommand "
+                    + Convert.ToBase64String(Encoding.Unicode.GetBytes(script.Script))).GetAwaiter().GetResult();
+                if (run.ExitCode == 0) return true;
+                _log.LogWarning($"A script ended with exit code {run.ExitCode}: {run.StandardError.Trim()}");
+                return false;
             case PowerPlanEffect plan:
                 return ActivatePowerPlan(plan.Guid);
             case SystemParameterEffect parameter:

@@ -15,4 +15,8 @@ internal sealed class CatalogDetectionService(IDetectionContext context) : ICata
                 results[setting.Id] = StateDetector.Read(setting, context);
             return results;
         });
+
+    public event EventHandler? StatesChanged;
+
+    public void NotifyStatesChanged() => StatesChanged?.Invoke(this, EventArgs.Empty);
 }

@@ -16,7 +16,7 @@ namespace Jaltanix.Infrastructure.Features.Common.Services;
 internal sealed class ConfigApplicationExecutionService(
     IStateWriter writer, IFileStore fileStore, IExplorerRestartService explorer,
     IConfigurationService configuration, IOptionProviderRegistry optionProviders, ILocalizationService localization,
-    ILogService log) : IConfigApplicationExecutionService
+    ILogService log, ICatalogDetectionService detection) : IConfigApplicationExecutionService
 {
     public async Task<IReadOnlyList<string>> ApplySettingsQuietlyAsync(JaltanixConfigFile config, string name,
         bool createBackup, bool restartExplorer, bool restartRegional)
@@ -44,6 +44,8 @@ internal sealed class ConfigApplicationExecutionService(
             ExplorerRestartService.BroadcastSettingChange("intl");
 
         log.LogInformation($"Config '{name}': {items.Count - failed.Count} of {items.Count} settings applied");
+        // A profile switch, --config and an import all end here; the cards show what they did.
+        detection.NotifyStatesChanged();
         return failed;
     }
 

@@ -53,9 +53,10 @@ internal sealed class SettingApplicationService(
         var choice = new ChoiceValue.Option(index);
         var controls = index < 0 ? null : setting.States[index].Controls;
 
-        // The children a state controls come with its own ops, so only requirements go first.
+        // The children a state controls come with its own ops, so only requirements go first; a
+        // setting this build does not offer is not required (Windows 10 has no classic menu to turn on).
         foreach (var first in RelationshipResolver.ResolveForward(setting, action.StateLabel, CurrentState)
-                     .Where(a => controls?.ContainsKey(a.SettingId) != true))
+                     .Where(a => controls?.ContainsKey(a.SettingId) != true && OfferedHere(a.SettingId, run.Build)))
             Apply(first, run);
 
         if (ApplyOpScriptEmitter.OpsFor(setting, choice, SettingCatalog.All, run.Build, optionProviders) is not { } ops)
@@ -73,6 +74,9 @@ internal sealed class SettingApplicationService(
                      .Concat(RelationshipResolver.ResolveReverseSync(setting.Id, SettingCatalog.All, CurrentState)))
             Apply(after, run);
     }
+
+    private static bool OfferedHere(string settingId, WinBuild build) =>
+        SettingCatalog.Find(settingId)?.Availability.Builds is not { Count: > 0 } builds || builds.Any(range => range.Contains(build));
 
     private LocKey? CurrentState(string settingId) =>
         SettingCatalog.Find(settingId) is { } setting && detector.Detect(setting, context) is { } label

@@ -13,4 +13,6 @@ public sealed class PowerPlanOptionProvider : IOptionProvider
     public bool SameOption(Setting setting, DynamicOption first, DynamicOption second) =>
         string.Equals(first.Key, second.Key, StringComparison.OrdinalIgnoreCase)
         || first.Label == second.Label;
+
+    public Effect EffectFor(Setting setting, DynamicOption option) => new PowerPlanEffect(option.Key);
 }

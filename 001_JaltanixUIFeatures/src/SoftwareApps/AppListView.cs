@@ -39,14 +39,14 @@ internal sealed partial class AppListView : UserControl
 
         var sort = new ComboBox
         {
-            ItemsSource = new[] { "Apps_Sort_InstalledFirst", "Apps_Sort_NameAsc", "Apps_Sort_NameDesc" }.Select(key => localization.GetString(key)).ToList(),
+            ItemsSource = new[] { "SoftwareApps_Sort_NameAZInstalledFirst", "SoftwareApps_Sort_NameAZ", "SoftwareApps_Sort_NameZA" }.Select(key => localization.GetString(key)).ToList(),
             SelectedIndex = (int)viewModel.SortMode,
         };
         sort.SelectionChanged += (_, _) => viewModel.SortMode = (AppSortMode)sort.SelectedIndex;
         var actions = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
-        actions.Children.Add(Action("Apps_Install", viewModel.InstallSelectedCommand));
-        actions.Children.Add(Action("Apps_Remove", viewModel.RemoveSelectedCommand));
-        actions.Children.Add(Action("Apps_Update", viewModel.UpdateSelectedCommand));
+        actions.Children.Add(Action("SoftwareApps_Button_InstallSelected", viewModel.InstallSelectedCommand));
+        actions.Children.Add(Action("SoftwareApps_Button_UninstallSelected", viewModel.RemoveSelectedCommand));
+        actions.Children.Add(Action("SoftwareApps_Button_UpdateSelected", viewModel.UpdateSelectedCommand));
         actions.Children.Add(sort);
         var asTable = new ToggleButton { Content = localization.GetString("Apps_TableView") };
         asTable.Click += (_, _) =>
@@ -62,10 +62,11 @@ internal sealed partial class AppListView : UserControl
         AppSortHelper.ApplySortDescriptions(rows, viewModel.SortMode);
         _table.ItemsSource = rows;
         _table.Columns.Add(new DataGridCheckBoxColumn { Binding = new Binding { Path = new PropertyPath("IsSelected"), Mode = BindingMode.TwoWay } });
-        _table.Columns.Add(Column("Apps_Column_Name", "Name"));
-        _table.Columns.Add(Column("Apps_Installed", "IsInstalled", CodeBindings.Converter(installed => installed is true ? localization.GetString("Apps_Installed") : string.Empty)));
-        _table.Columns.Add(Column("Apps_Column_Version", "Installed.Version"));
-        _table.Columns.Add(Column("Apps_Column_Available", "AvailableVersion"));
+        _table.Columns.Add(Column("SoftwareApps_Column_Name", "Name"));
+        _table.Columns.Add(Column("SoftwareApps_Column_Status", "IsInstalled",
+            CodeBindings.Converter(installed => localization.GetString(installed is true ? "Status_Installed" : "Status_NotInstalled"))));
+        _table.Columns.Add(Column("SoftwareApps_Column_Version", "Installed.Version"));
+        _table.Columns.Add(Column("SoftwareApps_Column_Update", "AvailableVersion"));
         _table.Loaded += (_, _) => KeepTablePosition();
         _table.Unloaded += (_, _) => _tableKept = false;
 
@@ -172,7 +173,7 @@ internal sealed partial class AppListView : UserControl
     private UIElement CreateCard()
     {
         var bindings = new CodeBindings();
-        var installed = new TextBlock { Text = _localization.GetString("Apps_Installed"), Style = CodeBuiltStyle.Named("CodeBuilt.CaptionSecondaryText") };
+        var installed = new TextBlock { Text = _localization.GetString("Status_Installed"), Style = CodeBuiltStyle.Named("CodeBuilt.CaptionSecondaryText") };
         bindings.Load(installed, "IsInstalled");
         var update = new TextBlock { Style = CodeBuiltStyle.Named("CodeBuilt.CaptionSecondaryText") };
         bindings.Set(update, TextBlock.TextProperty, "AvailableVersion",

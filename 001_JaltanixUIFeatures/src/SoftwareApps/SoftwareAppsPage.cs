@@ -9,6 +9,7 @@ using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Dialogs;
 using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.SoftwareApps.Services;
 using Jaltanix.UI.Features.SoftwareApps.ViewModels;
 
 namespace Jaltanix.UI.Features.SoftwareApps;
@@ -25,12 +26,16 @@ public sealed partial class SoftwareAppsPage : Page
     public SoftwareAppsPage()
     {
         NavigationCacheMode = NavigationCacheMode.Required;
-        AppListView windows = new(App.Services.GetRequiredService<WindowsAppsViewModel>(), _localization);
-        AppListView external = new(App.Services.GetRequiredService<ExternalAppsViewModel>(), _localization) { Visibility = Visibility.Collapsed };
+        var windowsApps = App.Services.GetRequiredService<WindowsAppsViewModel>();
+        var externalApps = App.Services.GetRequiredService<ExternalAppsViewModel>();
+        // After an install, removal or update here both lists read again, and the tray's count follows.
+        windowsApps.RefreshAll = externalApps.RefreshAll = App.Services.GetRequiredService<AppUpdateMonitor>().RefreshAsync;
+        AppListView windows = new(windowsApps, _localization);
+        AppListView external = new(externalApps, _localization) { Visibility = Visibility.Collapsed };
 
         var lists = new SelectorBar();
-        lists.Items.Add(new SelectorBarItem { Text = _localization.GetString("Apps_WindowsApps"), IsSelected = true });
-        lists.Items.Add(new SelectorBarItem { Text = _localization.GetString("Apps_ExternalApps") });
+        lists.Items.Add(new SelectorBarItem { Text = _localization.GetString("SoftwareApps_Tab_WindowsApps"), IsSelected = true });
+        lists.Items.Add(new SelectorBarItem { Text = _localization.GetString("SoftwareApps_Tab_ExternalApps") });
         lists.SelectionChanged += (_, _) =>
         {
             var first = lists.SelectedItem == lists.Items[0];

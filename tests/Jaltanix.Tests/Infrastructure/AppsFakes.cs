@@ -1,5 +1,7 @@
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
 
 namespace Jaltanix.Tests.Infrastructure;
 
@@ -14,6 +16,9 @@ internal sealed class FakeProcesses(Func<string, int>? exitCode = null) : IProce
         Runs.Add(run);
         return Task.FromResult(new ProcessExecutionResult(exitCode?.Invoke(run) ?? 0, string.Empty, string.Empty));
     }
+
+    public Task<ProcessExecutionResult> ExecuteAsync(string command, string arguments, Action<string> onOutputLine, Action<string> onErrorLine,
+        CancellationToken cancellationToken = default) => ExecuteAsync(command, arguments, cancellationToken);
 }
 
 /// <summary>Records the task's course: its start, the reports made to it, and how it ended.</summary>
@@ -44,4 +49,17 @@ internal sealed class FakeTaskProgress : ITaskProgressService, IProgress<TaskPro
         IsTaskRunning = false;
         Events.Add(how);
     }
+}
+
+/// <summary>A scan finds the apps in Apps, and every catalog app in Back reads as installed.</summary>
+internal sealed class FakeInstalledApps : IInstalledAppsService
+{
+    internal readonly List<string> Back = [];
+    internal readonly List<InstalledApp> Apps = [];
+    public Task<InstalledAppsScan> GetInstalledAppsAsync(IReadOnlyList<ItemDefinition> definitions, StatusRules rules, CancellationToken cancellationToken = default) =>
+        Task.FromResult(new InstalledAppsScan(Apps, true, definitions.ToDictionary(d => d.Id, d => Back.Contains(d.Id))));
+    public void Invalidate() { }
+    public Task<OperationResult<bool>> UpdateAsync(InstalledApp app, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+    public Task<InstalledApp[]> FindOpenAppsAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
+    public Task CloseAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
 }

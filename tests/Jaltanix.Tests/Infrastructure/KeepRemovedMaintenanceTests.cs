@@ -18,7 +18,7 @@ public class KeepRemovedMaintenanceTests
     private readonly FakeRegistry _registry = new();
     private readonly UI.MemoryFiles _files = new();
     private readonly Tasks _tasks = new();
-    private readonly Installed _installed = new();
+    private readonly FakeInstalledApps _installed = new();
     private readonly Removal _removal;
     private readonly BackgroundTaskService _service;
 
@@ -74,18 +74,6 @@ public class KeepRemovedMaintenanceTests
     {
         public OperationResult SetTaskEnabled(string taskPath, bool enabled) => throw new NotSupportedException();
         public IReadOnlyDictionary<string, bool?> GetTasksEnabled(IReadOnlyCollection<string> taskPaths) => throw new NotSupportedException();
-    }
-
-    /// <summary>Every app in Back reads as installed.</summary>
-    private sealed class Installed : IInstalledAppsService
-    {
-        internal readonly List<string> Back = [];
-        public Task<InstalledAppsScan> GetInstalledAppsAsync(IReadOnlyList<ItemDefinition> definitions, StatusRules rules, CancellationToken cancellationToken = default) =>
-            Task.FromResult(new InstalledAppsScan([], true, definitions.ToDictionary(d => d.Id, d => Back.Contains(d.Id))));
-        public void Invalidate() { }
-        public Task<OperationResult<bool>> UpdateAsync(InstalledApp app, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public Task<InstalledApp[]> FindOpenAppsAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public Task CloseAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
     }
 
     /// <summary>Records what it removes; writing the scripts puts the BloatRemoval script on disk.</summary>

@@ -81,7 +81,7 @@ public sealed class WindowsUpdateStagingTests : IDisposable
         Assert.DoesNotContain(UpdateInstallStepWriter.Marker, File.ReadAllText(Path.Combine(media, "autounattend.xml")));
     }
 
-    private sealed class Handler(Func<HttpRequestMessage, HttpContent> respond) : HttpMessageHandler
+    internal sealed class Handler(Func<HttpRequestMessage, HttpContent> respond) : HttpMessageHandler
     {
         protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
             Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = respond(request) });

@@ -25,7 +25,7 @@ public sealed class LaunchAppInstaller(IAppInstallationService installer, IStage
         List<string> failed = [];
         if (options.InstallOptions is { } store)
             installOptions.BeginSession(store);
-        var cancellation = progress.StartTask(localization.GetString("Progress_Task_InstallingApps"), false);
+        var cancellation = progress.StartTask(localization.GetString("Progress_Task_InstallingExternalApps"), false);
         try
         {
             foreach (var id in options.InstallApps)

@@ -53,10 +53,22 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
     /// <summary>Whether an installed app the catalog does not know belongs in this list.</summary>
     protected abstract bool Lists(InstalledApp app);
 
+    /// <summary>Whether this is the Windows apps' list, whose removals the builder collects; the other list's installs it collects.</summary>
+    protected abstract bool IsWindowsAppsList { get; }
+
+    /// <summary>The shown name of one of the catalog's groups.</summary>
+    protected virtual string SectionName(string group) => group;
+
     /// <summary>Removes one app; false when it failed.</summary>
     protected abstract Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken);
 
     public bool IsInitialized { get; private set; }
+
+    /// <summary>
+    /// Reads both lists again after this page installed, removed or updated apps. The page sets it
+    /// to the update monitor's refresh, so the tray's count follows; unset, this list reads again alone.
+    /// </summary>
+    public Func<Task>? RefreshAll { get; set; }
 
     public ObservableCollection<AppItemViewModel> Items { get; } = [];
 
@@ -132,7 +144,7 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
             .DistinctBy(pair => pair.Id).ToDictionary(pair => pair.Id, pair => pair.Name, StringComparer.OrdinalIgnoreCase);
         List<AppCategory> rebuilt = [.. Items
             .GroupBy(row => groupOf.GetValueOrDefault(row.Definition.Id, row.Definition.GroupName))
-            .Select(group => new AppCategory(group.Key, group.Key, Icon.Apps, AppSortHelper.Order(group, SortMode).ToList()))];
+            .Select(group => new AppCategory(group.Key, SectionName(group.Key), Icon.Apps, AppSortHelper.Order(group, SortMode).ToList()))];
         if (!AppCategory.SameLayout(Categories, rebuilt))
             Categories = rebuilt;
     }
@@ -146,23 +158,31 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
         if (apps.Count == 0 || Progress.IsTaskRunning)
             return new AppUpdateRun(false, false, false);
         var cancelled = await AppUpdateRunner.RunAsync(apps, InstalledApps, Progress, Localization, Log, prompt ? _dialogs : null);
-        InstalledApps.Invalidate();
-        return new AppUpdateRun(true, cancelled, await ScanAsync());
+        return new AppUpdateRun(true, cancelled, await RescanAsync());
     }
+
+    /// <summary>Reads what is installed afresh, not from the kept lists.</summary>
+    protected Task<bool> RescanAsync()
+    {
+        InstalledApps.Invalidate();
+        return ScanAsync();
+    }
+
+    private Task RefreshAfterChangeAsync() => RefreshAll?.Invoke() ?? RescanAsync();
 
     [RelayCommand]
     private Task InstallSelectedAsync()
     {
-        if (CollectsForBuilder(windowsApps: false, Selected(row => true)))
+        if (CollectsForBuilder(windowsApps: false))
             return Task.CompletedTask;
-        return RunEachAsync("Progress_Task_InstallingApps", Selected(row => !row.IsInstalled),
-            async (row, progress, _) => (await _installer.InstallAppAsync(row.Definition, progress)).Success);
+        return RunEachAsync(IsWindowsAppsList ? "Progress_Task_InstallingWindowsApps" : "Progress_Task_InstallingExternalApps",
+            Selected(row => !row.IsInstalled), async (row, progress, _) => (await _installer.InstallAppAsync(row.Definition, progress)).Success);
     }
 
     [RelayCommand]
     private async Task RemoveSelectedAsync()
     {
-        if (CollectsForBuilder(windowsApps: true, Selected(row => true)))
+        if (CollectsForBuilder(windowsApps: true))
             return;
         var apps = Selected(row => row.IsInstalled);
         if (apps.Count == 0)
@@ -173,19 +193,45 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
             Message = Localization.GetString("Apps_Remove_Message", string.Join(Environment.NewLine, apps.Select(app => "• " + app.Name))),
         });
         if (answer.Confirmed)
-            await RunEachAsync("Progress_Task_RemovingApps", apps, RemoveAsync);
+            await RunEachAsync(IsWindowsAppsList ? "Progress_Task_RemovingApps" : "Progress_Task_UninstallingExternalApps", apps, RemoveAsync);
     }
 
     [RelayCommand]
-    private Task UpdateSelectedAsync() => UpdateAppsAsync(Selected(row => row.HasUpdate), prompt: true);
+    private async Task UpdateSelectedAsync()
+    {
+        var apps = Selected(row => row.HasUpdate);
+        if (apps.Count == 0 || Progress.IsTaskRunning)
+            return;
+        await AppUpdateRunner.RunAsync(apps, InstalledApps, Progress, Localization, Log, _dialogs);
+        await RefreshAfterChangeAsync();
+    }
 
-    /// <summary>In the builder an install or removal is collected into what it builds, not run on this PC.</summary>
-    private bool CollectsForBuilder(bool windowsApps, List<AppItemViewModel> apps)
+    /// <summary>
+    /// In the builder an install or removal is collected into what it builds, not run on this PC:
+    /// an install as an external app for the new PC, on the external apps' list only, and a removal
+    /// as a Windows app, on the Windows apps' list only.
+    /// </summary>
+    private bool CollectsForBuilder(bool windowsApps)
     {
         if (_mode?.CurrentMode != JaltanixMode.Builder || _builder is null)
             return false;
-        _builder.ChooseApps(windowsApps, apps.Select(app => app.Definition));
+        if (windowsApps == IsWindowsAppsList)
+            _builder.ChooseApps(windowsApps, Selected(row => true).Select(row => windowsApps ? row.Definition : ForNewPc(row)).OfType<ItemDefinition>());
         return true;
+    }
+
+    /// <summary>
+    /// A catalog app as it is; an installed program the catalog does not know by its package id,
+    /// which --install-apps resolves. One without a package id cannot be installed there.
+    /// </summary>
+    private ItemDefinition? ForNewPc(AppItemViewModel row)
+    {
+        if (row.Installed is not { CatalogId: null } app)
+            return row.Definition;
+        if (OtherInstalledItem.PackageId(app) is { } id)
+            return new ItemDefinition { Id = id, Name = row.Name, WinGetPackageId = app.WinGetId is { } winGet ? [winGet] : null };
+        Log.LogWarning($"{row.Name} has no package id to install it by on the new PC; left out");
+        return null;
     }
 
     private List<AppItemViewModel> Selected(Func<AppItemViewModel, bool> filter) => [.. Items.Where(row => row.IsSelected && filter(row))];
@@ -221,18 +267,17 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
             Log.LogError($"{Localization.GetString(taskKey)} failed", exception);
         }
 
-        InstalledApps.Invalidate();
-        await ScanAsync();
+        await RefreshAfterChangeAsync();
         if (failed.Count > 0)
             await _dialogs.ShowErrorAsync(Localization.GetString("Apps_Failed_Message", string.Join(", ", failed)));
     }
 
     // ---- the select-all bar ----
 
-    public string SelectAllLabel => Localization.GetString("Apps_SelectAll");
-    public string SelectAllInstalledLabel => Localization.GetString("Apps_SelectAll_Installed");
-    public string SelectAllNotInstalledLabel => Localization.GetString("Apps_SelectAll_NotInstalled");
-    public string SelectAllWithUpdatesLabel => Localization.GetString("Apps_SelectAll_WithUpdates");
+    public string SelectAllLabel => Localization.GetString("Common_SelectAll");
+    public string SelectAllInstalledLabel => Localization.GetString("Common_SelectAll_Installed");
+    public string SelectAllNotInstalledLabel => Localization.GetString("Common_SelectAll_NotInstalled");
+    public string SelectAllWithUpdatesLabel => Localization.GetString("Common_SelectAll_WithUpdates");
 
     public bool IsAllSelected => SelectAllRows.AreAllSelected(Items);
     public bool IsAllSelectedInstalled => SelectAllRows.AreAllSelected(Items.Where(row => row.IsInstalled));

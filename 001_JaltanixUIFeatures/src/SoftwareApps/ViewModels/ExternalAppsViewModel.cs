@@ -18,8 +18,10 @@ public sealed class ExternalAppsViewModel(IInstalledAppsService installedApps, I
 
     protected override bool Lists(InstalledApp app) => app.Kind == InstalledAppKind.Program;
 
-    /// <summary>Reads the installed programs and their updates again; false when the updates could not be read.</summary>
-    public Task<bool> RefreshInstalledAppsAsync() => ScanAsync();
+    protected override bool IsWindowsAppsList => false;
+
+    /// <summary>Reads the installed programs and their updates afresh; false when the updates could not be read.</summary>
+    public Task<bool> RefreshInstalledAppsAsync() => RescanAsync();
 
     protected override async Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken) =>
         (await uninstaller.UninstallAsync(app.Definition, progress, cancellationToken)).Success;

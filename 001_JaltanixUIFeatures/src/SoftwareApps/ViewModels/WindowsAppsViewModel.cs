@@ -26,10 +26,22 @@ public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IA
         OptionalFeatureDefinitions.GetWindowsOptionalFeatures(),
     ];
 
+    private static readonly Dictionary<string, string> SectionKeys = new()
+    {
+        [WindowsAppDefinitions.GetWindowsApps().Name] = "WindowsApps_Section_Apps",
+        [CapabilityDefinitions.GetWindowsCapabilities().Name] = "WindowsApps_Section_Capabilities",
+        [OptionalFeatureDefinitions.GetWindowsOptionalFeatures().Name] = "WindowsApps_Section_OptionalFeatures",
+    };
+
     protected override bool Lists(InstalledApp app) => app.Kind == InstalledAppKind.StoreApp;
 
-    /// <summary>Reads the installed apps and the Store apps' updates again; false when the updates could not be read.</summary>
-    public Task<bool> RefreshUpdatesAsync() => ScanAsync();
+    protected override bool IsWindowsAppsList => true;
+
+    protected override string SectionName(string group) =>
+        SectionKeys.TryGetValue(group, out var key) ? Localization.GetString(key) : group;
+
+    /// <summary>Reads the installed apps and the Store apps' updates afresh; false when the updates could not be read.</summary>
+    public Task<bool> RefreshUpdatesAsync() => RescanAsync();
 
     /// <summary>
     /// An app with a removal script of its own runs it; the rest go through the shared removal. A

@@ -12,6 +12,7 @@ public static class WindowsAppDefinitions
             Id = "windows-app-edge",
             Name = "Microsoft Edge",
             AppxPackageName = ["Microsoft.MicrosoftEdge.Stable"],
+            WinGetPackageId = ["Microsoft.Edge"],
             // Edge does not come off with the AppX removal; it has a script of its own.
             RemovalScript = () => EdgeRemovalScript.GetScript(),
             RemovalScriptName = EdgeRemovalScript.ScriptName,
@@ -21,6 +22,14 @@ public static class WindowsAppDefinitions
             Id = "windows-app-onenote",
             Name = "OneNote",
             AppxPackageName = ["Microsoft.Office.OneNote"],
+            MsStoreId = "9WZDNCRFHVJL",
+        },
+        new ItemDefinition
+        {
+            Id = "windows-app-copilot",
+            Name = "Copilot",
+            // OfficeHub can be the Copilot wrapper; the Copilot removal takes only those OfficeHub packages.
+            AppxPackageName = ["Microsoft.Copilot", "Microsoft.MicrosoftOfficeHub"],
         },
     ]);
 

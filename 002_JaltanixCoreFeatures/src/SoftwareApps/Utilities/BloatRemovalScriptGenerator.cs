@@ -40,9 +40,10 @@ public static class BloatRemovalScriptGenerator
     private static string ArrayLine(string name, IEnumerable<string?> values) =>
         $"${name} = @({string.Join(", ", values.Where(v => !string.IsNullOrEmpty(v)).Distinct(StringComparer.OrdinalIgnoreCase).Select(v => "'" + v!.Replace("'", "''") + "'"))})\n";
 
+    // OfficeHub is left to the Copilot removal, which takes only the OfficeHub packages that wrap Copilot.
     private const string RemovalBody = """
         $failed = $false
-        foreach ($name in $packages) {
+        foreach ($name in $packages -ne 'Microsoft.MicrosoftOfficeHub') {
             try {
                 Get-AppxPackage -AllUsers -Name $name | Remove-AppxPackage -AllUsers -ErrorAction Stop
                 Get-AppxProvisionedPackage -Online | Where-Object DisplayName -eq $name | Remove-AppxProvisionedPackage -Online -AllUsers -ErrorAction Stop | Out-Null

@@ -65,6 +65,7 @@ public static class ServiceCollectionExtensions
         // Software and apps
         services.AddSingleton<IDismComponentReader, DismComponentReader>();
         services.AddSingleton<IStagedAppInstaller, StagedAppInstaller>();
+        services.AddSingleton<StoreCatalogReader>();
         services.AddSingleton<IInstalledAppsService, InstalledAppsService>();
         services.AddSingleton<IBloatRemovalService, BloatRemovalService>();
         services.AddSingleton<IInstallOptionsService, InstallOptionsService>();

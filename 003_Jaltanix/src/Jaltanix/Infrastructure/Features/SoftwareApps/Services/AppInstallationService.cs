@@ -79,7 +79,7 @@ internal sealed class AppInstallationService(
 
         var stream = new WinGetOutputStream(WinGetOperation.Install, app.Name, taskProgress, localization, log);
         var result = await WinGetCliRunner.RunAsync(processes, stream, InstallArguments(id, source!, installOptions.EffectiveFor(app.Id))).ConfigureAwait(false);
-        return result.ExitCode == 0
+        return WinGetCliRunner.Succeeded(result, stream)
             ? OperationResult<bool>.Succeeded(true)
             : OperationResult<bool>.Failed($"winget could not install {app.Name} (0x{result.ExitCode:X8})");
     }

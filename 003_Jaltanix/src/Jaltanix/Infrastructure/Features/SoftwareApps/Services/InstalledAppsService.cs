@@ -13,13 +13,16 @@ namespace Jaltanix.Infrastructure.Features.SoftwareApps.Services;
 /// <summary>
 /// What is installed: the programs under the registry's Uninstall keys, the signed-in user's AppX
 /// packages, winget's and Chocolatey's lists, and the installed capabilities and features, merged
-/// by <see cref="InstalledAppsBuilder"/>. The lists are kept for a few minutes. A winget update
-/// shows its output in the running task; the tray process, which has none, runs only the scan.
+/// by <see cref="InstalledAppsBuilder"/>, with the updates the Store's catalog offers for the Store
+/// apps the catalog knows. The lists are kept for a few minutes, and both app lists share one read.
+/// A winget update shows its output in the running task; the tray process, which has none, runs
+/// only the scan.
 /// </summary>
 internal sealed class InstalledAppsService(
     IWindowsRegistryService registry,
     IDismComponentReader components,
     IProcessExecutor processes,
+    StoreCatalogReader storeCatalog,
     ILocalizationService localization,
     ILogService logService,
     ITaskProgressService? taskProgress = null) : IInstalledAppsService
@@ -41,15 +44,21 @@ internal sealed class InstalledAppsService(
 
     private Lists? _lists;
 
+    // The read in flight, which a second caller joins instead of running winget again.
+    private Task<Lists>? _reading;
+    private readonly Lock _gate = new();
+
     public async Task<InstalledAppsScan> GetInstalledAppsAsync(
         IReadOnlyList<ItemDefinition> definitions, StatusRules rules, CancellationToken cancellationToken = default)
     {
         var lists = _lists is { } cached && DateTime.UtcNow - cached.ReadUtc < Fresh
             ? cached
-            : _lists = await ReadListsAsync(cancellationToken).ConfigureAwait(false);
+            : await ReadSharedAsync().WaitAsync(cancellationToken).ConfigureAwait(false);
 
+        var storeUpdates = await storeCatalog.ReadUpdatesAsync(InstalledAppsBuilder.StoreCatalogApps(lists.Packages, definitions),
+            lists.Packages, cancellationToken).ConfigureAwait(false);
         var apps = InstalledAppsBuilder.Build(lists.Programs, lists.Packages, lists.WinGet ?? [], lists.Choco,
-            lists.ChocoOutdated, definitions, new Dictionary<string, StoreCatalogUpdate>());
+            lists.ChocoOutdated, definitions, storeUpdates);
 
         var featureNames = definitions.Select(d => d.OptionalFeatureName).OfType<string>().ToList();
         var installed = await components.ReadInstalledAsync(definitions.Any(d => d.CapabilityName is not null),
@@ -67,7 +76,20 @@ internal sealed class InstalledAppsService(
         return new InstalledAppsScan(apps, lists.WinGet is not null, status);
     }
 
+    /// <summary>
+    /// Drops the kept lists. A read in flight is still joined: the two app lists refresh together,
+    /// each invalidating first, and share that one read.
+    /// </summary>
     public void Invalidate() => _lists = null;
+
+    private Task<Lists> ReadSharedAsync()
+    {
+        lock (_gate)
+            return _reading is { IsCompleted: false } running ? running : _reading = ReadAndKeepAsync();
+    }
+
+    // Shared by its callers, so none of their cancellations stops it.
+    private async Task<Lists> ReadAndKeepAsync() => _lists = await ReadListsAsync(CancellationToken.None).ConfigureAwait(false);
 
     public async Task<OperationResult<bool>> UpdateAsync(InstalledApp app, CancellationToken cancellationToken = default)
     {
@@ -84,12 +106,21 @@ internal sealed class InstalledAppsService(
 
         try
         {
-            var exitCode = run.Program == "winget"
-                ? (await WinGetCliRunner.RunAsync(processes, new WinGetOutputStream(WinGetOperation.Upgrade, app.Name, taskProgress!, localization, logService),
-                    run.Arguments, cancellationToken).ConfigureAwait(false)).ExitCode
-                : (await processes.ExecuteAsync(run.Program, run.Arguments, cancellationToken).ConfigureAwait(false)).ExitCode;
+            int exitCode;
+            bool done;
+            if (run.Program == "winget")
+            {
+                var stream = new WinGetOutputStream(WinGetOperation.Upgrade, app.Name, taskProgress!, localization, logService);
+                var result = await WinGetCliRunner.RunAsync(processes, stream, run.Arguments, cancellationToken).ConfigureAwait(false);
+                (exitCode, done) = (result.ExitCode, WinGetCliRunner.Succeeded(result, stream));
+            }
+            else
+            {
+                exitCode = (await processes.ExecuteAsync(run.Program, run.Arguments, cancellationToken).ConfigureAwait(false)).ExitCode;
+                done = exitCode == 0;
+            }
             Invalidate();
-            return exitCode == 0
+            return done
                 ? OperationResult<bool>.Succeeded(true)
                 : OperationResult<bool>.Failed($"{run.Program} exited with {exitCode}");
         }

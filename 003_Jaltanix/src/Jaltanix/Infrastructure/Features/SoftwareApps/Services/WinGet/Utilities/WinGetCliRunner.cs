@@ -6,6 +6,9 @@ namespace Jaltanix.Infrastructure.Features.SoftwareApps.Services.WinGet.Utilitie
 /// <summary>Runs winget.exe, and says how a run ended.</summary>
 internal static class WinGetCliRunner
 {
+    /// <summary>How long winget may go without a line that tells its progress before the task says it is still working.</summary>
+    private static readonly TimeSpan StallAfter = TimeSpan.FromSeconds(30);
+
     /// <param name="ExitCode">winget's exit code; its failures are HRESULTs, so often negative.</param>
     /// <param name="Cancelled">True when the run was stopped because the user cancelled.</param>
     internal sealed record WinGetCliResult(int ExitCode, bool Cancelled = false);
@@ -16,23 +19,36 @@ internal static class WinGetCliRunner
     internal static string? DescribeTermination(WinGetCliResult result, ILocalizationService localization) =>
         result.Cancelled ? localization.GetString("WinGet_TerminatedCancelled") : null;
 
+    /// <summary>Whether the run did its work: it ended well, or its install finishes once the app restarts.</summary>
+    internal static bool Succeeded(WinGetCliResult result, WinGetOutputStream stream) =>
+        result.ExitCode == 0 || stream.RegistrationDeferred;
+
     /// <summary>
-    /// Runs winget.exe and passes what it printed through the stream: the header, each output and
-    /// error line, then the footer. The process runner hands the output over when winget ends, so
-    /// the lines reach the task then. A winget that cannot start ends with its error's code.
+    /// Runs winget.exe and passes what it prints through the stream as it prints it: the header,
+    /// each output and error line, then the footer. A download bar's line moves the bar; a quiet
+    /// spell with no progress is reported once each time. A winget that cannot start ends with
+    /// its error's code.
     /// </summary>
     internal static async Task<WinGetCliResult> RunAsync(IProcessExecutor processes, WinGetOutputStream stream,
         string arguments, CancellationToken cancellationToken = default)
     {
         stream.WriteHeader("winget", arguments);
+        using var quiet = new Timer(_ => stream.ReportStall(), null, StallAfter, Timeout.InfiniteTimeSpan);
+        void Output(string line)
+        {
+            // Spinner frames and plain text are no progress; a phase or a percent is.
+            if (WinGetProgressParser.ParseLine(line) is not null)
+                quiet.Change(StallAfter, Timeout.InfiniteTimeSpan);
+            if (WinGetOutputStream.IsProgressBarLine(line))
+                stream.ForwardProgressLine(line);
+            else
+                stream.HandleOutputLine(line);
+        }
+
         WinGetCliResult result;
         try
         {
-            var run = await processes.ExecuteAsync("winget", arguments, cancellationToken).ConfigureAwait(false);
-            foreach (var line in Lines(run.StandardOutput))
-                stream.HandleOutputLine(line);
-            foreach (var line in Lines(run.StandardError))
-                stream.HandleErrorLine(line);
+            var run = await processes.ExecuteAsync("winget", arguments, Output, stream.HandleErrorLine, cancellationToken).ConfigureAwait(false);
             result = new WinGetCliResult(run.ExitCode);
         }
         catch (OperationCanceledException) when (cancellationToken.IsCancellationRequested)
@@ -44,11 +60,8 @@ internal static class WinGetCliRunner
             stream.HandleErrorLine(exception.Message);
             result = new WinGetCliResult(exception.HResult);
         }
+        quiet.Change(Timeout.Infinite, Timeout.Infinite);
         stream.WriteFooter(result);
         return result;
     }
-
-    // The spinner redraws itself after a \r, so each \r starts a line of its own.
-    private static IEnumerable<string> Lines(string text) =>
-        text.Split(['\r', '\n'], StringSplitOptions.RemoveEmptyEntries);
 }

@@ -14,10 +14,9 @@ using Xunit;
 
 namespace Jaltanix.Tests.Infrastructure;
 
-/// <summary>The list is served from this machine's address through the preference, and every request stays in the fake handler.</summary>
+/// <summary>The list and the download are served by the in-process handler: no request leaves the test.</summary>
 public sealed class WindowsUpdateStagingTests : IDisposable
 {
-    private const string ListUrl = "http://127.0.0.1:5080/updates.json";
     private const string Sha1 = "0123456789abcdef0123456789abcdef01234567";
     private const string Name = $"windows11.0-kb5000001-x64_{Sha1}.msu";
     private const string FileUrl = $"https://catalog.sf.dl.delivery.mp.microsoft.com/filestreamingservice/files/01234567-89ab-cdef-0123-456789abcdef/public/{Name}";
@@ -29,22 +28,22 @@ public sealed class WindowsUpdateStagingTests : IDisposable
 
     public void Dispose() => Directory.Delete(_root, recursive: true);
 
-    private HttpClient Http(byte[] served) => new(new Handler(request =>
+    private HttpClient Http(byte[] served) => new(new FakeHttpHandler(request =>
     {
         _requests.Add(request.RequestUri!);
         var update = new WindowsUpdate("KB5000001", 4000, new DateTime(2026, 1, 13),
             [new WindowsUpdateFile(Name, FileUrl, "KB5000001", Package.Length, Sha1, Convert.ToHexStringLower(SHA256.HashData(Package)), "target")]);
         var list = new WindowsUpdateList(1, DateTimeOffset.UnixEpoch, [new WindowsUpdateBuild(26100, "x64", "24H2", [update])]);
-        return request.RequestUri!.AbsoluteUri == ListUrl
-            ? new StringContent(JsonSerializer.Serialize(list, new JsonSerializerOptions(JsonSerializerDefaults.Web)))
-            : new ByteArrayContent(served);
+        return request.RequestUri!.AbsoluteUri == FileUrl
+            ? new ByteArrayContent(served)
+            : new StringContent(JsonSerializer.Serialize(list, new JsonSerializerOptions(JsonSerializerDefaults.Web)));
     }));
 
     private async Task<(UpdateStageResult Result, bool Staged)> FindAndStageAsync(byte[] served)
     {
         var http = Http(served);
         var files = new FileSystemService();
-        var list = new WindowsUpdateListService(http, _log, files, new User(_root), TimeProvider.System, new Preferences());
+        var list = new WindowsUpdateListService(http, _log, files, new User(_root), TimeProvider.System);
         var update = await list.FindUpdateAsync(26100, 2000, "x64");
         Assert.Equal("KB5000001", update?.Kb);
 
@@ -58,7 +57,8 @@ public sealed class WindowsUpdateStagingTests : IDisposable
     public async Task An_update_whose_download_matches_the_list_is_staged()
     {
         Assert.Equal((UpdateStageResult.Staged, true), await FindAndStageAsync(Package));
-        Assert.Equal([ListUrl, FileUrl], _requests.Select(u => u.AbsoluteUri));
+        // The list from its live feed, then the update it names.
+        Assert.Equal(["raw.githubusercontent.com", new Uri(FileUrl).Host], _requests.Select(u => u.Host));
     }
 
     [Fact]
@@ -79,21 +79,6 @@ public sealed class WindowsUpdateStagingTests : IDisposable
         Assert.Equal(UpdateInstallStepResult.AlreadyPresent, await steps.EnsureAsync(media));
         Assert.True(await steps.RemoveAsync(media));
         Assert.DoesNotContain(UpdateInstallStepWriter.Marker, File.ReadAllText(Path.Combine(media, "autounattend.xml")));
-    }
-
-    private sealed class Handler(Func<HttpRequestMessage, HttpContent> respond) : HttpMessageHandler
-    {
-        protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
-            Task.FromResult(new HttpResponseMessage(HttpStatusCode.OK) { Content = respond(request) });
-    }
-
-    private sealed class Preferences : IUserPreferencesService
-    {
-        public T GetPreference<T>(string key, T defaultValue) =>
-            key == WindowsUpdateListService.LiveUrlPreference ? (T)(object)ListUrl : defaultValue;
-        public Task<Dictionary<string, object>> GetPreferencesAsync() => throw new NotSupportedException();
-        public Task<OperationResult> SavePreferencesAsync(Dictionary<string, object> preferences) => throw new NotSupportedException();
-        public Task<OperationResult> SetPreferenceAsync<T>(string key, T value) => throw new NotSupportedException();
     }
 
     private sealed class User(string root) : IInteractiveUserService

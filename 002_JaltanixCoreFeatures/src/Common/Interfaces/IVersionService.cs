@@ -12,6 +12,9 @@ public interface IVersionService
 
     Task DownloadAndInstallUpdateAsync(CancellationToken cancellationToken);
 
-    /// <summary>Starts the downloaded installer and ends this process; relaunch starts Jaltanix again after it.</summary>
+    /// <summary>
+    /// Starts the downloaded installer; relaunch starts Jaltanix again after it. The caller then
+    /// closes its window, so the installer can replace the running program.
+    /// </summary>
     void LaunchInstallerAndRestart(bool relaunch);
 }

@@ -1,7 +1,9 @@
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
 using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.UI.Features.Common.Interfaces;
 
 namespace Jaltanix.UI.ViewModels;
 
@@ -82,6 +84,12 @@ public sealed partial class UpdateCheckViewModel(IVersionService versionService,
         }
     }
 
+    /// <summary>Starts the installer, then closes the window so the installer can replace the program.</summary>
     [RelayCommand]
-    private void Relaunch() => versionService.LaunchInstallerAndRestart(true);
+    private Task RelaunchAsync()
+    {
+        versionService.LaunchInstallerAndRestart(true);
+        // Resolved when used: the close service needs the window, which holds this view model.
+        return App.Services.GetRequiredService<IApplicationCloseService>().ExitAsync();
+    }
 }

@@ -7,13 +7,18 @@ using Jaltanix.Core.Features.Common.Models;
 namespace Jaltanix.Infrastructure.Features.Common.Services;
 
 /// <summary>
-/// Jaltanix's own version is its program's assembly version. Updates come from the release feed
-/// at the address in the "UpdateFeedUrl" preference: a JSON release with a "tag_name" and
-/// "assets" whose "browser_download_url" ends in .exe is the installer. Without an address nothing
-/// is checked, so no request leaves the machine.
+/// Jaltanix's own version is its program's assembly version. Updates come from the latest release
+/// of the repository whose updates branch serves the Windows update list
+/// (WindowsUpdateListService.LiveUrl): a JSON release with a "tag_name" and "assets" whose
+/// "browser_download_url" ends in .exe is the installer.
 /// </summary>
-internal sealed class VersionService(HttpClient http, IUserPreferencesService preferences, ILogService log) : IVersionService
+internal sealed class VersionService(HttpClient http, ILogService log) : IVersionService
 {
+    // The releases feed of the repository that serves the Windows update list.
+    internal const string ReleaseFeedUrl = "https://api.github.com/repos/sytetor/Jaltanix/releases/latest";
+    // GitHub's API refuses a request without a User-Agent header.
+    private const string UserAgent = "Jaltanix-Update-Check";
+
     private string? _installerUrl;
     private string? _installerPath;
 
@@ -24,12 +29,12 @@ internal sealed class VersionService(HttpClient http, IUserPreferencesService pr
 
     public async Task<VersionInfo> CheckForUpdateAsync()
     {
-        var feed = preferences.GetPreference("UpdateFeedUrl", string.Empty);
-        if (feed.Length == 0)
-            return new VersionInfo();
         try
         {
-            using var release = JsonDocument.Parse(await http.GetStringAsync(feed).ConfigureAwait(false));
+            using var request = new HttpRequestMessage(HttpMethod.Get, ReleaseFeedUrl);
+            request.Headers.UserAgent.ParseAdd(UserAgent);
+            using var response = (await http.SendAsync(request).ConfigureAwait(false)).EnsureSuccessStatusCode();
+            using var release = JsonDocument.Parse(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
             var latest = VersionInfo.FromTag(release.RootElement.GetProperty("tag_name").GetString() ?? string.Empty);
             _installerUrl = release.RootElement.GetProperty("assets").EnumerateArray()
                 .Select(asset => asset.GetProperty("browser_download_url").GetString())
@@ -64,6 +69,5 @@ internal sealed class VersionService(HttpClient http, IUserPreferencesService pr
         // cmd waits for the installer to finish before it starts the installed Jaltanix again.
         var command = $"/c start \"\" /wait \"{_installerPath}\"" + (relaunch ? $" & start \"\" \"{Environment.ProcessPath}\"" : string.Empty);
         Process.Start(new ProcessStartInfo("cmd.exe", command) { UseShellExecute = false, CreateNoWindow = true });
-        Environment.Exit(0);
     }
 }

@@ -18,8 +18,6 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
 {
     // The live feed, served off the updates branch's raw URL.
     private const string LiveUrl = "https://raw.githubusercontent.com/sytetor/Jaltanix/updates/updates/updates.json";
-    // The user preference that names another address for the feed, such as a local copy to try against.
-    internal const string LiveUrlPreference = "WindowsUpdateListUrl";
     /// <summary>
     /// GitHub's raw endpoint expects a User-Agent header, so requests carry this fixed one.
     /// </summary>
@@ -61,12 +59,10 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
         "Assets", "Updates", "updates.json");
 
     public WindowsUpdateListService(HttpClient httpClient, ILogService logService,
-        IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider,
-        IUserPreferencesService preferences)
+        IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider)
         // No real back-off in production: a failed live fetch falls back to the last good copy or the
         // bundled snapshot right away rather than waiting.
-        : this(httpClient, logService, fileSystemService, interactiveUserService, timeProvider,
-            preferences.GetPreference(LiveUrlPreference, LiveUrl), delay: null)
+        : this(httpClient, logService, fileSystemService, interactiveUserService, timeProvider, delay: null)
     {
     }
 
@@ -75,14 +71,14 @@ internal sealed class WindowsUpdateListService : IWindowsUpdateListService
     /// </summary>
     internal WindowsUpdateListService(HttpClient httpClient, ILogService logService,
         IFileSystemService fileSystemService, IInteractiveUserService interactiveUserService, TimeProvider timeProvider,
-        string liveUrl, Func<int, CancellationToken, Task>? delay)
+        Func<int, CancellationToken, Task>? delay)
     {
         _logService = logService;
         _timeProvider = timeProvider;
         _feed = new LiveJsonFeed<WindowsUpdateList>(
             httpClient, logService, fileSystemService, interactiveUserService, delay,
             feedName: "Windows update list",
-            liveUrl: liveUrl,
+            liveUrl: LiveUrl,
             userAgent: UserAgent,
             lastGoodFileName: LastGoodFileName,
             parse: Parse);

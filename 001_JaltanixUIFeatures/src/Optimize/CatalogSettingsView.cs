@@ -1,8 +1,10 @@
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Models;
+using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Optimize;
@@ -28,6 +30,8 @@ public sealed partial class CatalogSettingsView : UserControl
         {
             viewModel.SelectedSection = (SectionInfo)bar.SelectedItem.Tag;
             ShowSection();
+            // --diag writes a snapshot on each change of section (nothing otherwise).
+            App.Services.GetRequiredService<MemoryDiagnostics>().LogSection(viewModel.SelectedSection.Key);
         };
 
         Grid.SetRow(_shown, 1);

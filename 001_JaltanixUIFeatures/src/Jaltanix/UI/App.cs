@@ -28,10 +28,15 @@ public partial class App : Application, IXamlMetadataProvider
     /// <summary>The DI container; built before any page or control that resolves from it.</summary>
     public static IServiceProvider Services { get; private set; } = null!;
 
-    public App(LaunchOptions options)
+    public App(LaunchOptions options, IReadOnlyList<string> parseErrors)
     {
         _options = options;
         Services = ConfigureServices().AddSingleton(options).BuildServiceProvider();
+        // The log starts as the tray host's does, with what the command line got wrong.
+        var log = Services.GetRequiredService<ILogService>();
+        log.StartLog();
+        foreach (var error in parseErrors)
+            log.LogError("The command line did not parse: " + error);
     }
 
     /// <summary>The infrastructure services, then the UI's own on top.</summary>

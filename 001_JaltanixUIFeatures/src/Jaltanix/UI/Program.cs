@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 using Microsoft.Windows.AppLifecycle;
@@ -20,7 +19,9 @@ public static class Program
     public static int Main(string[] args)
     {
         WinRT.ComWrappersSupport.InitializeComWrappers();
-        LaunchOptions options = LaunchCommandLine.Parse(args, error => Trace.TraceError(error));
+        // A line that does not parse starts the plain window, whose log (App) says why.
+        var parseErrors = new List<string>();
+        LaunchOptions options = LaunchCommandLine.Parse(args, parseErrors.Add);
 
         if (options.MaintainsAlone)
         {
@@ -47,7 +48,7 @@ public static class Program
         {
             SynchronizationContext.SetSynchronizationContext(
                 new DispatcherQueueSynchronizationContext(DispatcherQueue.GetForCurrentThread()));
-            _ = new App(options);
+            _ = new App(options, parseErrors);
         });
         return 0;
     }

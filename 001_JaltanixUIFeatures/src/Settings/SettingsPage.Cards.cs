@@ -116,7 +116,10 @@ public sealed partial class SettingsPage
         return card;
     }
 
-    /// <summary>A profile: its name and description, its badge, and apply, export and (for the user's own) delete.</summary>
+    /// <summary>
+    /// A profile: its name and description, the failure line of its last switch, its badge, and apply,
+    /// edit in the builder, export and (for the user's own) delete.
+    /// </summary>
     private static UIElement CreateProfileCard()
     {
         var card = new SettingsCard();
@@ -124,9 +127,13 @@ public sealed partial class SettingsPage
         BindRow(card, SettingsCard.DescriptionProperty, "Description");
 
         var content = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
+        var failed = new TextBlock { Name = "ProfileFailedText", VerticalAlignment = VerticalAlignment.Center };
+        BindRow(failed, TextBlock.TextProperty, "FailedText");
+        BindRow(failed, UIElement.VisibilityProperty, "HasFailed", VisibleWhenTrue);
+        content.Children.Add(failed);
         content.Children.Add(CreatePill("CleanBadge", "ShowCleanBadge", "Badge"));
         content.Children.Add(CreatePill("AttentionBadge", "ShowAttentionBadge", "Badge"));
-        foreach (var (text, command) in new[] { ("ApplyText", "Apply"), ("ExportText", "Export") })
+        foreach (var (text, command) in new[] { ("ApplyText", "Apply"), ("EditText", "Edit"), ("ExportText", "Export") })
         {
             var button = new Button();
             BindRow(button, ContentControl.ContentProperty, text);

@@ -48,10 +48,10 @@ public class CoverageSummaryServiceTests
         Assert.Equal(["context-menu-take-ownership", "context-menu-firewall"], copy.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
     }
 
-    private sealed class ConfirmingDialogs : IDialogService
+    internal sealed class ConfirmingDialogs : IDialogService
     {
         internal readonly List<SummaryRequest> Asked = [];
-        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => throw new NotSupportedException();
+        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => Task.FromResult(new ConfirmationResult(true));
         public Task ShowInformationAsync(string message, string title) => Task.CompletedTask;
         public Task ShowErrorAsync(string message) => throw new InvalidOperationException(message);
         public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();

@@ -12,4 +12,7 @@ public interface ICoverageSummaryService
 
     /// <summary>Turns the reminder off without showing it; returns how many settings the profile lacks.</summary>
     Task<int> TakeProfileReminderAsync(SettingsProfile profile, JaltanixConfigFile config);
+
+    /// <summary>Shows what the profile does not cover for this version; true when the user chose to edit it in the builder.</summary>
+    Task<bool> ShowProfileReminderAsync(SettingsProfile profile, JaltanixConfigFile config);
 }

@@ -348,11 +348,12 @@ public sealed partial class SettingsViewModel : ObservableObject
             : Text(LocKey.Profiles.StatusActive);
         return new ProfileRow(profile, profile.Name, profile.Description ?? string.Empty, badge,
             BadgeNeedsAttention: active && (service.LastSwitchFailed || service.PendingReboot.Count > 0 || drift > 0),
-            FailedText: string.Empty, CanDelete: profile.Kind == ProfileKind.User,
+            // The failure line tells of the last switch, which failed (ActiveProfileFailed).
+            FailedText: active && service.LastSwitchFailed ? Text(LocKey.Profiles.FailedTitle) : string.Empty,
+            CanDelete: profile.Kind == ProfileKind.User,
             Text(LocKey.Button.Apply), Text(LocKey.Profiles.EditInBuilder), Text(LocKey.Button.Export), Text(LocKey.Button.Delete),
             new AsyncRelayCommand(() => ApplyProfileAsync(profile)),
-            // Editing a profile belongs to Builder mode, which this page does not open.
-            new RelayCommand(() => { }, () => false),
+            new AsyncRelayCommand(() => EditProfileAsync(profile)),
             new AsyncRelayCommand(() => ExportProfileAsync(profile)),
             new AsyncRelayCommand(() => DeleteProfileAsync(profile)));
     }
@@ -369,8 +370,30 @@ public sealed partial class SettingsViewModel : ObservableObject
                     : Text(LocKey.Profiles.FailedMessage, profile.Name, result.NotApplied.Count), Text(LocKey.Profiles.FailedTitle));
             else if (result.NeedsRestart.Count > 0)
                 await dialogs.ShowInformationAsync(Text(LocKey.Profiles.RestartNeededMessage, profile.Name), Text(LocKey.Profiles.RestartNeededTitle));
+            // A clean switch reminds of what the profile does not cover; its confirm button edits it in the builder.
+            else if (await Get<IProfileService>().LoadAsync(profile) is { } file
+                     && await Get<ICoverageSummaryService>().ShowProfileReminderAsync(profile, file))
+                await EditProfileAsync(profile);
         }
         await RefreshProfilesAsync();
+    }
+
+    /// <summary>Opens builder mode on the Optimize page, started from the profile's settings.</summary>
+    private async Task EditProfileAsync(SettingsProfile profile)
+    {
+        var dialogs = Get<IDialogService>();
+        if (await Get<IProfileService>().LoadAsync(profile) is not { } config)
+        {
+            await dialogs.ShowErrorAsync(Text(LocKey.Profiles.ErrorLoad));
+            return;
+        }
+        var mode = Get<IApplicationModeService>();
+        if (!await ModeSwitchConfirmation.ConfirmLeavingAsync(mode, dialogs, _localization))
+            return;
+        // Entering the builder starts it afresh, so it is seeded after the switch.
+        mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.CurrentPc);
+        Get<BuilderSelection>().StartFrom(config);
+        _services.GetService<MainWindow>()?.Select("Optimize");
     }
 
     private async Task ExportProfileAsync(SettingsProfile profile)

@@ -24,12 +24,32 @@ namespace Jaltanix.UI.Features.Settings
             content.Children.Add(CreatePill("InactivePill", "Inactive", "TaskStatus"));
             content.Children.Add(CreatePill("ScriptPresentPill", "ShowScriptPresent", "ScriptStatus"));
             content.Children.Add(CreatePill("ScriptMissingPill", "ShowScriptMissing", "ScriptStatus"));
-            content.Children.Add(CreateButton("ToolToggleButton", "CanToggle", "ToggleText", "Toggle", false));
-            content.Children.Add(CreateButton("ToolRepairButton", "CanRepair", "RepairText", "Repair", false));
-            content.Children.Add(CreateButton("ToolRemoveButton", "CanRemove", "RemoveText", "Remove", false));
+            content.Children.Add(CreateButton("ToolStopButton", "CanStop", "StopText", "Stop", false));
+            content.Children.Add(CreateTaskActionsButton());
 
             card.Content = content;
             return card;
+        }
+
+        /// <summary>
+        /// The task's own actions in one menu, shown when any applies. The menu opens in a popup
+        /// outside the card's tree, so its buttons are handed the card's row.
+        /// </summary>
+        private static DropDownButton CreateTaskActionsButton()
+        {
+            var actions = new StackPanel();
+            actions.Children.Add(CreateButton("ToolToggleButton", "CanToggle", "ToggleText", "Toggle", false));
+            actions.Children.Add(CreateButton("ToolRepairButton", "CanRepair", "RepairText", "Repair", false));
+            actions.Children.Add(CreateButton("ToolRemoveButton", "CanRemove", "RemoveText", "Remove", false));
+            var flyout = new Flyout { Content = actions };
+            foreach (Button action in actions.Children)
+                action.Click += (_, _) => flyout.Hide();
+
+            var menu = new DropDownButton { Name = "BackgroundTaskActionsButton", Flyout = flyout };
+            BindRow(menu, UIElement.VisibilityProperty, "HasTaskActions", VisibleWhenTrue);
+            BindRow(menu, ContentControl.ContentProperty, "ActionsText");
+            menu.DataContextChanged += (sender, _) => actions.DataContext = sender.DataContext;
+            return menu;
         }
 
         private static SettingsCard CreateTaskCard()

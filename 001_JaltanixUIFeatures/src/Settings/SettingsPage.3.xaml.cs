@@ -52,7 +52,11 @@ public sealed partial class SettingsPage : Page
                 UpdateCreateRestorePointButton(createRestorePointButton);
             }
         };
-        systemProtectionCard.Content = createRestorePointButton;
+        systemProtectionCard.Content = new StackPanel
+        {
+            Orientation = Orientation.Horizontal,
+            Children = { CreateBusyRing("RestorePointRing", nameof(SettingsViewModel.IsCreatingRestorePoint)), createRestorePointButton },
+        };
         root.Children.Add(systemProtectionCard);
 
         // Background
@@ -84,6 +88,7 @@ public sealed partial class SettingsPage : Page
         var reapplyToggle = new ToggleSwitch();
         Bind(reapplyToggle, AutomationProperties.NameProperty, nameof(SettingsViewModel.ReapplyHeader));
         Bind(reapplyToggle, ToggleSwitch.IsOnProperty, nameof(SettingsViewModel.ReapplyAtSignIn), BindingMode.TwoWay);
+        Bind(reapplyToggle, Control.IsEnabledProperty, nameof(SettingsViewModel.CanReapplyAtSignIn));
         reapplyCard.Content = reapplyToggle;
         root.Children.Add(reapplyCard);
 

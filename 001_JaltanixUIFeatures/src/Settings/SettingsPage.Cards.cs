@@ -27,6 +27,8 @@ public sealed partial class SettingsPage
     protected override void OnNavigatedTo(NavigationEventArgs e) =>
         ViewModel.LoadAsync().FireAndForget(App.Services.GetRequiredService<ILogService>());
 
+    protected override void OnNavigatedFrom(NavigationEventArgs e) => ViewModel.StopWatching();
+
     private DataTemplate ProfileRowTemplate => profileRowTemplate ??= CodeTemplateHost.Create("SettingsPage.Profile", CreateProfileCard);
 
     /// <summary>The .g.cs templates for the notices and the mode, code-built cards for tasks and kept apps.</summary>
@@ -44,7 +46,8 @@ public sealed partial class SettingsPage
     [
         CreateToggleCard(nameof(SettingsViewModel.CloseToTrayHeader), nameof(SettingsViewModel.CloseToTrayDescription), nameof(SettingsViewModel.CloseToTray)),
         CreateToggleCard(nameof(SettingsViewModel.MinimizeToTrayHeader), nameof(SettingsViewModel.MinimizeToTrayDescription), nameof(SettingsViewModel.MinimizeToTray)),
-        CreateToggleCard(nameof(SettingsViewModel.StartInTrayHeader), nameof(SettingsViewModel.StartInTrayDescription), nameof(SettingsViewModel.StartInTrayAtSignIn)),
+        CreateToggleCard(nameof(SettingsViewModel.StartInTrayHeader), nameof(SettingsViewModel.StartInTrayDescription), nameof(SettingsViewModel.StartInTrayAtSignIn),
+            nameof(SettingsViewModel.CanStartInTrayAtSignIn)),
     ];
 
     private StackPanel CreateConfigButtons()
@@ -55,9 +58,24 @@ public sealed partial class SettingsPage
         return buttons;
     }
 
+    /// <summary>The name box and save, adding from a file, and the ring of a switch started here.</summary>
     private StackPanel CreateProfileButtons()
     {
         var buttons = new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8 };
+        buttons.Children.Add(CreateBusyRing("ProfileBusyRing", nameof(SettingsViewModel.IsProfileBusy)));
+        var name = new TextBox { MinWidth = 200 };
+        Bind(name, TextBox.PlaceholderTextProperty, nameof(SettingsViewModel.ProfileNamePlaceholder));
+        Bind(name, AutomationProperties.NameProperty, nameof(SettingsViewModel.ProfileNamePlaceholder));
+        Bind(name, TextBox.MaxLengthProperty, nameof(SettingsViewModel.ProfileNameMaxLength), BindingMode.OneTime);
+        // Each keystroke reaches the view model, so Save is offered only for a name the profiles accept.
+        BindingOperations.SetBinding(name, TextBox.TextProperty, new Binding
+        {
+            Source = ViewModel,
+            Path = new PropertyPath(nameof(SettingsViewModel.NewProfileName)),
+            Mode = BindingMode.TwoWay,
+            UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged,
+        });
+        buttons.Children.Add(name);
         buttons.Children.Add(CreateCommandButton(nameof(SettingsViewModel.SaveProfileButtonText), nameof(SettingsViewModel.SaveProfileCommand)));
         buttons.Children.Add(CreateCommandButton(nameof(SettingsViewModel.AddProfileFromFileButtonText), nameof(SettingsViewModel.AddProfileFromFileCommand)));
         return buttons;
@@ -91,12 +109,27 @@ public sealed partial class SettingsPage
         return card;
     }
 
-    private SettingsCard CreateToggleCard(string headerPath, string descriptionPath, string isOnPath)
+    private SettingsCard CreateToggleCard(string headerPath, string descriptionPath, string isOnPath, string? isEnabledPath = null)
     {
         var toggle = new ToggleSwitch();
         Bind(toggle, AutomationProperties.NameProperty, headerPath);
         Bind(toggle, ToggleSwitch.IsOnProperty, isOnPath, BindingMode.TwoWay);
+        if (isEnabledPath is not null)
+            Bind(toggle, Control.IsEnabledProperty, isEnabledPath);
         return WithContent(CreateCard(headerPath, descriptionPath), toggle);
+    }
+
+    /// <summary>A ring shown while the view model's flag is set.</summary>
+    private ProgressRing CreateBusyRing(string name, string busyPath)
+    {
+        var ring = new ProgressRing { Name = name, IsActive = true };
+        BindingOperations.SetBinding(ring, UIElement.VisibilityProperty, new Binding
+        {
+            Source = ViewModel,
+            Path = new PropertyPath(busyPath),
+            Converter = VisibleWhenTrue,
+        });
+        return ring;
     }
 
     private Button CreateCommandButton(string textPath, string commandPath)

@@ -1,9 +1,12 @@
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Enums;
+using Jaltanix.Infrastructure.Features.Common.Services;
+using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Settings.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Jaltanix.Tests.UI;
@@ -97,6 +100,25 @@ public class SettingsPageTests
         Assert.True(row.ShowScriptMissing && row.CanRepair && row.CanToggle && row.Inactive);
         Assert.True(row.EnableTask);
         Assert.Equal("BackgroundTasks_ScriptMissing", row.ScriptStatus);
+    }
+
+    [Fact]
+    public void The_status_row_tells_of_the_last_check_and_names_the_apps_it_removed_again()
+    {
+        var registry = new FakeRegistry();
+        registry.SetValue(BackgroundTaskService.KeptKey, "windows-app-onenote", "2024-03-01", RegistryValueKind.String);
+        registry.SetValue(BackgroundTaskService.StatusKey, "LastCheck", "2024-03-05T10:00:00", RegistryValueKind.String);
+        registry.SetValue(BackgroundTaskService.StatusKey, "LastResult", "RemovedAgain", RegistryValueKind.String);
+        registry.SetValue(BackgroundTaskService.StatusKey, "RemovedAgain", "windows-app-onenote", RegistryValueKind.String);
+        registry.SetValue(BackgroundTaskService.StatusKey, "LastRemovedAgain", "2024-03-04T09:00:00", RegistryValueKind.String);
+        // Only the registry is read for the status and the kept list.
+        var tasks = new BackgroundTaskService(new FakeLog(), null!, null!, registry, null!, null!, null!, null!, lockRoot: "unused");
+
+        var row = Page().StatusRow(tasks.GetStatus(), tasks.GetKeptApps(), checksAtSignIn: false, tasks);
+
+        Assert.Equal("BackgroundTasks_LastCheck:" + new DateTime(2024, 3, 5, 10, 0, 0).ToString("g"), row.Title);
+        Assert.Equal("BackgroundTasks_Result_RemovedAgain BackgroundTasks_LastPutBack:" + new DateTime(2024, 3, 4, 9, 0, 0).ToString("g") + ",OneNote", row.Detail);
+        Assert.Equal("BackgroundTasks_CheckNow", row.PrimaryText);
     }
 
     [Fact]

@@ -90,7 +90,8 @@ public sealed partial class SettingsViewModel : ObservableObject
     public string MinimizeToTrayHeader => Text(LocKey.Settings.MinimizeToTrayTitle);
     public string MinimizeToTrayDescription => Text(LocKey.Settings.MinimizeToTrayDescription);
     public string StartInTrayHeader => Text(LocKey.Settings.StartInTrayTitle);
-    public string StartInTrayDescription => Text(LocKey.Settings.StartInTrayDescription);
+    public string StartInTrayDescription => Text(_signInRefusal != SignInRefusal.None ? SignInUnavailable
+        : _otsElevation ? LocKey.Settings.StartInTrayOtsUnavailable : LocKey.Settings.StartInTrayDescription);
     public string UpdateCheckHeader => Text(LocKey.Settings.UpdateCheckTitle);
     public string UpdateCheckDescription => Text(LocKey.Settings.UpdateCheckDescription);
     public string UpdateActionHeader => Text(LocKey.Settings.UpdateActionTitle);
@@ -109,8 +110,10 @@ public sealed partial class SettingsViewModel : ObservableObject
     public string SaveProfileButtonText => Text(LocKey.Profiles.SaveButton);
     public string AddProfileFromFileButtonText => Text(LocKey.Profiles.AddFromFileButton);
     public string ReapplyHeader => Text(LocKey.Profiles.ReapplyTitle);
-    public string ReapplyDescription => Text(LocKey.Profiles.ReapplyDescription);
+    public string ReapplyDescription => Text(_signInRefusal != SignInRefusal.None ? SignInUnavailable : LocKey.Profiles.ReapplyDescription);
     public string ReapplyWarning => Text(LocKey.Profiles.ReapplyWarning);
+    public string ProfileNamePlaceholder => Text(LocKey.Profiles.SavePlaceholder);
+    public int ProfileNameMaxLength => ProfileService.MaxNameLength;
 
     // ---- language and theme ----
 
@@ -206,6 +209,21 @@ public sealed partial class SettingsViewModel : ObservableObject
     [ObservableProperty]
     private bool _reapplyAtSignIn;
 
+    /// <summary>The sign-in switches are off where no sign-in task can be registered; the descriptions say why.</summary>
+    [ObservableProperty]
+    private bool _canStartInTrayAtSignIn = true;
+
+    [ObservableProperty]
+    private bool _canReapplyAtSignIn = true;
+
+    private SignInRefusal _signInRefusal;
+
+    // Elevated through another account (OTS), the program starts no tray at the signed-in user's sign-in.
+    private bool _otsElevation;
+
+    private LocKey SignInUnavailable => _signInRefusal == SignInRefusal.Portable
+        ? LocKey.Settings.SignInPortableUnavailable : LocKey.Settings.SignInUnsafeFolderMessage;
+
     partial void OnCloseToTrayChanged(bool value) => Save("CloseToTray", value);
 
     partial void OnMinimizeToTrayChanged(bool value) => Save("MinimizeToTray", value);
@@ -235,11 +253,18 @@ public sealed partial class SettingsViewModel : ObservableObject
     private async Task LoadSignInOptionsAsync(IBackgroundTaskService tasks)
     {
         var options = await tasks.GetSignInOptionsAsync();
+        _signInRefusal = tasks.GetSignInRefusal();
+        _otsElevation = Get<IInteractiveUserService>().IsOtsElevation;
         Quietly(() =>
         {
             StartInTrayAtSignIn = options.StartInTray;
             ReapplyAtSignIn = options.Reapply;
         });
+        // A switch that is on can still be turned off.
+        CanStartInTrayAtSignIn = options.StartInTray || (_signInRefusal == SignInRefusal.None && !_otsElevation);
+        CanReapplyAtSignIn = options.Reapply || _signInRefusal == SignInRefusal.None;
+        OnPropertyChanged(nameof(StartInTrayDescription));
+        OnPropertyChanged(nameof(ReapplyDescription));
     }
 
     // ---- update options ----
@@ -323,6 +348,15 @@ public sealed partial class SettingsViewModel : ObservableObject
 
     public ObservableCollection<ProfileRow> Profiles { get; } = [];
 
+    /// <summary>The name the current settings are saved under, typed beside the save button.</summary>
+    [ObservableProperty]
+    [NotifyCanExecuteChangedFor(nameof(SaveProfileCommand))]
+    private string _newProfileName = string.Empty;
+
+    /// <summary>A switch started on this page is running.</summary>
+    [ObservableProperty]
+    private bool _isProfileBusy;
+
     /// <summary>The rows, with the active profile's drift measured against the machine as it is now.</summary>
     internal async Task RefreshProfilesAsync()
     {
@@ -360,8 +394,12 @@ public sealed partial class SettingsViewModel : ObservableObject
 
     private async Task ApplyProfileAsync(SettingsProfile profile)
     {
+        IsProfileBusy = true;
+        var switched = await Get<IProfileService>().SwitchAsync(profile);
+        IsProfileBusy = false;
+
         // Null: another switch is running, and it reports for itself.
-        if (await Get<IProfileService>().SwitchAsync(profile) is { } result)
+        if (switched is { } result)
         {
             var dialogs = Get<IDialogService>();
             if (result.NotApplied.Count > 0)
@@ -410,17 +448,18 @@ public sealed partial class SettingsViewModel : ObservableObject
         await RefreshProfilesAsync();
     }
 
-    /// <summary>Saves the machine's current settings under a name the user gives.</summary>
-    [RelayCommand]
+    /// <summary>Saves the machine's current settings under the typed name, which the profiles must accept.</summary>
+    [RelayCommand(CanExecute = nameof(CanSaveProfile))]
     private async Task SaveProfileAsync()
     {
-        var service = Get<IProfileService>();
-        if (await BuilderService.AskProfileNameAsync(service, _localization, SaveProfileHeader, Text(LocKey.Builder.SaveProfileMessage)) is not { } name)
-            return;
-        if (await service.SaveCurrentAsync(name) is null)
+        if (await Get<IProfileService>().SaveCurrentAsync(NewProfileName) is null)
             await Get<IDialogService>().ShowErrorAsync(Text(LocKey.Profiles.SaveFailed));
+        else
+            NewProfileName = string.Empty;
         await RefreshProfilesAsync();
     }
+
+    private bool CanSaveProfile() => Get<IProfileService>().IsNameAvailable(NewProfileName);
 
     /// <summary>Adds the settings of a .jaltanix file as a profile, named after the file unless the user renames it.</summary>
     [RelayCommand]
@@ -445,6 +484,7 @@ public sealed partial class SettingsViewModel : ObservableObject
     {
         _loaded = true;
         var tasks = Get<IBackgroundTaskService>();
+        WatchMaintenance(tasks);
         await LoadSignInOptionsAsync(tasks);
         await RefreshBackgroundAsync(tasks);
         await RefreshProfilesAsync();

@@ -42,4 +42,15 @@ public interface IBackgroundTaskService
     Task InitializeAsync();
 
     Task<OperationResult> SetBackgroundTaskEnabledAsync(string name, bool enabled);
+
+    /// <summary>Raised when a maintenance pass has written its status.</summary>
+    event EventHandler? Maintained;
+
+    /// <summary>The Edge link repair task; null when Jaltanix manages no redirect.</summary>
+    Task<RemovalTaskState?> GetEdgeRedirectAsync();
+
+    /// <summary>Jaltanix's other tasks: not the sign-in, removal or repair ones.</summary>
+    Task<IReadOnlyList<JaltanixTaskInfo>> GetOtherTasksAsync();
+
+    SignInRefusal GetSignInRefusal();
 }

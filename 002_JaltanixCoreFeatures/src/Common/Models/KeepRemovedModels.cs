@@ -20,6 +20,14 @@ public sealed record RemovalTaskState(
         : RemovalTaskHealth.Registered;
 }
 
+/// <summary>Why no sign-in task can be registered for this copy: none, a portable copy, or a folder others can change.</summary>
+public enum SignInRefusal
+{
+    None,
+    Portable,
+    UnsafeFolder,
+}
+
 /// <summary>What the sign-in task does.</summary>
 public sealed record SignInOptions(bool StartInTray, bool Reapply, bool Maintain)
 {

@@ -421,6 +421,12 @@ internal partial class BackgroundTaskService : IBackgroundTaskService
             reapply: flag == "--reapply-profile" ? on : current.Reapply).ConfigureAwait(false);
     }
 
+    /// <summary>The checks SignInTaskRefusal makes, by kind, so the page can say why its switches are off.</summary>
+    public SignInRefusal GetSignInRefusal() =>
+        _isPortable ? SignInRefusal.Portable
+        : _exePath is null || CanBeChangedByOthers(_exePath) ? SignInRefusal.UnsafeFolder
+        : SignInRefusal.None;
+
     /// <summary>What Jaltanix does at start-up: retires the old keep removed task.</summary>
     public async Task InitializeAsync()
     {

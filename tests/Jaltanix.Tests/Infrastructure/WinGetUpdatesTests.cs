@@ -40,7 +40,7 @@ public class WinGetUpdatesTests
         StorePackage[] packages = [new("Microsoft.Office.OneNote", "Microsoft.Office.OneNote_8wekyb3d8bbwe", "OneNote", "16001.1.0.0")];
         var definitions = WindowsAppDefinitions.GetWindowsApps().Items;
         var log = new FakeLog();
-        var reader = new StoreCatalogReader(new HttpClient(new WindowsUpdateStagingTests.Handler(_ => new StringContent(catalog))), log);
+        var reader = new StoreCatalogReader(new HttpClient(new FakeHttpHandler(_ => new StringContent(catalog))), log);
 
         var updates = await reader.ReadUpdatesAsync(InstalledAppsBuilder.StoreCatalogApps(packages, definitions), packages);
         var onenote = Assert.Single(InstalledAppsBuilder.Build([], packages, [], new HashSet<string>(), new Dictionary<string, string>(), definitions, updates));

@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Data;
 using Jaltanix.UI.Features.Autounattend.ViewModels;
 using Jaltanix.UI.Features.Common.Controls;
+using Jaltanix.UI.Features.Common.Resources;
 
 namespace Jaltanix.UI.Features.Autounattend;
 
@@ -31,7 +32,7 @@ public sealed partial class IncludedFromFeaturesView
         var ownInstallers = new SettingsCard { Description = Wrapped(i, "OwnInstallersDescription"), Content = addInstaller };
         i.Set(ownInstallers, SettingsCard.HeaderProperty, "OwnInstallersName");
         i.Set(ownInstallers, Control.CornerRadiusProperty, "OwnInstallersCornerRadius");
-        var rows = new ItemsControl();
+        var rows = new ItemsControl { ItemTemplate = (DataTemplate)new SettingTemplates()["ListRowTemplate"] };
         i.Set(rows, ItemsControl.ItemsSourceProperty, "OwnInstallerRows");
         var ownInstallersList = new SettingsCard { Header = rows };
         i.Load(ownInstallersList, "HasOwnInstallers");

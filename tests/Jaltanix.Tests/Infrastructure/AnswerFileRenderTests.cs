@@ -1,8 +1,11 @@
 using System.Xml.Linq;
 using Jaltanix.Core.Features.Autounattend;
+using Jaltanix.Core.Features.Common.Catalog;
+using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;
+using Jaltanix.Infrastructure.Features.Autounattend.Helpers;
 using Jaltanix.Infrastructure.Features.Autounattend.Services;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Infrastructure.Features.WimUtil.Services;
@@ -18,17 +21,29 @@ public class AnswerFileRenderTests
     private static SettingChoice Account(string name, string password) => new(AutounattendRenderer.AccountsId,
         new ChoiceValue.List([new(new Dictionary<string, string> { ["name"] = name, ["password"] = password, ["autoLogon"] = "true" })]));
 
+    private static SettingChoice Rows(string settingId, Dictionary<string, string> row) => new(settingId, new ChoiceValue.List([new(row)]));
+
+    /// <summary>A choice as text: a list by its rows' fields, which a record compares by reference.</summary>
+    private static string Shown(ChoiceValue? value) => value is ChoiceValue.List list
+        ? string.Join(" | ", list.Rows.Select(row => string.Join(",", row.Values.OrderBy(field => field.Key))))
+        : $"{value}";
+
     private static string TempFile() => Path.Combine(Directory.CreateTempSubdirectory().FullName, "autounattend.xml");
 
     [Fact]
-    public async Task Renders_settings_and_an_account_and_reads_the_choices_back()
+    public async Task Renders_settings_and_the_answer_files_own_and_reads_the_choices_back()
     {
+        var installer = Path.Combine(Path.GetTempPath(), "setup.exe");
         var set = new SelectionSet(
             [
                 new("context-menu-classic", new ChoiceValue.Toggle(true)),      // HKEY_CURRENT_USER
                 new("context-menu-ask-copilot", new ChoiceValue.Toggle(false)), // HKEY_LOCAL_MACHINE
+                new("autounattend-disk", new ChoiceValue.Option(1)),            // UEFI
+                new("autounattend-disk-number", new ChoiceValue.Keyed("1", "1")),
                 new(UniqueComputerName.NameSettingId, new ChoiceValue.Keyed("PC-1", "PC-1")),
                 Account("anna", "s3cret"),
+                Rows("autounattend-user-script-system", new() { ["type"] = "0", ["script"] = "Write-Output hi" }),
+                Rows(OwnInstaller.SettingId, new() { ["file"] = installer, ["switches"] = "/S" }),
             ],
             [], [new AppChoice("my-tool", "My tool", [], WinGetPackageId: "Example.MyTool")]);
         var path = TempFile();
@@ -49,6 +64,11 @@ public class AnswerFileRenderTests
         Assert.Equal(AnswerFileSteps.ExtractCommand, (string)commands[0].Element(U + "Path")!);
         Assert.Contains(AutounattendRenderer.SystemScriptPath, (string)commands[1].Element(U + "Path")!);
         Assert.Equal("PC-1", (string)doc.Pass("specialize").Component("Microsoft-Windows-Shell-Setup").Element(U + "ComputerName")!);
+        var setup = doc.Pass("windowsPE").Component("Microsoft-Windows-Setup");
+        Assert.Equal(["DiskConfiguration", "ImageInstall"], setup.Elements().Select(e => e.Name.LocalName));
+        Assert.Equal("1", (string)setup.Descendants(U + "DiskID").First());
+        // EFI, MSR, then Windows on the third partition.
+        Assert.Equal("3", (string)setup.Element(U + "ImageInstall")!.Descendants(U + "PartitionID").Single());
 
         var shell = doc.Pass("oobeSystem").Component("Microsoft-Windows-Shell-Setup");
         Assert.Equal(["UserAccounts", "AutoLogon"], shell.Elements().Select(e => e.Name.LocalName));
@@ -60,6 +80,12 @@ public class AnswerFileRenderTests
         var files = doc.Root.Element(X + "Extensions")!.Elements(X + "File").ToDictionary(f => (string)f.Attribute("path")!, f => f.Value);
         Assert.Contains("CurrentUser", files[AutounattendRenderer.UserScriptPath]);
         Assert.Contains("JaltanixUserOnce", files[AutounattendRenderer.SystemScriptPath]);
+        // The user's script is carried and run, then the own installer from where the media puts it.
+        var script = @"C:\ProgramData\Jaltanix\Unattend\Scripts\Custom\System-1.ps1";
+        Assert.Equal("Write-Output hi", MediaPayloads.DecodeText(script, Convert.FromBase64String(files[script])));
+        Assert.Contains(@"-File 'C:\ProgramData\Jaltanix\Unattend\Scripts\Custom\System-1.ps1'", files[AutounattendRenderer.SystemScriptPath]);
+        Assert.Contains(@"Start-Process -FilePath 'C:\ProgramData\Jaltanix\Unattend\Installers\setup.exe' -ArgumentList '/S' -Wait",
+            files[AutounattendRenderer.SystemScriptPath]);
 
         var report = await new AnswerFileValidator(new FileSystemService()).ValidateAsync(path);
         Assert.Equal(AnswerFileVerdict.Clean, report.Verdict);
@@ -69,6 +95,9 @@ public class AnswerFileRenderTests
         Assert.Equal(["context-menu-classic", "context-menu-ask-copilot"],
             read!.Config!.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
         Assert.Equal("Example.MyTool", read.Config.ExternalApps.Items.Single().WinGetPackageId);
+        // Every choice comes back, the account's password as typed.
+        var back = ConfigFileMapper.FromFile(read.Config, SettingCatalog.ByFeature);
+        Assert.All(set.Settings, choice => Assert.Equal(Shown(choice.Value), Shown(back.Value(choice.SettingId))));
     }
 
     [Fact]
@@ -94,9 +123,9 @@ public class AnswerFileRenderTests
         var path = TempFile();
 
         var error = await Assert.ThrowsAsync<InvalidOperationException>(() =>
-            new AutounattendRenderer(new FileSystemService()).SaveAsync(new SelectionSet([Account("", "pw")], [], []), null, path));
+            new AutounattendRenderer(new FileSystemService()).SaveAsync(new SelectionSet([Account("anna@home", "pw")], [], []), null, path));
 
-        Assert.StartsWith("oobeSystem/Microsoft-Windows-Shell-Setup/UserAccounts/LocalAccounts/LocalAccount", error.Message);
+        Assert.Equal("oobeSystem/Microsoft-Windows-Shell-Setup/UserAccounts/LocalAccounts/LocalAccount: anna@home", error.Message);
         Assert.False(File.Exists(path));
     }
 

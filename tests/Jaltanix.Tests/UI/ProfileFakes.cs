@@ -147,11 +147,11 @@ internal sealed class EchoLocalization : ILocalizationService
     public void KeepOnly(IReadOnlyCollection<string> prefixes) { }
 }
 
-internal sealed class HomeUser : IInteractiveUserService
+internal sealed class HomeUser(string home = "/home") : IInteractiveUserService
 {
     public bool IsOtsElevation => false;
     public string InteractiveUserSid => "S-1-5-21";
-    public string GetInteractiveUserFolderPath(Environment.SpecialFolder folder) => "/home";
+    public string GetInteractiveUserFolderPath(Environment.SpecialFolder folder) => home;
 }
 
 internal sealed class MachineScope : ICatalogScopeProvider

@@ -1,9 +1,12 @@
+using System.Xml.Linq;
 using Jaltanix.Core.Features.Common.Exceptions;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Interfaces;
 using Jaltanix.Core.Features.WimUtil.Models;
+using Jaltanix.Infrastructure.Features.Autounattend;
+using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.WimUtil.Models;
@@ -18,18 +21,31 @@ public class WimUtilViewModelTests
     private const string Media = @"D:\Media";
 
     [Fact]
-    public async Task Loading_media_opens_the_steps_and_the_builders_answer_file_completes_step_3()
+    public async Task Loading_media_opens_the_steps_and_the_builders_answer_file_goes_on_it_with_its_files()
     {
-        var world = new World();
+        var home = Directory.CreateTempSubdirectory().FullName;
+        var media = Directory.CreateTempSubdirectory().FullName;
+        var files = new FileSystemService();
+        var answerFile = BuilderService.AnswerFilePath(new HomeUser(home), files);
+        Directory.CreateDirectory(Path.GetDirectoryName(answerFile)!);
+        var script = new SettingChoice("autounattend-user-script-system",
+            new ChoiceValue.List([new(new Dictionary<string, string> { ["script"] = "Write-Output hi" })]));
+        await new AutounattendRenderer(files).SaveAsync(new SelectionSet([script], [], []), 26100, answerFile);
+        var world = new World(files, home);
         Assert.Equal([true, false, false, false], world.Wizard.Steps.Select(s => s.IsAvailable));
 
-        await world.Wizard.LoadMediaAsync(Media);
+        await world.Wizard.LoadMediaAsync(media);
         Assert.Equal([true, true, true, true], world.Wizard.Steps.Select(s => s.IsAvailable));
         var steps = world.Wizard.Steps;
         Assert.Equal((true, true, false, false), (steps[0].IsComplete, steps[1].IsCurrent, steps[1].IsComplete, steps[2].IsComplete));
 
         await world.Wizard.BuildInAnswerFileCommand.ExecuteAsync(null);
-        Assert.True(world.Files.FileExists(Media + @"\autounattend.xml"));
+        // The carried script waits on the media for setup; the answer file lists it instead of carrying it.
+        Assert.True(File.Exists(Path.Combine(media, "sources", "$OEM$", "$1", "ProgramData", "Jaltanix", "Unattend", "Scripts", "Custom", "System-1.ps1")));
+        var extensions = XDocument.Load(Path.Combine(media, "autounattend.xml")).Root!.Element(AutounattendDocument.JaltanixExtensions + "Extensions")!;
+        Assert.Empty(extensions.Elements(AutounattendDocument.JaltanixExtensions + "File"));
+        Assert.Contains(@"C:\ProgramData\Jaltanix\Unattend\Scripts\Custom\System-1.ps1",
+            extensions.Elements(AutounattendDocument.JaltanixExtensions + "StagedFile").Select(file => (string)file.Attribute("path")!));
         Assert.Equal((true, true, true), (steps[1].IsComplete, steps[2].IsComplete, steps[3].IsCurrent));
         Assert.Equal("WIMUtil_Status_XmlOnMedia", steps[2].StatusText);
     }
@@ -39,6 +55,8 @@ public class WimUtilViewModelTests
     {
         var world = new World();
         world.Selection.Choose(new SettingChoice("context-menu-take-ownership", new ChoiceValue.Toggle(true)));
+        world.Selection.Choose(new SettingChoice("autounattend-cleanup", new ChoiceValue.Toggle(true)));
+        world.Selection.Choose(new SettingChoice("autounattend-cleanup-temp-files", new ChoiceValue.CheckBox(false)));
         await world.Wizard.LoadMediaAsync(Media);
         world.Wizard.SelectedEdition = world.Wizard.Editions[1];
         world.Wizard.Updates.AddUpdate = true;
@@ -49,6 +67,8 @@ public class WimUtilViewModelTests
         var request = world.Request!;
         Assert.Equal((Media, 2, true), (request.WorkingDirectory, request.EditionIndex, request.StagesUpdate));
         Assert.Same(world.Selection.Current, request.Selections);
+        // The answer file's cleanup card asks for the cleanup its boxes name; no .NET 3.5 setting asks for it.
+        Assert.Equal((new ImageCleanupOptions(true, true, true, false, true), false), (request.Cleanup, request.EnableDotNet35));
         Assert.Equal([new(ServicingPhase.Edit, ServicingPhaseState.Done), new(ServicingPhase.Mounting, ServicingPhaseState.Done)], world.Wizard.Phases);
         Assert.True(world.Wizard.ApplyCard.IsComplete);
     }
@@ -74,18 +94,16 @@ public class WimUtilViewModelTests
 
         internal readonly List<string> Calls = [];
         internal readonly List<string> Errors = [];
-        internal readonly WimFiles Files = new();
         internal readonly BuilderSelection Selection = new(new ApplicationModeService(), null!, null!, null!);
         internal readonly WimUtilViewModel Wizard;
         internal OfflineBuildRequest? Request;
 
-        internal World()
+        internal World(IFileSystemService? files = null, string home = "/home")
         {
             var localization = new EchoLocalization();
             var log = new FakeLog();
-            Files.With(BuilderService.AnswerFilePath(new HomeUser(), Files));
             Wizard = new WimUtilViewModel(this, this, this, new WimStep4UpdatesViewModel(this, localization, log, this, this),
-                Selection, new AnswerFileCheckState(), this, Files, new HomeUser(), this, localization, log);
+                Selection, new AnswerFileCheckState(), this, files ?? new WimFiles(), new HomeUser(home), this, localization, log);
         }
 
         public Task<ImageFormatInfo?> DetectImageFormatAsync(string workingDirectory) => Task.FromResult<ImageFormatInfo?>(new ImageFormatInfo

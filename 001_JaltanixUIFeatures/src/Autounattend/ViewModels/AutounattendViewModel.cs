@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
+using Jaltanix.Core.Features.Autounattend;
 using Jaltanix.Core.Features.Autounattend.Catalogs;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Constants;
@@ -9,8 +10,10 @@ using Jaltanix.Core.Features.Common.Extensions;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.Common.ViewModels;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Autounattend.ViewModels;
@@ -99,23 +102,39 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
         ShowIncluded();
     }
 
-    /// <summary>Builds the answer-file cards once, then shows the builder's value of each.</summary>
+    /// <summary>
+    /// Builds the answer-file cards once, then shows the builder's value of each: with no choice
+    /// made, the state the answer file takes (the setting's fallback); a text as typed; a list as
+    /// its rows.
+    /// </summary>
     public Task RefreshSettingsAsync()
     {
         var settings = AutounattendCatalog.All;
         if (_items.Count == 0)
-            SettingCards.Build(settings, setting => SettingCards.Card(setting, this, _localization, _log, item =>
-            {
-                Choose(setting, item);
-                return Task.CompletedTask;
-            }), _items, GroupedSettings, _localization);
+        {
+            // The own installers and their staging show on the installed-apps card, not in the list.
+            string[] attached = [OwnInstaller.SettingId, OwnInstaller.StageAppsId];
+            SettingCards.Build([.. settings.Where(setting => !attached.Contains(setting.Id))], Card, _items, GroupedSettings, _localization);
+            foreach (var setting in settings.Where(setting => attached.Contains(setting.Id)))
+                _items[setting.Id] = Card(setting);
+            if (_items.TryGetValue(OwnInstaller.SettingId, out var ownInstallers) && _items.TryGetValue(OwnInstaller.StageAppsId, out var stageApps))
+                InstalledApps.Attach(ownInstallers, stageApps);
+        }
 
         foreach (var setting in settings)
         {
+            var item = _items[setting.Id];
             var value = _selection.Current.Value(setting.Id);
-            _items[setting.Id].IsSelected = value is ChoiceValue.Toggle { On: true } or ChoiceValue.CheckBox { Checked: true };
-            _items[setting.Id].SelectedValue = value is ChoiceValue.Option option ? option.Index : null;
+            var state = SelectionSet.ChosenState(setting, value);
+            item.IsSelected = state is not null && state.Label == TwoState.OnLabel(setting.Control);
+            item.SelectedValue = value is ChoiceValue.Keyed keyed ? keyed.Key : state is null ? null : setting.States.ToList().IndexOf(state);
+            if (item.CreateRow is null)
+                continue;
+            item.Rows.Clear();
+            foreach (var row in (value as ChoiceValue.List)?.Rows ?? [])
+                item.Rows.Add(Row(setting, item, row.Values));
         }
+        ShowComputerName();
         return Task.CompletedTask;
     }
 
@@ -183,11 +202,49 @@ public sealed partial class AutounattendViewModel : ObservableObject, ISettingsF
         OnPropertyChanged(nameof(SelectedSeedIndex));
     }
 
+    /// <summary>A setting's card; a list's adds its rows.</summary>
+    private SettingItemViewModel Card(Setting setting)
+    {
+        var item = SettingCards.Card(setting, this, _localization, _log, item =>
+        {
+            Choose(setting, item);
+            return Task.CompletedTask;
+        });
+        if (AnswerFileRows.IsList(setting.Id))
+        {
+            item.ListAddLabel = AnswerFileRows.AddLabel(setting.Id, _localization);
+            item.CreateRow = () => Row(setting, item, null);
+        }
+        return item;
+    }
+
+    /// <summary>A row of a list setting; editing or removing it is a pick of the list.</summary>
+    private ListRowViewModel Row(Setting setting, SettingItemViewModel item, IReadOnlyDictionary<string, string>? values) =>
+        AnswerFileRows.Row(setting.Id, values, _localization, row =>
+        {
+            item.Rows.Remove(row);
+            Choose(setting, item);
+        }, () => Choose(setting, item));
+
     /// <summary>In the builder a pick is collected into the selection, not applied to this PC.</summary>
     private void Choose(Setting setting, SettingItemViewModel item)
     {
-        if (SettingChoices.ChoiceFor(setting, item.IsSelected, item.SelectedValue) is { } value)
+        var value = item.CreateRow is not null ? SettingChoices.ListChoice(item.Rows) : SettingChoices.ChoiceFor(setting, item.IsSelected, item.SelectedValue);
+        if (value is not null)
             _selection.Choose(new SettingChoice(setting.Id, value));
+        if (setting.Id is UniqueComputerName.NameSettingId or UniqueComputerName.SettingId)
+            ShowComputerName();
+    }
+
+    /// <summary>A unique name is made on each new PC; its card shows what one will look like.</summary>
+    private void ShowComputerName()
+    {
+        if (!_items.TryGetValue(UniqueComputerName.SettingId, out var unique))
+            return;
+        var typed = (_selection.Current.Value(UniqueComputerName.NameSettingId) as ChoiceValue.Keyed)?.Key;
+        unique.StatusBannerMessage = unique.IsSelected
+            ? _localization.GetString("Autounattend_ComputerName_Preview", UniqueComputerName.Name(typed, UniqueComputerName.RandomEnding()))
+            : null;
     }
 
     private static void OpenPage(string pageTag, string featureId) => App.Services.GetRequiredService<MainWindow>().Select(pageTag);

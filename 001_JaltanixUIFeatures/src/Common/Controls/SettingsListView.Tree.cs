@@ -4,6 +4,7 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using global::Windows.System;
 using Jaltanix.UI.Features.Common.Resources;
+using Jaltanix.UI.Features.Common.TemplateSelectors;
 
 namespace Jaltanix.UI.Features.Common.Controls;
 
@@ -36,7 +37,11 @@ public sealed partial class SettingsListView
         SettingsListViewControl = new ListView
         {
             Header = new StackPanel { Children = { header, noResultsMessage, showAllLink } },
-            ItemTemplate = (DataTemplate)templates["SettingItemTemplate"],
+            ItemTemplateSelector = new SettingItemTemplateSelector
+            {
+                ItemTemplate = (DataTemplate)templates["SettingItemTemplate"],
+                ListTemplate = (DataTemplate)templates["ListFieldSettingTemplate"],
+            },
             ItemContainerStyle = new Style(typeof(ListViewItem)) { Setters = { new Setter(Control.HorizontalContentAlignmentProperty, HorizontalAlignment.Stretch) } },
         };
         SettingsListViewControl.GroupStyle.Add(new GroupStyle { HeaderTemplate = (DataTemplate)templates["SettingsGroupHeaderTemplate"] });

@@ -10,6 +10,7 @@ using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Converters;
 using Jaltanix.UI.Features.Common.Helpers;
 using Jaltanix.UI.Features.Common.TemplateSelectors;
+using Jaltanix.UI.Features.Common.ViewModels;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 
 namespace Jaltanix.UI.Features.Common.Resources;
@@ -35,6 +36,8 @@ public sealed partial class SettingTemplates
         this["ListPasswordFieldTemplate"] = Template("ListPasswordField", CreateListPasswordField);
         this["ListTextFieldTemplate"] = Template("ListTextField", CreateListTextField);
         this["ListTextFieldWithErrorTemplate"] = Template("ListTextFieldWithError", CreateListTextFieldWithError);
+        this["ListChoiceFieldTemplate"] = Template("ListChoiceField", CreateListChoiceField);
+        this["ListRowTemplate"] = Template("ListRow", CreateListRow);
     }
 
     // The trees are built in code, so the markup connector has nothing to connect.
@@ -145,7 +148,7 @@ public sealed partial class SettingTemplates
         var root = new Grid();
         b.Load(root, "EffectiveIsVisible");
 
-        var card = new SettingsCard { Header = CardHeader(b, "Name"), Description = Description(b, "Description"), Content = IncludeBox(b, new ContentControl()) };
+        var card = new SettingsCard { Header = CardHeader(b, "Name"), Description = Description(b, "Description"), Content = WithInput(b, IncludeBox(b, new ContentControl())) };
         if (IconConverter is { } iconConverter)
         {
             b.Set(card, SettingsCard.HeaderIconProperty, string.Empty, iconConverter);
@@ -187,6 +190,39 @@ public sealed partial class SettingTemplates
             root.Children.Add(rows[i]);
         }
         return root;
+    }
+
+    /// <summary>One row of a list setting: its fields, each by its kind, then its remove button.</summary>
+    private UIElement CreateListRow()
+    {
+        var b = new CodeBindings();
+        var fields = new ItemsControl
+        {
+            ItemTemplateSelector = new ListFieldTemplateSelector
+            {
+                TextTemplate = (DataTemplate)this["ListTextFieldTemplate"],
+                PasswordTemplate = (DataTemplate)this["ListPasswordFieldTemplate"],
+                ChoiceTemplate = (DataTemplate)this["ListChoiceFieldTemplate"],
+            },
+        };
+        b.Set(fields, ItemsControl.ItemsSourceProperty, "Fields", mode: BindingMode.OneTime);
+        var remove = new Button();
+        b.Set(remove, ContentControl.ContentProperty, "RemoveLabel", mode: BindingMode.OneTime);
+        remove.Click += (_, _) => (remove.DataContext as ListRowViewModel)?.Remove();
+        return new StackPanel { Spacing = 4, Children = { fields, remove } };
+    }
+
+    /// <summary>A row's field that offers its values in a drop-down.</summary>
+    private static ComboBox CreateListChoiceField()
+    {
+        var b = new CodeBindings();
+        var box = new ComboBox();
+        b.Set(box, ComboBox.HeaderProperty, "Label", mode: BindingMode.OneTime);
+        b.Set(box, AutomationProperties.NameProperty, "Label", mode: BindingMode.OneTime);
+        b.Set(box, ItemsControl.ItemsSourceProperty, "Choices", mode: BindingMode.OneTime);
+        b.Set(box, Selector.SelectedIndexProperty, "ChoiceIndex", mode: BindingMode.TwoWay);
+        b.Set(box, Control.IsEnabledProperty, "IsEnabled");
+        return box;
     }
 
     /// <summary>The banners under a card: status, wallpaper export, and the review choices.</summary>
@@ -285,17 +321,18 @@ public sealed partial class SettingTemplates
         return cardItem;
     }
 
-    /// <summary>The list rows, with the password note and the save-passwords choice under them.</summary>
-    private static StackPanel Rows(CodeBindings b, TextBlock? header)
+    /// <summary>The list rows, with the password note and its save-passwords choice under them.</summary>
+    private StackPanel Rows(CodeBindings b, TextBlock? header)
     {
-        var rows = new ItemsControl();
+        var rows = new ItemsControl { ItemTemplate = (DataTemplate)this["ListRowTemplate"] };
         b.Set(rows, ItemsControl.ItemsSourceProperty, "Rows", mode: BindingMode.OneTime);
-        var passwordBanner = new QuietInfoBar { IsOpen = true };
-        b.Load(passwordBanner, "ShowPasswordBanner");
-        b.Set(passwordBanner, InfoBar.MessageProperty, "SavePasswordsNote");
         var savePasswords = new CheckBox();
         b.Set(savePasswords, ContentControl.ContentProperty, "SavePasswordsLabel");
         b.Set(savePasswords, ToggleButton.IsCheckedProperty, "SavePasswords", mode: BindingMode.TwoWay);
+        // The choice belongs to the note, so a list without passwords shows neither.
+        var passwordBanner = new QuietInfoBar { IsOpen = true, Content = savePasswords };
+        b.Load(passwordBanner, "ShowPasswordBanner");
+        b.Set(passwordBanner, InfoBar.MessageProperty, "SavePasswordsNote");
 
         var panel = new StackPanel();
         if (header is not null)
@@ -304,7 +341,6 @@ public sealed partial class SettingTemplates
         }
         panel.Children.Add(rows);
         panel.Children.Add(passwordBanner);
-        panel.Children.Add(savePasswords);
         return panel;
     }
 

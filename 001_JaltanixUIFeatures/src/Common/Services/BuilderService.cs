@@ -12,6 +12,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Interfaces;
+using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.WimUtil.Models;
@@ -123,7 +124,12 @@ internal sealed class BuilderService(
         }
         mode.HasBuilderChanges = false;
         await check.RecheckAfterChangeAsync(path, validator, dialogs, localization, log);
-        await dialogs.ShowInformationAsync(path, localization.GetString("Builder_Mode_Save_Autounattend"));
+        // The own installers reach the new PC on media that carries them; unstaged, the user puts them there.
+        var set = selection.Current;
+        var saved = OwnInstaller.From(set).Count > 0 && !OwnInstaller.StagesApps(set)
+            ? path + Environment.NewLine + localization.GetString("Builder_Save_OwnInstallersNotOnMedia", AutounattendRenderer.InstallersFolder)
+            : path;
+        await dialogs.ShowInformationAsync(saved, localization.GetString("Builder_Mode_Save_Autounattend"));
     }
 
     /// <summary>Writes the selection as a config for the target build; without a path the user picks one.</summary>

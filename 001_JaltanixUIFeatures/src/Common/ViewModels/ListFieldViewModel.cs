@@ -1,4 +1,5 @@
 using CommunityToolkit.Mvvm.ComponentModel;
+using Jaltanix.Core.Features.Common.Interfaces;
 
 namespace Jaltanix.UI.Features.Common.ViewModels;
 
@@ -9,8 +10,29 @@ public sealed partial class ListFieldViewModel(string label, string text = "") :
 
     public string Label { get; } = label;
 
+    /// <summary>The name the row's value is stored under ("name", "password", "file").</summary>
+    public string Key { get; init; } = label;
+
+    /// <summary>Typed hidden, as a password is.</summary>
+    public bool IsPassword { get; init; }
+
+    /// <summary>The values the field offers in a drop-down, each with its label; null for a typed field.</summary>
+    public IReadOnlyList<ComboBoxDisplayOption>? Choices { get; init; }
+
     [ObservableProperty]
+    [NotifyPropertyChangedFor(nameof(ChoiceIndex))]
     private string _text = text;
+
+    /// <summary>The drop-down's position of the field's value; picking one makes its value the text.</summary>
+    public int ChoiceIndex
+    {
+        get => Choices?.ToList().FindIndex(choice => Equals(choice.Value, Text)) ?? -1;
+        set
+        {
+            if (Choices is { } choices && value >= 0 && value < choices.Count)
+                Text = choices[value].Value.ToString() ?? string.Empty;
+        }
+    }
 
     [ObservableProperty]
     private bool _isEnabled = true;

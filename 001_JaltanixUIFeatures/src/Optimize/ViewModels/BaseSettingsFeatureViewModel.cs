@@ -3,6 +3,7 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Jaltanix.Core.Features.Autounattend;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Extensions;
@@ -71,6 +72,12 @@ public partial class BaseSettingsFeatureViewModel(
         item.GroupPolicyLink = SettingChoices.IsPolicyManaged(setting, found)
             ? new DescriptionLinkSpec(Localization.GetString("GroupPolicy_ManagedMessage"), ShowGroupPolicyNotice)
             : null;
+        // An answer file keeps this service running for setup's on-screen keyboard, so its card is
+        // locked while the builder makes one.
+        if (setting.Id == AutounattendInputService.SettingId)
+            item.DisabledReason = AutounattendInputService.IsRequired(setting.Id, mode.CurrentMode, mode.Target)
+                ? Localization.GetString(LocKey.Setting.GamingTouchKeyboardService.OptionWarning0.Value!)
+                : null;
     }
 
     /// <summary>A setting that asks first (confirmation or reboot) is applied, forced, only once the user agrees.</summary>

@@ -58,7 +58,7 @@ public sealed partial class SettingItemViewModel : ObservableObject
     public Func<SettingItemViewModel, SettingInputMode, Task>? ApplyChange { get; init; }
 
     /// <summary>Makes the row that <see cref="AddRow"/> adds (a browse for a file, a blank account); null adds none.</summary>
-    public Func<ListRowViewModel?>? CreateRow { get; init; }
+    public Func<ListRowViewModel?>? CreateRow { get; set; }
 
     // ---- Card ----
 

@@ -1,13 +1,20 @@
+using System.Xml.Linq;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
 using FluentIcons.Common;
+using Jaltanix.Core.Features.Autounattend;
 using Jaltanix.Core.Features.Common.Exceptions;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Interfaces;
 using Jaltanix.Core.Features.WimUtil.Models;
+using Jaltanix.Infrastructure.Features.Autounattend;
+using Jaltanix.Infrastructure.Features.Autounattend.Helpers;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.WimUtil.Models;
+using SettingCatalog = Jaltanix.Core.Features.Common.Catalog.SettingCatalog;
+using TwoState = Jaltanix.Core.Features.Common.Catalog.TwoState;
 
 namespace Jaltanix.UI.Features.WimUtil.ViewModels;
 
@@ -188,7 +195,11 @@ public partial class WimUtilViewModel : ObservableObject
 
         // Set before Editions, whose event refreshes the steps from it.
         Session.WorkingDirectory = workingDirectory;
-        Session.BuiltIntoImage = _files.FileExists(_files.CombinePath(workingDirectory, AnswerFileName));
+        var answerFile = _files.CombinePath(workingDirectory, AnswerFileName);
+        Session.BuiltIntoImage = _files.FileExists(answerFile);
+        // An answer file the media already holds is checked as one built in here would be.
+        if (Session.BuiltIntoImage)
+            await _answerFileCheck.RecheckAfterChangeAsync(answerFile, _validator, _dialogs, _localization, _log);
         Session.Editions = info.Editions;
         Updates.WorkingDirectory = workingDirectory;
         foreach (var card in new[] { ApplyCard, UsbCard })
@@ -207,7 +218,10 @@ public partial class WimUtilViewModel : ObservableObject
         }
     }
 
-    /// <summary>Copies the builder's answer file into the working copy and checks it there.</summary>
+    /// <summary>
+    /// Builds the builder's answer file into the working copy, with the files it carries placed on
+    /// the media (and the own installers, when it asks to stage them), and checks it there.
+    /// </summary>
     [RelayCommand]
     private async Task BuildInAnswerFileAsync()
     {
@@ -225,7 +239,7 @@ public partial class WimUtilViewModel : ObservableObject
         var target = _files.CombinePath(workingDirectory, AnswerFileName);
         try
         {
-            _files.CopyFile(source, target, overwrite: true);
+            await PublishAnswerFileAsync(source, target, workingDirectory);
         }
         catch (Exception ex)
         {
@@ -237,15 +251,58 @@ public partial class WimUtilViewModel : ObservableObject
         GoTo(4);
     }
 
-    /// <summary>What the session and the step choices ask servicing to build into the image.</summary>
-    internal OfflineBuildRequest BuildRequest() => new()
+    /// <summary>
+    /// The answer file's carried files go onto the media from a scratch folder (MediaPayloads), so
+    /// setup finds them there; the answer file goes last, and a fault in placing them puts the media's
+    /// payloads back as they were.
+    /// </summary>
+    private async Task PublishAnswerFileAsync(string source, string target, string workingDirectory)
     {
-        WorkingDirectory = Session.WorkingDirectory!,
-        Selections = _selection.Current,
-        // Only an image of several editions has one to choose.
-        EditionIndex = Session.Editions.Count > 1 ? SelectedEdition?.Index : null,
-        StagesUpdate = Updates.NeedsApply,
-    };
+        var scratch = _files.CombinePath(_files.GetTempPath(), "Jaltanix", "AnswerFile-" + Guid.NewGuid().ToString("N"));
+        _files.CreateDirectory(scratch);
+        XDocument doc;
+        using (var read = _files.OpenRead(source))
+            doc = XDocument.Load(read);
+        await MediaPayloads.StageAsync(_files, doc, scratch);
+        var staged = _files.CombinePath(scratch, AnswerFileName);
+        await AnswerFileSteps.SaveAsync(_files, staged, doc, CancellationToken.None);
+
+        // The answer file runs the own installers from where the media's $OEM$\$1 folder puts them.
+        var set = _selection.Current;
+        if (OwnInstaller.StagesApps(set))
+        {
+            foreach (var installer in OwnInstaller.From(set))
+            {
+                var onMedia = _files.CombinePath([workingDirectory, "sources", "$OEM$", "$1", .. AutounattendRenderer.InstalledFrom(installer)[3..].Split('\\')]);
+                _files.CreateDirectory(_files.GetDirectoryName(onMedia)!);
+                _files.CopyFile(installer.FilePath, onMedia, overwrite: true);
+            }
+        }
+        await MediaPayloads.PublishAsync(_files, staged, target, workingDirectory, scratch, CancellationToken.None);
+        // Kept after a fault: a failed rollback leaves its recovery copies there.
+        _files.DeleteDirectory(scratch, recursive: true);
+    }
+
+    /// <summary>What the session, the step choices and the builder's answer-file settings ask servicing to build into the image.</summary>
+    internal OfflineBuildRequest BuildRequest()
+    {
+        var set = _selection.Current;
+        return new()
+        {
+            WorkingDirectory = Session.WorkingDirectory!,
+            Selections = set,
+            // Only an image of several editions has one to choose.
+            EditionIndex = Session.Editions.Count > 1 ? SelectedEdition?.Index : null,
+            StagesUpdate = Updates.NeedsApply,
+            Cleanup = AutounattendCleanup.Wanted(set) ? AutounattendCleanup.Options(set) : new(false, false, false, false, false),
+            EnableDotNet35 = IsOn(set, "autounattend-netfx3"),
+            RemoveDotNetSource = IsOn(set, "autounattend-netfx3-remove-source"),
+        };
+    }
+
+    /// <summary>Whether the set has a setting on; one the catalog does not hold is off.</summary>
+    private static bool IsOn(SelectionSet set, string settingId) =>
+        SettingCatalog.Find(settingId) is { } setting && set.StateOf(settingId)?.Label == TwoState.OnLabel(setting.Control);
 
     /// <summary>Runs the choices of the edit step, then services the image.</summary>
     [RelayCommand]
@@ -384,6 +441,8 @@ public partial class WimUtilViewModel : ObservableObject
     {
         var workingDirectory = Session.WorkingDirectory;
         var loaded = workingDirectory is not null;
+        // The check may have last looked at another answer file (the builder's own, after a save).
+        var report = loaded && _answerFileCheck.Subject == _files.CombinePath(workingDirectory!, AnswerFileName) ? _answerFileCheck.LastReport : null;
         foreach (var step in Steps)
         {
             step.IsAvailable = loaded || step.StepNumber == 1;
@@ -399,7 +458,7 @@ public partial class WimUtilViewModel : ObservableObject
             ? _localization.GetString("WIMUtil_Status_NoChangesAdded")
             : _localization.GetString("WIMUtil_Changes_Summary", changes.Settings, changes.RemovedApps, changes.InstalledApps);
         Steps[2].StatusText = _localization.GetString(!Session.BuiltIntoImage ? "WIMUtil_Status_NoXmlAdded"
-            : _answerFileCheck.LastReport?.Verdict == AnswerFileVerdict.WillFail ? "WIMUtil_Status_XmlInvalid"
+            : report?.Verdict == AnswerFileVerdict.WillFail ? "WIMUtil_Status_XmlInvalid"
             : "WIMUtil_Status_XmlOnMedia");
 
         var busy = ApplyCard.IsProcessing || UsbCard.IsProcessing;

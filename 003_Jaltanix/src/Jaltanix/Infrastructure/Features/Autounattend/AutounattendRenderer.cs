@@ -7,6 +7,7 @@ using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend.Helpers;
 using Jaltanix.Infrastructure.Features.Autounattend.ScriptSections;
 using Jaltanix.Infrastructure.Features.Autounattend.Serialization;
@@ -27,6 +28,9 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
 {
     /// <summary>Rows of name, displayName, group, password and autoLogon ("true" signs that account in after setup).</summary>
     internal const string AccountsId = "autounattend-accounts";
+
+    /// <summary>Where the own installers are on the new PC; the image utility copies them there when asked to stage them.</summary>
+    internal const string InstallersFolder = @"C:\ProgramData\Jaltanix\Unattend\Installers";
 
     internal const string SystemScriptPath = EmbeddedScriptSection.ScriptFolder + @"\Specialize.ps1";
     internal const string UserScriptPath = EmbeddedScriptSection.ScriptFolder + @"\UserOnce.ps1";
@@ -80,6 +84,8 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
             AppendComputerName(system, typed);
         foreach (var script in scripts.Where(script => script.Run == RunContext.System))
             system.AppendLine(RunLine(script));
+        foreach (var installer in OwnInstaller.From(set))
+            system.AppendLine(InstallLine(installer));
         if (AutounattendCleanup.Wanted(set))
             CleanupScriptSection.AppendCleanupTask(system, AutounattendCleanup.Options(set), string.Empty);
 
@@ -233,6 +239,17 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
             Set-ItemProperty -LiteralPath 'HKLM:\SYSTEM\CurrentControlSet\Control\ComputerName\ComputerName' -Name ComputerName -Value $name
             Set-ItemProperty -LiteralPath 'HKLM:\SYSTEM\CurrentControlSet\Services\Tcpip\Parameters' -Name 'NV Hostname' -Value $name
             """);
+    }
+
+    /// <summary>An own installer's place on the new PC, by its file name.</summary>
+    internal static string InstalledFrom(OwnInstaller installer) => $@"{InstallersFolder}\{Path.GetFileName(installer.FilePath)}";
+
+    /// <summary>Runs an own installer with its switches and waits for it; one that is not on the PC is left out.</summary>
+    private static string InstallLine(OwnInstaller installer)
+    {
+        var path = ApplyOpScriptEmitter.Quote(InstalledFrom(installer));
+        var arguments = installer.SilentSwitches.Length > 0 ? " -ArgumentList " + ApplyOpScriptEmitter.Quote(installer.SilentSwitches) : string.Empty;
+        return $"if (Test-Path -LiteralPath {path}) {{ Start-Process -FilePath {path}{arguments} -Wait }}";
     }
 
     private static string RunLine(UserScriptFile script) => script.Extension switch

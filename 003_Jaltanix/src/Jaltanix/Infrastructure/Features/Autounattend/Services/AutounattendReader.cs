@@ -1,6 +1,7 @@
 using System.Text.Json;
 using System.Xml;
 using System.Xml.Linq;
+using Jaltanix.Core.Features.Autounattend;
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Enums;
@@ -64,6 +65,7 @@ internal sealed class AutounattendReader : IAutounattendReader
                 // Migration runs first, so restoring and attaching work on the current format.
                 _migration.MigrateConfig(file);
                 AnswerFileConfig.Restore(file);
+                RevealPasswords(file);
                 // The path is made full first, so a bare file name still yields the folder the
                 // answer file sits in.
                 await AttachCarriedPicturesAsync(file, extensions, Path.GetDirectoryName(Path.GetFullPath(path)))
@@ -76,6 +78,18 @@ internal sealed class AutounattendReader : IAutounattendReader
         {
             _log.Log(LogLevel.Warning, $"The choices carried in {path} could not be read: {e.Message}");
             return new JaltanixAnswerFile(version, null);
+        }
+    }
+
+    // Account passwords travel obscured in the carried config (AutounattendRenderer.CarriedConfig);
+    // read back they are the typed ones again, and one Jaltanix did not write reads as none.
+    private static void RevealPasswords(JaltanixConfigFile config)
+    {
+        foreach (var row in config.Autounattend.Features.Values.SelectMany(section => section.Items)
+                     .Where(item => item.Id == AutounattendRenderer.AccountsId).SelectMany(item => item.Rows ?? []))
+        {
+            AccountPasswords.TryDeobscure(row.GetValueOrDefault("password"), "Password", out var password);
+            row["password"] = password;
         }
     }
 

@@ -4,6 +4,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.Optimize.ViewModels;
 using Jaltanix.UI.Features.Settings.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -30,6 +31,10 @@ public class ProfileEditTests
             .AddSingleton(selection)
             .BuildServiceProvider());
         await page.RefreshProfilesAsync();
+        var contextMenu = new BaseSettingsFeatureViewModel("ContextMenu", world.Localization, world.Log, world.Machine, null!, null!, mode, selection,
+            world.Registry, new MachineScope(), null!);
+        await contextMenu.LoadAsync();
+        var card = contextMenu.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "context-menu-take-ownership");
 
         await ((IAsyncRelayCommand)page.Profiles.Single(row => row.Profile.Id == "Work").Edit).ExecuteAsync(null);
 
@@ -37,5 +42,9 @@ public class ProfileEditTests
         Assert.Equal(BuilderSeed.ConfigFile, selection.Seed);
         // The profile's value, not the one this PC has now.
         Assert.Equal(new ChoiceValue.Toggle(true), selection.Current.Value("context-menu-take-ownership"));
+        Assert.True(card.IsSelected);
+        // Leaving the builder shows what this PC holds again.
+        mode.SwitchTo(JaltanixMode.Install, BuilderTarget.CurrentPc);
+        Assert.False(card.IsSelected);
     }
 }

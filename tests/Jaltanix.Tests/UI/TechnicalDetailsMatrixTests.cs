@@ -12,7 +12,8 @@ public class TechnicalDetailsMatrixTests
     [Fact]
     public async Task A_card_shows_one_column_per_state_and_the_value_each_state_writes()
     {
-        var page = new BaseSettingsFeatureViewModel("ContextMenu", new EchoLocalization(), new FakeLog(), new FakeDetection(), null!, null!, new ApplicationModeService(), null!,
+        var mode = new ApplicationModeService();
+        var page = new BaseSettingsFeatureViewModel("ContextMenu", new EchoLocalization(), new FakeLog(), new FakeDetection(), null!, null!, mode, new BuilderSelection(mode, null!, null!, null!),
             new CatalogSettingsRegistry(), new MachineScope(CatalogScope.All), null!);
         await page.LoadAsync();
         var classic = page.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "context-menu-classic");

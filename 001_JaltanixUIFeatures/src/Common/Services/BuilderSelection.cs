@@ -50,6 +50,9 @@ public sealed class BuilderSelection
     /// <summary>The config file the builder saves to, once it has one.</summary>
     public string? ConfigPath { get; set; }
 
+    /// <summary>Raised after the selection started from a seed or a config, so the pages show it.</summary>
+    public event EventHandler? Started;
+
     /// <summary>Starts again from a seed: this PC's settings, the program's recommended or Windows' defaults, or the started-from config.</summary>
     public async Task SeedAsync(BuilderSeed seed)
     {
@@ -62,6 +65,7 @@ public sealed class BuilderSelection
                 : SelectionSet.Empty,
         };
         Seed = seed;
+        Started?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>Starts from a config's settings, apps and carried files.</summary>
@@ -70,6 +74,7 @@ public sealed class BuilderSelection
         StartedFrom = config;
         Current = FromConfig(config);
         Seed = BuilderSeed.ConfigFile;
+        Started?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>Records a setting's new value in place of the one it had.</summary>

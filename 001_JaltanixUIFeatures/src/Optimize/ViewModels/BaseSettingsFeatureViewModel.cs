@@ -22,8 +22,8 @@ namespace Jaltanix.UI.Features.Optimize.ViewModels;
 /// <summary>
 /// One feature's section of a settings page: the catalog settings the registry offers in the
 /// page's scope (this build, or every one for an answer file) as cards under their group names (a
-/// setting with a parent as a child card), each showing what this PC holds and applying what the
-/// user picks.
+/// setting with a parent as a child card), each showing what this PC holds (in the builder, the
+/// builder's choice where it has one) and applying what the user picks.
 /// </summary>
 public partial class BaseSettingsFeatureViewModel(
     string featureId, ILocalizationService localization, ILogService log,
@@ -62,6 +62,9 @@ public partial class BaseSettingsFeatureViewModel(
             SettingCards.Build(_settings, setting => SettingCards.Card(setting, this, Localization, Log, item => ApplyAsync(setting, item)),
                 _items, GroupedSettings, Localization);
             detection.StatesChanged += (_, _) => dispatcher.RunOnUIThread(() => RefreshAsync().FireAndForget(Log, nameof(RefreshAsync)));
+            // The builder's selection shows once it starts from something; entering or leaving the builder changes what shows.
+            Builder.Started += (_, _) => RefreshAsync().FireAndForget(Log, nameof(RefreshAsync));
+            Mode.ModeChanged += (_, _) => RefreshAsync().FireAndForget(Log, nameof(RefreshAsync));
         }
 
         await RefreshAsync();
@@ -70,7 +73,13 @@ public partial class BaseSettingsFeatureViewModel(
     /// <summary>The card of a setting of this feature.</summary>
     protected SettingItemViewModel? Card(string settingId) => _items.GetValueOrDefault(settingId);
 
-    /// <summary>Shows each setting's detected state; a pick applied elsewhere in the feature (a cascade) shows too.</summary>
+    /// <summary>In the builder, what its selection holds for a setting; null outside it or where it holds nothing.</summary>
+    protected ChoiceValue? Chosen(string settingId) => Mode.CurrentMode == JaltanixMode.Builder ? Builder.Current.Value(settingId) : null;
+
+    /// <summary>
+    /// Shows each setting's detected state, or in the builder its selection's choice where it holds one; a pick applied
+    /// elsewhere in the feature (a cascade) shows too.
+    /// </summary>
     public virtual async Task RefreshAsync()
     {
         var found = await detection.DetectAsync(_settings);
@@ -78,7 +87,18 @@ public partial class BaseSettingsFeatureViewModel(
         {
             if (found.TryGetValue(setting.Id, out var result))
                 Show(_items[setting.Id], setting, result);
+            if (Chosen(setting.Id) is { } value)
+                Show(_items[setting.Id], setting, value);
         }
+    }
+
+    private static void Show(SettingItemViewModel item, Setting setting, ChoiceValue value)
+    {
+        var state = SelectionSet.ChosenState(setting, value);
+        item.IsSelected = state is not null && state.Label == TwoState.OnLabel(setting.Control);
+        item.SelectedValue = value is ChoiceValue.Keyed keyed ? keyed.Key : state is null ? null : setting.States.ToList().IndexOf(state);
+        // A choice is no reading of this PC, so no unknown or custom badge covers it.
+        item.SetOutcome(SettingInputMode.Single, SettingDetectionOutcome.Matched);
     }
 
     private void Show(SettingItemViewModel item, Setting setting, CatalogDetectionResult found)

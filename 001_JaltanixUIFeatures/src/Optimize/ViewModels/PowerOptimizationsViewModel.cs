@@ -47,7 +47,7 @@ public sealed partial class PowerOptimizationsViewModel(
                 CanDelete = !plan.Guid.Equals(Balanced, StringComparison.OrdinalIgnoreCase),
                 DeleteTooltip = Localization.GetString(LocKey.PowerPlan.DeleteTooltip.Value),
             })];
-        card.SelectedValue = active?.Guid;
+        card.SelectedValue = (Chosen(PlanSettingId) as ChoiceValue.Keyed)?.Key ?? active?.Guid;
     }
 
     /// <summary>A plan picked is made active (a plan Windows carries but does not list is added first); the builder collects it instead.</summary>

@@ -15,7 +15,7 @@ public class AutounattendViewModelTests
     private static (AutounattendViewModel Page, BuilderSelection Selection) Page(ProfileWorld world)
     {
         var mode = new ApplicationModeService();
-        var selection = new BuilderSelection(mode, new SettingSnapshotSource(world.Machine), world.ConfigLoad, new MachineScope());
+        var selection = new BuilderSelection(mode, world.Snapshot, world.ConfigLoad, new MachineScope());
         return (new AutounattendViewModel(selection, mode, null!, new AutounattendReader(world.Files, new ConfigMigrationService(), world.Log),
             world.Files, new HomeUser(), world.Localization, world.Log), selection);
     }

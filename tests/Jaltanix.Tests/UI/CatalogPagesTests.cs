@@ -130,7 +130,7 @@ public class CatalogPagesTests
     }
 
     /// <summary>Three plans, Balanced active; making one active takes it as it is.</summary>
-    private sealed class FakePowerPlans : IPowerService, IPowerPlanActivationService
+    internal sealed class FakePowerPlans : IPowerService, IPowerPlanActivationService
     {
         internal const string Balanced = "381b4222-f694-41f0-9685-ff5bb260df2e";
         internal const string Mine = "0b8d7a3e-5c1f-4e1a-9c55-3f1c2a9e7d10";

@@ -38,7 +38,8 @@ public class CoverageSummaryServiceTests
         await coverage.ShowImportSummaryAsync(file, "/in/old.jaltanix", [], []);
 
         var request = Assert.Single(dialogs.Asked);
-        Assert.Equal("Gone", Assert.Single(Assert.Single(request.Sections).Rows).Title);
+        // The active power plan, which the file does not hold, is listed as missing after it.
+        Assert.Equal("Gone", Assert.Single(request.Sections[0].Rows).Title);
         Assert.NotNull(request.Verdict);
         Assert.Equal("Config_Import_SaveUpdatedCopy", request.ConfirmButtonText);
         // The copy files the moved setting under its own feature and leaves the retired one out.

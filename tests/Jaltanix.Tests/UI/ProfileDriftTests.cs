@@ -17,6 +17,7 @@ public class ProfileDriftTests
         await world.Profiles.SwitchAsync((await world.Profiles.SaveCurrentAsync("Work"))!);
         world.Set("context-menu-take-ownership", false);
         world.Set("context-menu-firewall", true);
+        world.Power.Active = CatalogPagesTests.FakePowerPlans.Mine;
         var page = new SettingsViewModel(new ServiceCollection()
             .AddSingleton<ILocalizationService>(world.Localization)
             .AddSingleton<IUserPreferencesService>(world.Preferences)
@@ -26,7 +27,7 @@ public class ProfileDriftTests
         await page.RefreshProfilesAsync();
 
         var work = page.Profiles.Single(row => row.Profile.Id == "Work");
-        Assert.Equal("Profiles_Status_Changed:2", work.Badge);
+        Assert.Equal("Profiles_Status_Changed:3", work.Badge);
         Assert.True(work.ShowAttentionBadge);
     }
 }

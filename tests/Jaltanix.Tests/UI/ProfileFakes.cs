@@ -20,6 +20,7 @@ internal sealed class ProfileWorld
     internal readonly MemoryFiles Files = new();
     internal readonly MemoryPreferences Preferences = new();
     internal readonly FakeDetection Machine = new();
+    internal readonly CatalogPagesTests.FakePowerPlans Power = new();
     internal readonly FakeExecution Execution;
     internal readonly FakeBackups Backups = new();
     internal readonly FakeLog Log = new();
@@ -37,7 +38,7 @@ internal sealed class ProfileWorld
 
     internal ConfigLoadService ConfigLoad => new(Files, new ConfigMigrationService(), Registry, Log);
 
-    internal SettingSnapshotSource Snapshot => new(Machine);
+    internal SettingSnapshotSource Snapshot => new(Machine, new OptionProviderRegistry(), new FileStore(Files), Power);
 
     /// <summary>Puts a switch of the context menu catalog on or off.</summary>
     internal void Set(string settingId, bool on) => Machine.States[settingId] = TwoState.Label(ControlKind.Toggle, on);

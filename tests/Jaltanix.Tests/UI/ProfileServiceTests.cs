@@ -28,7 +28,7 @@ public class ProfileServiceTests
         var work = await _world.Profiles.SaveCurrentAsync("Work");
 
         Assert.Equal(["builtin:focus", "builtin:everyday", "Work"], _world.Profiles.GetProfiles().Select(p => p.Id));
-        Assert.Equal([(TakeOwnership, true), (Firewall, false)], await ItemsOf(work!));
+        Assert.Equal([("power-plan-selection", null), (TakeOwnership, true), (Firewall, false)], await ItemsOf(work!));
     }
 
     [Fact]

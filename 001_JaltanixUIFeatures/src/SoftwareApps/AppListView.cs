@@ -8,6 +8,7 @@ using Microsoft.UI.Xaml.Markup;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Helpers;
+using Jaltanix.UI.Features.Common.Resources;
 using Jaltanix.UI.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.SoftwareApps.ViewModels;
 
@@ -15,7 +16,8 @@ namespace Jaltanix.UI.Features.SoftwareApps;
 
 /// <summary>
 /// One app list: its actions and sort order, the select-all bar, and the categories as boxed
-/// sections of cards, as many cards to a line as the width holds, or as a table.
+/// sections of cards, as many cards to a line as the width holds, or as a table. In review mode the
+/// config's apps for this list show in a setting card's review banner.
 /// </summary>
 internal sealed partial class AppListView : UserControl
 {
@@ -75,10 +77,11 @@ internal sealed partial class AppListView : UserControl
         foreach (var height in new[] { GridLength.Auto, GridLength.Auto, new GridLength(1, GridUnitType.Star) })
             layout.RowDefinitions.Add(new RowDefinition { Height = height });
         var selectAll = new SelectAllBar { Source = viewModel };
+        var review = new ContentControl { Content = viewModel.ReviewBanner, ContentTemplate = (DataTemplate)new SettingTemplates()["SettingBannersTemplate"] };
         Grid.SetRow(selectAll, 1);
         Grid.SetRow(_list, 2);
         Grid.SetRow(_table, 2);
-        layout.Children.Add(actions);
+        layout.Children.Add(new StackPanel { Spacing = 12, Children = { actions, review } });
         layout.Children.Add(selectAll);
         layout.Children.Add(_list);
         layout.Children.Add(_table);

@@ -40,7 +40,7 @@ public class CatalogPagesTests
     {
         var power = new PowerOptimizationsViewModel(null!, null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(), null!);
-        var review = new ConfigReviewModeService(null!, null!, null!, null!, null!);
+        var review = new ConfigReviewModeService(null!, null!, null!, null!, null!, null!, null!, null!);
         var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, review, null!, null!, null!);
         var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, review, null!, null!, null!);
 

@@ -8,7 +8,7 @@ namespace Jaltanix.Tests.UI;
 public class ConfigReviewModeServiceTests
 {
     [Fact]
-    public async Task A_reviewed_config_applies_only_the_approved_setting_and_sets_the_rejected_one_aside()
+    public async Task A_reviewed_config_applies_only_the_approved_setting_and_sets_the_rejected_one_and_apps_aside()
     {
         var world = new ProfileWorld();
         world.Set("context-menu-take-ownership", true);
@@ -17,7 +17,7 @@ public class ConfigReviewModeServiceTests
         var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
         var summary = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
             world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
-        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization);
+        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, null!, null!, null!);
         var config = new JaltanixConfigFile
         {
             Customize = new()
@@ -36,12 +36,13 @@ public class ConfigReviewModeServiceTests
                     },
                 },
             },
+            WindowsApps = new() { Items = [new() { Id = "windows-app-copilot" }, new() { Id = "windows-app-onenote" }] },
         };
 
         await review.EnterAsync(config, null);
 
         Assert.True(review.IsInReviewMode);
-        Assert.Equal((3, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
+        Assert.Equal((4, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
         var on = TwoState.Label(ControlKind.Toggle, true);
         Assert.Equal((on, on), review.Difference("context-menu-take-ownership"));
         Assert.Equal((TwoState.Label(ControlKind.Toggle, false), on), review.Difference("context-menu-firewall"));
@@ -49,14 +50,15 @@ public class ConfigReviewModeServiceTests
 
         review.Decide("context-menu-firewall", true);
         review.Decide("context-menu-toggle-extensions", false);
-        Assert.Equal(3, review.ReviewedCount);
+        review.Decide("WindowsApps", false);
+        Assert.Equal(4, review.ReviewedCount);
 
         await review.ApplyReviewedConfigAsync();
 
         Assert.Equal(["context-menu-firewall"], world.Execution.Applied);
         Assert.False(review.IsInReviewMode);
         var setAside = Assert.Single(Assert.Single(dialogs.Asked).Sections);
-        Assert.Equal("Config_SetAside_Format:2", setAside.Heading);
-        Assert.Equal(["Gone", "context-menu-toggle-extensions"], setAside.Rows.Select(row => row.Title));
+        Assert.Equal("Config_SetAside_Format:4", setAside.Heading);
+        Assert.Equal(["Gone", "context-menu-toggle-extensions", "Copilot", "OneNote"], setAside.Rows.Select(row => row.Title));
     }
 }

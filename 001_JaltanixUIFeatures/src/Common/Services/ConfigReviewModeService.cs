@@ -4,21 +4,29 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.SoftwareApps.Interfaces;
+using Jaltanix.Core.Features.SoftwareApps.Models;
+using Jaltanix.Core.Features.SoftwareApps.Utilities;
 using Jaltanix.UI.Features.Common.Interfaces;
+using Jaltanix.UI.Features.SoftwareApps.ViewModels;
 
 namespace Jaltanix.UI.Features.Common.Services;
 
 /// <summary>
 /// Review mode of an imported config. Each of its settings that this PC offers is compared with
 /// what the PC holds: one that already matches needs no decision, the others wait for one, and the
-/// accepted ones are applied together as the quiet config apply does.
+/// accepted ones are applied together as the quiet config apply does. Each app section the config
+/// fills is decided as a whole, and its apps are removed or installed as the apps page does.
 /// </summary>
 public sealed class ConfigReviewModeService(
     ICatalogDetectionService detection,
     IConfigApplicationExecutionService execution,
     IConfigLoadService configLoad,
     ICoverageSummaryService summary,
-    ILocalizationService localization) : IConfigReviewModeService
+    ILocalizationService localization,
+    IBloatRemovalService bloatRemoval,
+    IBackgroundTaskService backgroundTasks,
+    IAppInstallationService installer) : IConfigReviewModeService
 {
     /// <summary>The state the config puts each reviewed setting in, by setting id.</summary>
     private readonly Dictionary<string, LocKey> _wanted = [];
@@ -28,6 +36,9 @@ public sealed class ConfigReviewModeService(
 
     /// <summary>Where each reviewed setting stands in the file: its side, its feature and its item.</summary>
     private readonly Dictionary<string, (string Group, string Feature, ConfigurationItem Item)> _items = [];
+
+    /// <summary>The apps of each app section under review, by section (WindowsApps, ExternalApps).</summary>
+    private readonly Dictionary<string, IReadOnlyList<ItemDefinition>> _apps = [];
 
     /// <summary>The decisions so far, true to apply; a matching setting is decided as not applied.</summary>
     private readonly Dictionary<string, bool> _decisions = [];
@@ -42,7 +53,7 @@ public sealed class ConfigReviewModeService(
 
     public event EventHandler? DecisionsChanged;
 
-    public int TotalCount => _wanted.Count;
+    public int TotalCount => _wanted.Count + _apps.Count;
 
     public int ReviewedCount => _decisions.Count;
 
@@ -73,6 +84,12 @@ public sealed class ConfigReviewModeService(
             }
         }
 
+        foreach (var (name, section) in new[] { (nameof(config.WindowsApps), config.WindowsApps), (nameof(config.ExternalApps), config.ExternalApps) })
+        {
+            if (section.Items.Where(item => item.IsSelected != false).Select(Definition).ToList() is { Count: > 0 } apps)
+                _apps[name] = apps;
+        }
+
         var found = await detection.DetectAsync([.. _wanted.Keys.Select(id => SettingCatalog.Find(id)!)]);
         foreach (var (id, state) in _wanted)
         {
@@ -90,11 +107,14 @@ public sealed class ConfigReviewModeService(
     public (LocKey? Current, LocKey Wanted)? Difference(string settingId) =>
         _wanted.TryGetValue(settingId, out var wanted) ? (_current.GetValueOrDefault(settingId), wanted) : null;
 
+    public IReadOnlyList<string> AppsOf(string section) =>
+        [.. _apps.GetValueOrDefault(section, []).Select(app => app.Name)];
+
     public bool? DecisionOf(string settingId) => _decisions.TryGetValue(settingId, out var apply) ? apply : null;
 
     public void Decide(string settingId, bool apply)
     {
-        if (!_wanted.ContainsKey(settingId) || DecisionOf(settingId) == apply)
+        if (!_wanted.ContainsKey(settingId) && !_apps.ContainsKey(settingId) || DecisionOf(settingId) == apply)
             return;
         _decisions[settingId] = apply;
         DecisionsChanged?.Invoke(this, EventArgs.Empty);
@@ -102,27 +122,39 @@ public sealed class ConfigReviewModeService(
 
     public void AcceptAllRemaining()
     {
-        foreach (var id in _wanted.Keys.Where(id => !_decisions.ContainsKey(id)))
+        foreach (var id in _wanted.Keys.Concat(_apps.Keys).Where(id => !_decisions.ContainsKey(id)))
             _decisions[id] = true;
         DecisionsChanged?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>
-    /// The accepted settings are applied after a backup, restarting only what they need; the ones
-    /// turned down join those set aside in the summary (one that already matched is neither).
+    /// The accepted settings are applied after a backup, restarting only what they need, then the
+    /// accepted app sections' apps are removed or installed; the settings and apps turned down join
+    /// those set aside in the summary (a setting that already matched is neither).
     /// </summary>
     public async Task ApplyReviewedConfigAsync()
     {
-        var accepted = _decisions.Where(decision => decision.Value).Select(decision => decision.Key).ToList();
+        var accepted = _decisions.Where(decision => decision.Value && _wanted.ContainsKey(decision.Key)).Select(decision => decision.Key).ToList();
         var setAside = _setAside.Concat(_decisions
-            .Where(decision => !decision.Value && _current[decision.Key] != _wanted[decision.Key])
-            .Select(decision => localization.SettingName(SettingCatalog.Find(decision.Key)!))).ToList();
+            .Where(decision => !decision.Value && _wanted.ContainsKey(decision.Key) && _current[decision.Key] != _wanted[decision.Key])
+            .Select(decision => localization.SettingName(SettingCatalog.Find(decision.Key)!)))
+            .Concat(_apps.Keys.Where(section => DecisionOf(section) == false).SelectMany(AppsOf)).ToList();
         var applied = Subset(accepted.Select(id => _items[id]).ToList());
         var restarts = accepted.Select(id => SettingCatalog.Find(id)!.Apply.Restart).OfType<RestartTarget>().ToList();
         var path = _sourcePath;
-        IReadOnlyList<string> notApplied = accepted.Count == 0 ? [] : await execution.ApplySettingsQuietlyAsync(
+        List<string> notApplied = accepted.Count == 0 ? [] : [.. await execution.ApplySettingsQuietlyAsync(
             applied, path is null ? "review" : Path.GetFileNameWithoutExtension(path), createBackup: true,
-            restartExplorer: restarts.Any(RestartTarget.IsExplorer), restartRegional: restarts.Any(RestartTarget.IsRegional));
+            restartExplorer: restarts.Any(RestartTarget.IsExplorer), restartRegional: restarts.Any(RestartTarget.IsRegional))];
+        foreach (var app in Accepted(nameof(JaltanixConfigFile.WindowsApps)))
+        {
+            if (!await WindowsAppsViewModel.RemoveAppAsync(app, bloatRemoval, backgroundTasks))
+                notApplied.Add(app.Name);
+        }
+        foreach (var app in Accepted(nameof(JaltanixConfigFile.ExternalApps)))
+        {
+            if (!(await installer.InstallAppAsync(app)).Success)
+                notApplied.Add(app.Name);
+        }
         ExitReviewMode();
         await summary.ShowImportSummaryAsync(applied, path, setAside, notApplied);
     }
@@ -139,11 +171,29 @@ public sealed class ConfigReviewModeService(
         _wanted.Clear();
         _current.Clear();
         _items.Clear();
+        _apps.Clear();
         _decisions.Clear();
         _setAside = [];
         _sourcePath = null;
         MatchingCount = 0;
     }
+
+    private IReadOnlyList<ItemDefinition> Accepted(string section) => DecisionOf(section) == true ? _apps[section] : [];
+
+    /// <summary>
+    /// A file's app as the catalog knows it (with any removal script of its own), as a picked
+    /// package's id names it, or else as the file describes it.
+    /// </summary>
+    private static ItemDefinition Definition(ConfigurationItem item) =>
+        ScriptMigrationService.CatalogItems.Value.FirstOrDefault(app => app.Id == item.Id) ?? PackageSearchItem.FromId(item.Id) ?? new ItemDefinition
+        {
+            Id = item.Id,
+            Name = item.Name ?? item.Id,
+            AppxPackageName = item.AppxPackageName,
+            CapabilityName = item.CapabilityName,
+            OptionalFeatureName = item.OptionalFeatureName,
+            WinGetPackageId = item.WinGetPackageId is { } id ? [id] : null,
+        };
 
     /// <summary>A config of the accepted items alone, each on its side under its feature.</summary>
     private static JaltanixConfigFile Subset(IReadOnlyList<(string Group, string Feature, ConfigurationItem Item)> items)

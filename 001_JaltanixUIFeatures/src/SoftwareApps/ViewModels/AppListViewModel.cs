@@ -5,11 +5,13 @@ using CommunityToolkit.Mvvm.Input;
 using FluentIcons.Common;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
+using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.UI.Features.Optimize.ViewModels;
 using Jaltanix.UI.Features.SoftwareApps.Models;
 
 namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
@@ -17,7 +19,8 @@ namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 /// <summary>
 /// One of the two app lists: the catalog's apps and the installed apps the catalog does not know,
 /// grouped by category and marked from the installed-apps scan, with the select-all boxes and the
-/// install, remove and update of the selected apps.
+/// install, remove and update of the selected apps. In review mode it shows the imported config's
+/// section for this list with its Apply / Don't apply choice.
 /// </summary>
 public abstract partial class AppListViewModel : ObservableObject, ISelectAllSource
 {
@@ -35,7 +38,7 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
 
     protected AppListViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
         ITaskProgressService progress, IDialogService dialogs, ILocalizationService localization, ILogService log,
-        IApplicationModeService? mode, BuilderSelection? builder)
+        IApplicationModeService? mode, BuilderSelection? builder, IConfigReviewModeService? review)
     {
         _mode = mode;
         _builder = builder;
@@ -45,6 +48,32 @@ public abstract partial class AppListViewModel : ObservableObject, ISelectAllSou
         _dialogs = dialogs;
         Localization = localization;
         Log = log;
+        ReviewBanner = new SettingItemViewModel(IsWindowsAppsList ? nameof(JaltanixConfigFile.WindowsApps) : nameof(JaltanixConfigFile.ExternalApps), localization, log);
+        if (review is null)
+            return;
+        review.ReviewModeChanged += (_, _) => ShowReview(review);
+        review.DecisionsChanged += (_, _) => ShowReview(review);
+        // Setting the choice from the review decides it again the same way, which the review ignores.
+        ReviewBanner.PropertyChanged += (_, e) =>
+        {
+            if (e.PropertyName is nameof(SettingItemViewModel.IsReviewActionApproved) or nameof(SettingItemViewModel.IsReviewActionRejected)
+                && (ReviewBanner.IsReviewActionApproved || ReviewBanner.IsReviewActionRejected))
+                review.Decide(ReviewBanner.SettingId, ReviewBanner.IsReviewActionApproved);
+        };
+        ShowReview(review);
+    }
+
+    /// <summary>The review banner of a setting card, here for the config's section of this list, named by the section.</summary>
+    public SettingItemViewModel ReviewBanner { get; }
+
+    /// <summary>What the config's section does to which apps (e.g. "Remove: Copilot, OneNote"), with the review's choice; out of review, nothing.</summary>
+    private void ShowReview(IConfigReviewModeService review)
+    {
+        var apps = review.AppsOf(ReviewBanner.SettingId);
+        ReviewBanner.ReviewActionMessage = apps.Count == 0 ? null
+            : $"{Localization.GetString((IsWindowsAppsList ? LocKey.Review.ModeActionRemove : LocKey.Review.ModeActionInstall).Value)}: {string.Join(", ", apps)}";
+        ReviewBanner.IsReviewActionApproved = review.DecisionOf(ReviewBanner.SettingId) == true;
+        ReviewBanner.IsReviewActionRejected = review.DecisionOf(ReviewBanner.SettingId) == false;
     }
 
     /// <summary>The catalog's groups this list shows.</summary>

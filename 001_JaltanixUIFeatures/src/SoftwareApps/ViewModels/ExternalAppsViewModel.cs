@@ -11,8 +11,8 @@ namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 public sealed class ExternalAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
     IExternalAppUninstallService uninstaller, ITaskProgressService progress, IDialogService dialogs,
     ILocalizationService localization, ILogService log,
-    IApplicationModeService? mode = null, BuilderSelection? builder = null)
-    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder)
+    IApplicationModeService? mode = null, BuilderSelection? builder = null, IConfigReviewModeService? review = null)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder, review)
 {
     protected override IReadOnlyList<ItemGroup> Groups { get; } = [ExternalAppDefinitions.GetExternalApps()];
 

@@ -16,8 +16,8 @@ namespace Jaltanix.UI.Features.SoftwareApps.ViewModels;
 public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IAppInstallationService installer,
     IBloatRemovalService bloatRemoval, IBackgroundTaskService backgroundTasks, ITaskProgressService progress, IDialogService dialogs,
     ILocalizationService localization, ILogService log,
-    IApplicationModeService? mode = null, BuilderSelection? builder = null)
-    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder)
+    IApplicationModeService? mode = null, BuilderSelection? builder = null, IConfigReviewModeService? review = null)
+    : AppListViewModel(installedApps, installer, progress, dialogs, localization, log, mode, builder, review)
 {
     protected override IReadOnlyList<ItemGroup> Groups { get; } =
     [
@@ -43,19 +43,26 @@ public sealed class WindowsAppsViewModel(IInstalledAppsService installedApps, IA
     /// <summary>Reads the installed apps and the Store apps' updates afresh; false when the updates could not be read.</summary>
     public Task<bool> RefreshUpdatesAsync() => RescanAsync();
 
+    protected override Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken)
+    {
+        progress.Report(new TaskProgressDetail { StatusText = Localization.GetString("Progress_Uninstalling", app.Name), IsActive = true, IsIndeterminate = true });
+        return RemoveAppAsync(app.Definition, bloatRemoval, backgroundTasks, cancellationToken);
+    }
+
     /// <summary>
     /// An app with a removal script of its own runs it; the rest go through the shared removal. A
     /// removed app is kept removed from then on (the kept list that --maintain works through).
+    /// A reviewed config's removals take the same way.
     /// </summary>
-    protected override async Task<bool> RemoveAsync(AppItemViewModel app, IProgress<TaskProgressDetail> progress, CancellationToken cancellationToken)
+    internal static async Task<bool> RemoveAppAsync(ItemDefinition app, IBloatRemovalService bloatRemoval,
+        IBackgroundTaskService backgroundTasks, CancellationToken cancellationToken = default)
     {
-        progress.Report(new TaskProgressDetail { StatusText = Localization.GetString("Progress_Uninstalling", app.Name), IsActive = true, IsIndeterminate = true });
-        var outcome = DedicatedRemovalScripts.OnePerScript([app.Definition]).FirstOrDefault() is { } script
+        var outcome = DedicatedRemovalScripts.OnePerScript([app]).FirstOrDefault() is { } script
             ? await bloatRemoval.ExecuteDedicatedScriptAsync(script, cancellationToken)
-            : await bloatRemoval.ExecuteBloatRemovalAsync([app.Definition], cancellationToken);
+            : await bloatRemoval.ExecuteBloatRemovalAsync([app], cancellationToken);
         if (outcome == RemovalOutcome.Failed)
             return false;
-        await backgroundTasks.AddKeptAppsAsync([app.Definition.Id]);
+        await backgroundTasks.AddKeptAppsAsync([app.Id]);
         return true;
     }
 }

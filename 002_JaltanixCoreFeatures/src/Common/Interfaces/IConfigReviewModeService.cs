@@ -4,7 +4,9 @@ using Jaltanix.Core.Features.Common.Models;
 namespace Jaltanix.Core.Features.Common.Interfaces;
 
 /// <summary>
-/// Review mode: an imported config is gone through setting by setting before it is applied.
+/// Review mode: an imported config is gone through setting by setting before it is applied. Each
+/// app section it fills (WindowsApps to remove, ExternalApps to install) is one more item, decided
+/// under the section's name.
 /// </summary>
 public interface IConfigReviewModeService
 {
@@ -16,7 +18,7 @@ public interface IConfigReviewModeService
     /// <summary>Raised when a review decision changes.</summary>
     event EventHandler? DecisionsChanged;
 
-    /// <summary>Settings of the config that apply to this PC and need a decision.</summary>
+    /// <summary>Settings and app sections of the config that apply to this PC and need a decision.</summary>
     int TotalCount { get; }
 
     /// <summary>Settings decided so far (apply or don't apply).</summary>
@@ -36,6 +38,9 @@ public interface IConfigReviewModeService
     /// state the config asks; null for any other setting.
     /// </summary>
     (LocKey? Current, LocKey Wanted)? Difference(string settingId);
+
+    /// <summary>The names of the apps an app section under review removes or installs; empty for any other.</summary>
+    IReadOnlyList<string> AppsOf(string section);
 
     /// <summary>The decision on a setting: true to apply, false not to, null while undecided.</summary>
     bool? DecisionOf(string settingId);

@@ -41,6 +41,14 @@ public class FluentIcon : FontIcon
         Icon.CheckmarkCircle => "\uE930",
         Icon.ErrorCircle => "\uE783",
         Icon.Settings => "\uE713",
+        Icon.QuestionCircle => "\uE9CE",
+        Icon.Folder => "\uE8B7",
+        Icon.Document => "\uE8A5",
+        Icon.Wrench => "\uE90F",
+        Icon.UsbStick => "\uE88E",
+        Icon.Apps => "\uE71D",
+        Icon.ChevronUp => "\uE70E",
+        Icon.ChevronDown => "\uE70D",
         _ => "\uE9CE",
     };
 }

@@ -80,7 +80,8 @@ public sealed partial class SettingsPage : Page
         var profilesExpander = new SettingsExpander();
         Bind(profilesExpander, SettingsExpander.HeaderProperty, nameof(SettingsViewModel.ProfilesHeader));
         Bind(profilesExpander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.ProfilesDescription));
-        profilesExpander.ItemsSource = new[] { CreateRowList(nameof(SettingsViewModel.Profiles), ProfileRowTemplate) };
+        Bind(profilesExpander, SettingsExpander.ItemsSourceProperty, nameof(SettingsViewModel.Profiles), BindingMode.OneTime);
+        profilesExpander.ItemTemplate = ProfileRowTemplate;
         root.Children.Add(profilesExpander);
         root.Children.Add(WithContent(CreateCard(nameof(SettingsViewModel.SaveProfileHeader), nameof(SettingsViewModel.SaveProfileDescription)), CreateProfileButtons()));
 

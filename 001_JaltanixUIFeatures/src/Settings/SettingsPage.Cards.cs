@@ -15,8 +15,7 @@ namespace Jaltanix.UI.Features.Settings;
 
 /// <summary>
 /// The card contents InitializeComponent places: the tray switches, the config buttons, the
-/// profile rows and the background rows. A settings expander lists whatever elements it is given,
-/// so each list of rows comes as one items control with its own template.
+/// profile rows and the background rows.
 /// </summary>
 public sealed partial class SettingsPage
 {
@@ -84,23 +83,14 @@ public sealed partial class SettingsPage
     /// <summary>The switch turns keeping removed apps on or off; the rows below it show how and what.</summary>
     private SettingsExpander CreateKeepRemovedExpander()
     {
-        var expander = new SettingsExpander();
-        Bind(expander, SettingsExpander.HeaderProperty, nameof(SettingsViewModel.KeepRemovedHeader));
-        Bind(expander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.KeepRemovedDescription));
         var toggle = new ToggleSwitch();
         Bind(toggle, AutomationProperties.NameProperty, nameof(SettingsViewModel.KeepRemovedHeader));
         Bind(toggle, ToggleSwitch.IsOnProperty, nameof(SettingsViewModel.KeepRemovedEnabled), BindingMode.TwoWay);
-        var rows = CreateRowList(nameof(SettingsViewModel.KeepRemovedChildren), null);
-        rows.ItemTemplateSelector = BackgroundRowSelector;
-        expander.ItemsSource = new object[] { toggle, rows };
+        var expander = new SettingsExpander { Content = toggle, ItemTemplate = BackgroundRowSelector };
+        Bind(expander, SettingsExpander.HeaderProperty, nameof(SettingsViewModel.KeepRemovedHeader));
+        Bind(expander, SettingsExpander.DescriptionProperty, nameof(SettingsViewModel.KeepRemovedDescription));
+        Bind(expander, SettingsExpander.ItemsSourceProperty, nameof(SettingsViewModel.KeepRemovedChildren), BindingMode.OneTime);
         return expander;
-    }
-
-    private ItemsControl CreateRowList(string itemsPath, DataTemplate? template)
-    {
-        var list = new ItemsControl { ItemTemplate = template };
-        Bind(list, ItemsControl.ItemsSourceProperty, itemsPath, BindingMode.OneTime);
-        return list;
     }
 
     private static SettingsCard WithContent(SettingsCard card, object content)

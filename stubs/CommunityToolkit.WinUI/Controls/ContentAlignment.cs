@@ -4,6 +4,4 @@ namespace CommunityToolkit.WinUI.Controls;
 public enum ContentAlignment
 {
     Right,
-    Left,
-    Vertical,
 }

@@ -24,12 +24,12 @@ public class SettingsCard : ButtonBase
     public static readonly DependencyProperty IsClickEnabledProperty = Register(nameof(IsClickEnabled), typeof(bool), false);
     public static readonly DependencyProperty ContentAlignmentProperty = Register(nameof(ContentAlignment), typeof(ContentAlignment), ContentAlignment.Right);
 
-    private readonly Grid layout = new() { ColumnSpacing = 16, RowSpacing = 8 };
+    private readonly Grid layout = new() { ColumnSpacing = 16 };
     private readonly ContentPresenter icon = new() { VerticalAlignment = VerticalAlignment.Center };
     private readonly StackPanel texts = new() { VerticalAlignment = VerticalAlignment.Center };
     private readonly ContentPresenter header = new() { TextWrapping = TextWrapping.Wrap };
     private readonly ContentPresenter description = new() { TextWrapping = TextWrapping.Wrap, FontSize = 12, Opacity = 0.8 };
-    private readonly ContentPresenter content = new() { VerticalAlignment = VerticalAlignment.Center };
+    private readonly ContentPresenter content = new() { VerticalAlignment = VerticalAlignment.Center, HorizontalAlignment = HorizontalAlignment.Right };
     private readonly ContentPresenter action = new() { VerticalAlignment = VerticalAlignment.Center };
 
     public SettingsCard()
@@ -50,11 +50,10 @@ public class SettingsCard : ButtonBase
         layout.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(1, GridUnitType.Star) });
         layout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
         layout.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
-        layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
-        layout.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
         texts.Children.Add(header);
         texts.Children.Add(description);
         Grid.SetColumn(texts, 1);
+        Grid.SetColumn(content, 2);
         Grid.SetColumn(action, 3);
         layout.Children.Add(icon);
         layout.Children.Add(texts);
@@ -125,13 +124,5 @@ public class SettingsCard : ButtonBase
         action.Content = ActionIcon;
         header.Visibility = Header is null ? Visibility.Collapsed : Visibility.Visible;
         description.Visibility = Description is null ? Visibility.Collapsed : Visibility.Visible;
-
-        // Left puts the content in the header's place; Vertical puts it under the header.
-        var alignment = ContentAlignment;
-        texts.Visibility = alignment == ContentAlignment.Left ? Visibility.Collapsed : Visibility.Visible;
-        Grid.SetRow(content, alignment == ContentAlignment.Vertical ? 1 : 0);
-        Grid.SetColumn(content, alignment == ContentAlignment.Right ? 2 : 1);
-        Grid.SetColumnSpan(content, alignment == ContentAlignment.Vertical ? 2 : 1);
-        content.HorizontalAlignment = alignment == ContentAlignment.Right ? HorizontalAlignment.Right : HorizontalAlignment.Stretch;
     }
 }

@@ -40,15 +40,13 @@ internal static class ApplyOpScriptEmitter
     }
 
     /// <summary>
-    /// Like SelectionSet.ChosenState, but a choice that matches no state stays unresolved instead
-    /// of taking the seed state. A ticked action runs its one state.
+    /// The state SelectionSet.ChosenState gives the choice. A ticked action runs its one state; a
+    /// choice of no state's kind (a list) stays unresolved.
     /// </summary>
     private static SettingState? StateFor(Setting setting, ChoiceValue value) => value switch
     {
         _ when setting.Control == ControlKind.Action => setting.States.FirstOrDefault(),
-        ChoiceValue.Toggle toggle => setting.States.FirstOrDefault(s => s.Label == TwoState.Label(ControlKind.Toggle, toggle.On)),
-        ChoiceValue.CheckBox box => setting.States.FirstOrDefault(s => s.Label == TwoState.Label(ControlKind.CheckBox, box.Checked)),
-        ChoiceValue.Option option when option.Index >= 0 && option.Index < setting.States.Count => setting.States[option.Index],
+        ChoiceValue.Toggle or ChoiceValue.CheckBox or ChoiceValue.Option => SelectionSet.ChosenState(setting, value),
         _ => null,
     };
 

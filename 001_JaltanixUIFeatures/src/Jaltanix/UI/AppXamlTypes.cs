@@ -15,7 +15,7 @@ namespace Jaltanix.UI;
 internal static class AppXamlTypes
 {
     private static readonly Type[] Custom = [typeof(SettingsCard), typeof(CodeTemplateHost),
-        typeof(SectionPage), typeof(Features.Optimize.OptimizePage), typeof(Features.Customize.CustomizePage), typeof(Features.Settings.SettingsPage),
+        typeof(SectionPage), typeof(Features.Optimize.CatalogSectionPage), typeof(Features.Optimize.OptimizePage), typeof(Features.Customize.CustomizePage), typeof(Features.Settings.SettingsPage),
         typeof(Features.WimUtil.WimUtilPage), typeof(Features.Autounattend.AutounattendPage), typeof(Features.SoftwareApps.SoftwareAppsPage)];
     private static readonly Dictionary<Type, IXamlType> Made = new();
 

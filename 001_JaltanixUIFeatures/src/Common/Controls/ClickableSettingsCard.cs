@@ -7,12 +7,6 @@ public sealed partial class ClickableSettingsCard : SettingsCard
 {
     public event EventHandler? Invoked;
 
-    public ClickableSettingsCard()
-    {
-        Click += (_, _) =>
-        {
-            if (IsClickEnabled)
-                Invoked?.Invoke(this, EventArgs.Empty);
-        };
-    }
+    // SettingsCard starts a click only while IsClickEnabled is set.
+    public ClickableSettingsCard() => Click += (_, _) => Invoked?.Invoke(this, EventArgs.Empty);
 }

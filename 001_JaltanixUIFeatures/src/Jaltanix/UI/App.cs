@@ -89,6 +89,7 @@ public partial class App : Application, IXamlMetadataProvider
     protected override void OnLaunched(LaunchActivatedEventArgs args)
     {
         Resources.MergedDictionaries.Add(new XamlControlsResources());
+        Resources["IconConverter"] = new Features.Common.Converters.IconConverter();
         var preferences = Services.GetRequiredService<IUserPreferencesService>();
         Services.GetRequiredService<ILocalizationService>().SetLanguage(preferences.GetPreference("Language", "en"));
         var window = _window = Services.GetRequiredService<MainWindow>();

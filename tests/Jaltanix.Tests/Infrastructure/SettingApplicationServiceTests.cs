@@ -12,6 +12,7 @@ namespace Jaltanix.Tests.Infrastructure;
 public class SettingApplicationServiceTests
 {
     private const string Classic = @"HKEY_CURRENT_USER\Software\Classes\CLSID\{86ca1aa0-34aa-4e8b-a509-50c905bae2a2}\InprocServer32";
+    private const string CurrentVersion = @"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion";
     private const string RepairMenu = @"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\Directory\Background\shell\RepairAndMaintenance";
 
     private readonly FakeRegistry _registry = new();
@@ -20,8 +21,7 @@ public class SettingApplicationServiceTests
 
     public SettingApplicationServiceTests()
     {
-        _registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "CurrentBuildNumber",
-            "26100", RegistryValueKind.String);
+        _registry.SetValue(CurrentVersion, "CurrentBuildNumber", "26100", RegistryValueKind.String);
         var log = new FakeLog();
         // Registry writes and .reg imports are all these settings make.
         var writer = new WindowsStateWriter(_registry, null!, null!, null!, null!, null!, null!, null!, log,
@@ -30,14 +30,19 @@ public class SettingApplicationServiceTests
             _registry, _explorer, null!, log, null!);
     }
 
-    [Fact]
-    public async Task Classic_context_menu_writes_its_value_and_restarts_Explorer()
+    [Theory]
+    [InlineData("26100", true)]
+    // The setting is offered on Windows 11 only, so a Windows 10 build gets no writes.
+    [InlineData("19045", false)]
+    public async Task Classic_context_menu_writes_its_value_and_restarts_Explorer_where_it_is_offered(string build, bool offered)
     {
+        _registry.SetValue(CurrentVersion, "CurrentBuildNumber", build, RegistryValueKind.String);
+
         var result = await _service.ApplyAsync(new ApplyAction("context-menu-classic", LocKey.Common.Enabled));
 
         Assert.True(result.Success);
-        Assert.Equal("", _registry.GetValue(Classic, ""));
-        Assert.Equal(1, _explorer.Restarts);
+        Assert.Equal(offered, _registry.ValueExists(Classic, ""));
+        Assert.Equal(offered ? 1 : 0, _explorer.Restarts);
     }
 
     [Fact]

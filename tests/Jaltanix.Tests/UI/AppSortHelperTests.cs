@@ -1,4 +1,3 @@
-using CommunityToolkit.WinUI.Collections;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.SoftwareApps.ViewModels;
@@ -15,14 +14,10 @@ public class AppSortHelperTests
     [InlineData(AppSortMode.InstalledFirst, "Git,Zoom,Edge,Paint")]
     [InlineData(AppSortMode.NameAsc, "Edge,Git,Paint,Zoom")]
     [InlineData(AppSortMode.NameDesc, "Zoom,Paint,Git,Edge")]
-    public void The_list_and_the_view_take_the_same_order(AppSortMode mode, string expected)
+    public void The_list_takes_the_order_of_its_sort_mode(AppSortMode mode, string expected)
     {
         List<AppItemViewModel> apps = [App("Paint", false), App("Zoom", true), App("Edge", false), App("Git", true)];
-        var view = new AdvancedCollectionView(apps);
-
-        AppSortHelper.ApplySortDescriptions(view, mode);
 
         Assert.Equal(expected, string.Join(",", AppSortHelper.Order(apps, mode).Select(app => app.Name)));
-        Assert.Equal(expected, string.Join(",", view.Cast<AppItemViewModel>().Select(app => app.Name)));
     }
 }

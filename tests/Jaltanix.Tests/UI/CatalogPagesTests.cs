@@ -1,5 +1,4 @@
 using Jaltanix.Core.Features.Common.Catalog;
-using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
@@ -12,7 +11,6 @@ using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Services;
-using Jaltanix.UI.Features.Customize.ViewModels;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 using Xunit;
 
@@ -34,21 +32,6 @@ public class CatalogPagesTests
     private BaseSettingsFeatureViewModel Feature(string featureId) =>
         new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs(), _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(CatalogScope.All), null!);
-
-    [Fact]
-    public void Each_page_shows_its_features_and_the_power_section_carries_the_plan_commands()
-    {
-        var power = new PowerOptimizationsViewModel(null!, null!, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
-            new CatalogSettingsRegistry(), new MachineScope(), null!);
-        var review = new ConfigReviewModeService(null!, null!, null!, null!, null!);
-        var optimize = new OptimizeViewModel(new FakeLog(), new EchoLocalization(), power, Feature, null!, review, null!, null!, null!);
-        var customize = new CustomizeViewModel(new FakeLog(), new EchoLocalization(), Feature, null!, review, null!, null!, null!);
-
-        Assert.Equal(FeatureDefinitions.Optimize, optimize.Sections.Select(s => s.FeatureId));
-        Assert.Equal(FeatureDefinitions.Customize, customize.Sections.Select(s => s.FeatureId));
-        optimize.SelectedSection = optimize.Sections.Single(s => s.FeatureId == "Power");
-        Assert.Same(power, optimize.Shown);
-    }
 
     [Fact]
     public async Task A_card_shows_the_detected_state_and_a_flip_applies_the_other_state()

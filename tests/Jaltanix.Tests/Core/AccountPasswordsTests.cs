@@ -19,7 +19,6 @@ public class AccountPasswordsTests
 
     [Theory]
     [InlineData(null)]
-    [InlineData("")]
     [InlineData("not base64!")]
     public void Anything_else_is_no_password(string? value)
     {

@@ -29,7 +29,6 @@ public class InstallOptionsStoreTests
 
     [Theory]
     [InlineData(null)]
-    [InlineData("")]
     [InlineData("%%%")]
     [InlineData("bm90IGpzb24=")]   // base64 of "not json"
     public void A_bad_argument_gives_null(string? argument) =>

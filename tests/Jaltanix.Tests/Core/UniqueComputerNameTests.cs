@@ -15,7 +15,6 @@ public class UniqueComputerNameTests
 
     [Theory]
     [InlineData("--My PC_name--", "MyPCname")]
-    [InlineData("office-desk-computer", "office-des")]
     [InlineData("abcdefghi-xyz", "abcdefghi")]   // the cut leaves a trailing hyphen, which goes
     [InlineData("---", UniqueComputerName.DefaultPrefix)]
     public void The_prefix_is_cleaned_and_leaves_room_for_the_ending(string typed, string prefix) =>

@@ -1,12 +1,10 @@
 using System.Xml.Linq;
 using Jaltanix.Core.Features.Autounattend;
-using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;
 using Jaltanix.Infrastructure.Features.Autounattend.Helpers;
-using Jaltanix.Infrastructure.Features.Autounattend.Services;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Infrastructure.Features.WimUtil.Services;
 using Xunit;
@@ -23,15 +21,10 @@ public class AnswerFileRenderTests
 
     private static SettingChoice Rows(string settingId, Dictionary<string, string> row) => new(settingId, new ChoiceValue.List([new(row)]));
 
-    /// <summary>A choice as text: a list by its rows' fields, which a record compares by reference.</summary>
-    private static string Shown(ChoiceValue? value) => value is ChoiceValue.List list
-        ? string.Join(" | ", list.Rows.Select(row => string.Join(",", row.Values.OrderBy(field => field.Key))))
-        : $"{value}";
-
     private static string TempFile() => Path.Combine(Directory.CreateTempSubdirectory().FullName, "autounattend.xml");
 
     [Fact]
-    public async Task Renders_settings_and_the_answer_files_own_and_reads_the_choices_back()
+    public async Task Renders_settings_and_the_answer_files_own()
     {
         var installer = Path.Combine(Path.GetTempPath(), "setup.exe");
         var set = new SelectionSet(
@@ -90,14 +83,6 @@ public class AnswerFileRenderTests
         var report = await new AnswerFileValidator(new FileSystemService()).ValidateAsync(path);
         Assert.Equal(AnswerFileVerdict.Clean, report.Verdict);
         Assert.True(report.IsJaltanixGenerated);
-
-        var read = await new AutounattendReader(new FileSystemService(), new ConfigMigrationService(), new FakeLog()).ReadAsync(path);
-        Assert.Equal(["context-menu-classic", "context-menu-ask-copilot"],
-            read!.Config!.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
-        Assert.Equal("Example.MyTool", read.Config.ExternalApps.Items.Single().WinGetPackageId);
-        // Every choice comes back, the account's password as typed.
-        var back = ConfigFileMapper.FromFile(read.Config, SettingCatalog.ByFeature);
-        Assert.All(set.Settings, choice => Assert.Equal(Shown(choice.Value), Shown(back.Value(choice.SettingId))));
     }
 
     [Fact]

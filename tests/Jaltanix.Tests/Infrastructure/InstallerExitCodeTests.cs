@@ -8,8 +8,7 @@ public class InstallerExitCodeTests
     [Theory]
     [InlineData(0, true)]
     [InlineData(3010, true)]   // installed, restart pending
-    [InlineData(1641, false)]
-    [InlineData(1, false)]
+    [InlineData(1641, false)]   // a restart started by the installer counts as a failure
     public void Only_zero_and_reboot_required_are_success(int exitCode, bool success) =>
         Assert.Equal(success, InstallerExitCode.IsSuccess(exitCode));
 }

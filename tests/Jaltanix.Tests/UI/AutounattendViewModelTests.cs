@@ -55,6 +55,7 @@ public class AutounattendViewModelTests
         cards["autounattend-computer-name"].CommitText("PC-1");
         cards["autounattend-accounts"].AddRow();
         Type(cards["autounattend-accounts"].Rows[0], "name", "anna");
+        Type(cards["autounattend-accounts"].Rows[0], "password", "s3cret");
         cards["autounattend-user-script-system"].AddRow();
         Type(cards["autounattend-user-script-system"].Rows[0], "script", "Write-Output hi");
         page.InstalledApps.AddOwnInstaller();
@@ -68,7 +69,7 @@ public class AutounattendViewModelTests
 
         cards = Cards(again);
         Assert.Equal((1, "PC-1"), (cards["autounattend-disk"].SelectedValue, cards["autounattend-computer-name"].SelectedValue));
-        Assert.Equal(["anna", "", "Administrators", "", "false"], cards["autounattend-accounts"].Rows.Single().Fields.Select(field => field.Text));
+        Assert.Equal(["anna", "", "Administrators", "s3cret", "false"], cards["autounattend-accounts"].Rows.Single().Fields.Select(field => field.Text));
         Assert.Equal(["0", "Write-Output hi"], cards["autounattend-user-script-system"].Rows.Single().Fields.Select(field => field.Text));
         Assert.Equal([@"C:\Setup\tool.exe", ""], again.InstalledApps.OwnInstallerRows!.Single().Fields.Select(field => field.Text));
     }

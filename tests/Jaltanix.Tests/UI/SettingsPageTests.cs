@@ -21,42 +21,7 @@ public class SettingsPageTests
         .BuildServiceProvider());
 
     [Fact]
-    public void The_update_check_card_offers_off_daily_and_weekly_and_saves_the_choice()
-    {
-        var page = Page();
-
-        Assert.Equal([AppUpdateCheckFrequency.Off, AppUpdateCheckFrequency.Daily, AppUpdateCheckFrequency.Weekly],
-            page.UpdateCheckOptions.Select(option => option.Value));
-        Assert.Equal(AppUpdateCheckFrequency.Daily, page.SelectedUpdateCheckOption!.Value);
-        page.SelectedUpdateCheckOption = page.UpdateCheckOptions[2];
-        Assert.Equal(AppUpdateCheckFrequency.Weekly, _preferences.Values["AppUpdateCheckFrequency"]);
-    }
-
-    [Fact]
-    public void The_jaltanix_update_action_is_saved_apart_from_the_apps_action()
-    {
-        var page = Page();
-
-        page.SelectedJaltanixUpdateActionOption = page.JaltanixUpdateActionOptions.Single(option => option.Value is AppUpdateAction.Install);
-
-        Assert.Equal(AppUpdateAction.Install, _preferences.Values["JaltanixUpdateAction"]);
-        Assert.False(_preferences.Values.ContainsKey("AppUpdateAction"));
-    }
-
-    [Fact]
-    public void A_theme_is_saved_by_the_name_the_tray_reads_and_maps_to_the_window_theme()
-    {
-        var page = Page();
-
-        page.SelectedThemeOption = page.Themes.Single(option => option.Value is "DarkNative");
-
-        Assert.Equal("DarkNative", _preferences.Values["Theme"]);
-        Assert.Equal(ElementTheme.Dark, SettingsViewModel.ThemeFor("DarkNative"));
-        Assert.Equal(ElementTheme.Default, SettingsViewModel.ThemeFor("System"));
-    }
-
-    [Fact]
-    public void Saved_choices_are_shown_without_being_saved_again()
+    public void Saved_choices_are_shown_without_being_saved_again_and_each_change_is_saved_under_the_name_its_reader_reads()
     {
         _preferences.Values["AppUpdateAction"] = AppUpdateAction.Install;
         _preferences.Values["MinimizeToTray"] = true;
@@ -66,9 +31,28 @@ public class SettingsPageTests
         Assert.Equal(AppUpdateAction.Install, page.SelectedUpdateActionOption!.Value);
         Assert.True(page.MinimizeToTray);
         Assert.Equal(2, _preferences.Values.Count);
+        Assert.Equal([AppUpdateCheckFrequency.Off, AppUpdateCheckFrequency.Daily, AppUpdateCheckFrequency.Weekly],
+            page.UpdateCheckOptions.Select(option => option.Value));
+        Assert.Equal(AppUpdateCheckFrequency.Daily, page.SelectedUpdateCheckOption!.Value);
+
+        page.SelectedUpdateCheckOption = page.UpdateCheckOptions[2];
+        // The Jaltanix update action is saved apart from the apps' action.
+        page.SelectedJaltanixUpdateActionOption = page.JaltanixUpdateActionOptions.Single(option => option.Value is AppUpdateAction.Install);
+        // The tray reads the theme by the same name.
+        page.SelectedThemeOption = page.Themes.Single(option => option.Value is "DarkNative");
         page.CloseToTray = true;
-        Assert.Equal(true, _preferences.Values["CloseToTray"]);
+
+        Assert.Equal(
+            "AppUpdateAction=Install AppUpdateCheckFrequency=Weekly CloseToTray=True JaltanixUpdateAction=Install MinimizeToTray=True Theme=DarkNative",
+            string.Join(" ", _preferences.Values.OrderBy(pair => pair.Key, StringComparer.Ordinal).Select(pair => $"{pair.Key}={pair.Value}")));
     }
+
+    [Theory]
+    [InlineData("DarkNative", ElementTheme.Dark)]
+    [InlineData("LightNative", ElementTheme.Light)]
+    [InlineData("System", ElementTheme.Default)]
+    public void A_saved_theme_maps_to_the_window_theme(string theme, ElementTheme expected) =>
+        Assert.Equal(expected, SettingsViewModel.ThemeFor(theme));
 
     [Fact]
     public void A_registered_task_can_be_switched_off_and_removed_but_needs_no_repair()

@@ -1,6 +1,5 @@
 using System.Xml.Linq;
 using Jaltanix.Core.Features.Autounattend;
-using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;

@@ -25,25 +25,12 @@ public class OfflinePowerSchemesTests
         public ValueTask DisposeAsync() => default;
     }
 
-    private sealed class Native : IRegistryHiveNative
-    {
-        internal readonly List<string> Writes = [];
-        public int Load(string name, string file) => throw new NotSupportedException();
-        public int Unload(string name) => throw new NotSupportedException();
-
-        public int SetValue(string keyPath, string valueName, object value, RegistryValueKind kind)
-        {
-            Writes.Add($@"{keyPath}\{valueName}={value}");
-            return 0;
-        }
-    }
-
     [Fact]
     public void Power_values_go_into_the_images_active_stock_plan()
     {
         var registry = new FakeRegistry();
         registry.SetValue(ImageSystem + Schemes, "ActivePowerScheme", Balanced.ToString(), RegistryValueKind.String);
-        var native = new Native();
+        var native = new FakeHives();
         var offline = new OfflineRegistry(registry, new SystemHive(), native, new FakeLog());
         // Power writes reach only the registry and the log.
         var state = new OfflineStateWriter(offline, null!, null!, null!, null!, null!, null!, new FakeLog());
@@ -52,18 +39,18 @@ public class OfflinePowerSchemesTests
 
         // Written past the key's permissions, below HKEY_LOCAL_MACHINE, for mains and battery.
         var key = $@"Offline_SYSTEM\ControlSet001\{Schemes}\{Balanced}\{Subgroup}\{Setting}";
-        Assert.Equal([$@"{key}\ACSettingIndex=5", $@"{key}\DCSettingIndex=5"], native.Writes);
+        Assert.Equal([$@"{key}\ACSettingIndex=5", $@"{key}\DCSettingIndex=5"], native.Calls);
 
         // A picked plan the image does not define is left alone, without failing the op.
         state.PickedPowerPlan = Guid.NewGuid();
         Assert.True(state.WritePowerCfgValue(new PowerCfgTarget(Subgroup, Setting), PowerContext.Ac, 1));
-        Assert.Equal(2, native.Writes.Count);
+        Assert.Equal(2, native.Calls.Count);
     }
 
     [Fact]
     public void A_write_outside_the_loaded_hives_is_refused_and_counted()
     {
-        var offline = new OfflineRegistry(new FakeRegistry(), new SystemHive(), new Native(), new FakeLog());
+        var offline = new OfflineRegistry(new FakeRegistry(), new SystemHive(), new FakeHives(), new FakeLog());
 
         Assert.False(offline.SetValue(@"HKCU\Software\X", "V", 1, RegistryValueKind.DWord));
         Assert.True(offline.SetValue(@"HKLM\SYSTEM\CurrentControlSet\Services\X", "Start", 4, RegistryValueKind.DWord));

@@ -52,7 +52,7 @@ public class OfflineServicingServiceTests
         Assert.Equal(["/Mount-Image", "/Add-Package", "/Add-Driver", "settings", "/Cleanup-Image", "/Unmount-Image", "export",
                 "drivers step removed", "update removed", "update step removed"],
             _calls.Select(c => c.Split(' ').FirstOrDefault(w => w.StartsWith('/') && !w.StartsWith("/Image")) ?? c));
-        Assert.DoesNotContain(_files.Sizes.Keys, p => p.Contains(@"\Drivers\"));
+        Assert.DoesNotContain(_files.Files.Keys, p => p.Contains(@"\Drivers\"));
     }
 
     [Fact]

@@ -14,7 +14,7 @@ public class OfflineSettingsApplierTests
         var registry = new FakeRegistry();
         registry.SetValue(@"HKEY_LOCAL_MACHINE\JaltanixOffline_SOFTWARE\Microsoft\Windows NT\CurrentVersion",
             "CurrentBuildNumber", "26100", RegistryValueKind.String);
-        var native = new Native();
+        var native = new FakeHives();
         var applier = new OfflineSettingsApplier(new OfflineHiveLoader(native, new FakeLog()), native, registry,
             null!, null!, null!, null!, null!, null!, null!, new FakeLog());
 
@@ -29,19 +29,4 @@ public class OfflineSettingsApplierTests
         Assert.Equal(["+SOFTWARE", "+SYSTEM", "+DEFAULTUSER", "-SOFTWARE", "-SYSTEM", "-DEFAULTUSER"], native.Calls);
     }
 
-    private sealed class Native : IRegistryHiveNative
-    {
-        internal readonly List<string> Calls = [];
-        public int Load(string name, string file)
-        {
-            Calls.Add("+" + name["JaltanixOffline_".Length..]);
-            return 0;
-        }
-        public int Unload(string name)
-        {
-            Calls.Add("-" + name["JaltanixOffline_".Length..]);
-            return 0;
-        }
-        public int SetValue(string keyPath, string valueName, object value, RegistryValueKind kind) => throw new NotSupportedException();
-    }
 }

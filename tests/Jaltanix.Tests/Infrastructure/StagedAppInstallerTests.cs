@@ -1,55 +1,12 @@
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
-using Jaltanix.Tests.UI;
 using Xunit;
 
 namespace Jaltanix.Tests.Infrastructure;
 
 public class StagedAppInstallerTests
 {
-    /// <summary>A staged folder in memory: text files by path and the folders named; extracts, links and deletes are recorded.</summary>
-    private sealed class StagedFiles : IFileSystemService
-    {
-        internal readonly Dictionary<string, string> Files = new(StringComparer.OrdinalIgnoreCase);
-        internal readonly List<string> Folders = [];
-        internal readonly List<string> Done = [];
-
-        private static string Parent(string path) => path[..path.LastIndexOf('\\')];
-
-        public string CombinePath(params string[] paths) => string.Join('\\', paths);
-        public bool DirectoryExists(string path) => Folders.Concat(Files.Keys).Any(known => (known + '\\').StartsWith(path + '\\'));
-        public string[] GetFiles(string directory, string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly) =>
-            [.. Files.Keys.Where(file => Parent(file) == directory)];
-        public string[] GetDirectories(string directory, string searchPattern = "*", SearchOption searchOption = SearchOption.TopDirectoryOnly) =>
-            [.. Folders.Where(folder => Parent(folder) == directory)];
-        public string GetFileName(string path) => path[(path.LastIndexOf('\\') + 1)..];
-        public string GetFileNameWithoutExtension(string path) => Path.GetFileNameWithoutExtension(GetFileName(path));
-        public string? GetDirectoryName(string path) => Parent(path);
-        public Task<string> ReadAllTextAsync(string path, CancellationToken cancellationToken = default) => Task.FromResult(Files[path]);
-        public void CreateDirectory(string path) { }
-        public void ExtractZip(string zipPath, string destinationDirectory) => Done.Add($"extract {zipPath} to {destinationDirectory}");
-        public void CreateSymbolicLink(string link, string target) => Done.Add($"link {link}");
-        public void DeleteDirectory(string path, bool recursive) => Done.Add($"delete {path}");
-
-        public bool FileExists(string path) => throw new NotSupportedException();
-        public string? GetPathRoot(string path) => throw new NotSupportedException();
-        public string GetTempPath() => throw new NotSupportedException();
-        public long GetFileSize(string path) => throw new NotSupportedException();
-        public DateTime GetLastWriteTimeUtc(string path) => throw new NotSupportedException();
-        public FileAttributes GetFileAttributes(string path) => throw new NotSupportedException();
-        public void SetFileAttributes(string path, FileAttributes attributes) => throw new NotSupportedException();
-        public void DeleteFile(string path) => throw new NotSupportedException();
-        public void CopyFile(string source, string destination, bool overwrite) => throw new NotSupportedException();
-        public void MoveFileReplacing(string source, string destination) => throw new NotSupportedException();
-        public Stream OpenRead(string path) => throw new NotSupportedException();
-        public string ReadAllText(string path) => throw new NotSupportedException();
-        public Task<byte[]> ReadAllBytesAsync(string path, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public void WriteAllText(string path, string content) => throw new NotSupportedException();
-        public Task WriteAllTextAsync(string path, string content, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public Task WriteAllBytesAsync(string path, byte[] bytes, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-    }
-
     private sealed class QuietShell : IWindowsUIManagementService
     {
         public void BroadcastEnvironmentChange() { }
@@ -58,14 +15,12 @@ public class StagedAppInstallerTests
     [Fact]
     public async Task A_portable_zip_is_unpacked_and_linked_and_an_exe_ending_with_3010_counts_as_installed()
     {
-        var files = new StagedFiles();
-        files.Folders.AddRange([@"C:\Media\Apps\Tool", @"C:\Media\Apps\Setup"]);
-        files.Files[@"C:\Media\Apps\Tool\tool.zip"] = "";
-        files.Files[@"C:\Media\Apps\Tool\tool.yaml"] =
-            "PackageIdentifier: Tool.Portable\nPackageName: Tool\nInstallerType: zip\nNestedInstallerType: portable\n" +
-            "NestedInstallerFiles:\n- RelativeFilePath: tool.exe\n  PortableCommandAlias: tool\n";
-        files.Files[@"C:\Media\Apps\Setup\setup.exe"] = "";
-        files.Files[@"C:\Media\Apps\Setup\setup.yaml"] = "PackageIdentifier: Setup.App\nInstallerType: exe\nInstallerSwitches:\n  Silent: /quiet\n";
+        var files = new MemoryFiles()
+            .With(@"C:\Media\Apps\Tool\tool.zip")
+            .With(@"C:\Media\Apps\Tool\tool.yaml", text: "PackageIdentifier: Tool.Portable\nPackageName: Tool\nInstallerType: zip\n" +
+                "NestedInstallerType: portable\nNestedInstallerFiles:\n- RelativeFilePath: tool.exe\n  PortableCommandAlias: tool\n")
+            .With(@"C:\Media\Apps\Setup\setup.exe")
+            .With(@"C:\Media\Apps\Setup\setup.yaml", text: "PackageIdentifier: Setup.App\nInstallerType: exe\nInstallerSwitches:\n  Silent: /quiet\n");
         var processes = new FakeProcesses(run => run.StartsWith(@"C:\Media\Apps\Setup\setup.exe") ? 3010 : 0);
         var registry = new FakeRegistry();
         var options = new InstallOptionsService(new MemoryPreferences());

@@ -3,8 +3,6 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json;
-using Jaltanix.Core.Features.Common.Interfaces;
-using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.WimUtil.Interfaces;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Common.Services;
@@ -43,7 +41,7 @@ public sealed class WindowsUpdateStagingTests : IDisposable
     {
         var http = Http(served);
         var files = new FileSystemService();
-        var list = new WindowsUpdateListService(http, _log, files, new User(_root), TimeProvider.System);
+        var list = new WindowsUpdateListService(http, _log, files, new HomeUser(_root), TimeProvider.System);
         var update = await list.FindUpdateAsync(26100, 2000, "x64");
         Assert.Equal("KB5000001", update?.Kb);
 
@@ -79,13 +77,6 @@ public sealed class WindowsUpdateStagingTests : IDisposable
         Assert.Equal(UpdateInstallStepResult.AlreadyPresent, await steps.EnsureAsync(media));
         Assert.True(await steps.RemoveAsync(media));
         Assert.DoesNotContain(UpdateInstallStepWriter.Marker, File.ReadAllText(Path.Combine(media, "autounattend.xml")));
-    }
-
-    private sealed class User(string root) : IInteractiveUserService
-    {
-        public bool IsOtsElevation => false;
-        public string InteractiveUserSid => string.Empty;
-        public string GetInteractiveUserFolderPath(Environment.SpecialFolder folder) => root;
     }
 
     private sealed class Signed : IAuthenticodeVerifier

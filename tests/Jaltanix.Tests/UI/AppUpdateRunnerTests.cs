@@ -1,5 +1,3 @@
-using Jaltanix.Core.Features.Common.Models;
-using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.SoftwareApps.ViewModels;
@@ -9,30 +7,13 @@ namespace Jaltanix.Tests.UI;
 
 public class AppUpdateRunnerTests
 {
-    /// <summary>Updates succeed except for the apps named to fail.</summary>
-    private sealed class Updates(params string[] failing) : IInstalledAppsService
-    {
-        internal readonly List<string> Updated = [];
-
-        public Task<OperationResult<bool>> UpdateAsync(InstalledApp app, CancellationToken cancellationToken = default)
-        {
-            Updated.Add(app.Name);
-            return Task.FromResult(failing.Contains(app.Name) ? OperationResult<bool>.Failed("exit 1") : OperationResult<bool>.Succeeded(true));
-        }
-
-        public Task<InstalledAppsScan> GetInstalledAppsAsync(IReadOnlyList<ItemDefinition> definitions, StatusRules rules, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public void Invalidate() => throw new NotSupportedException();
-        public Task<InstalledApp[]> FindOpenAppsAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-        public Task CloseAsync(IReadOnlyList<InstalledApp> apps, CancellationToken cancellationToken = default) => throw new NotSupportedException();
-    }
-
     private static AppItemViewModel App(string name) =>
         new(new ItemDefinition { Id = name, Name = name }) { Installed = new InstalledApp(name, name, InstalledAppKind.Program) };
 
     [Fact]
     public async Task A_failed_update_is_logged_and_the_next_app_is_still_updated()
     {
-        var updates = new Updates("Git");
+        var updates = new FakeInstalledApps("Git");
         var task = new FakeTaskProgress();
         var log = new FakeLog();
 

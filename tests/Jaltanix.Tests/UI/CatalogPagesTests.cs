@@ -1,14 +1,11 @@
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Enums;
-using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
-using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.Optimize.Interfaces;
 using Jaltanix.Core.Features.Optimize.Models;
 using Jaltanix.Infrastructure.Features.Common.Catalog;
 using Jaltanix.Infrastructure.Features.Common.Services;
-using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.Optimize.ViewModels;
@@ -30,7 +27,7 @@ public class CatalogPagesTests
     }
 
     private BaseSettingsFeatureViewModel Feature(string featureId) =>
-        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new NoDialogs(), _mode, _builder,
+        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new CoverageSummaryServiceTests.ConfirmingDialogs(), _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(CatalogScope.All), null!);
 
     [Fact]
@@ -44,7 +41,8 @@ public class CatalogPagesTests
 
         classic.OnCheckBoxChanged(false);
 
-        Assert.Equal([new ApplyAction("context-menu-classic", LocKey.Common.Disabled)], _apply.Actions);
+        Assert.Equal(["context-menu-classic"], _apply.Applied);
+        Assert.Equal(LocKey.Common.Disabled, _machine.States["context-menu-classic"]);
         Assert.False(classic.IsSelected);
     }
 
@@ -59,7 +57,7 @@ public class CatalogPagesTests
 
         classic.OnCheckBoxChanged(false);
 
-        Assert.Empty(_apply.Actions);
+        Assert.Empty(_apply.Applied);
         Assert.Equal(new SettingChoice("context-menu-classic", new ChoiceValue.Toggle(false)), _builder.Current.Settings.Single());
     }
 
@@ -71,7 +69,7 @@ public class CatalogPagesTests
         var writer = new WindowsStateWriter(registry, null!, null!, null!, null!, null!, null!, null!, new FakeLog());
         var apply = new SettingApplicationService(writer, new StateDetector(), machine, registry, null!, null!, new FakeLog(), null!);
         BaseSettingsFeatureViewModel Privacy() => new("Privacy", new LocalizationService(), new FakeLog(), new CatalogDetectionService(machine),
-            apply, new NoDialogs(), _mode, _builder, new CatalogSettingsRegistry(), new MachineScope(), null!);
+            apply, new CoverageSummaryServiceTests.ConfirmingDialogs(), _mode, _builder, new CatalogSettingsRegistry(), new MachineScope(), null!);
 
         var privacy = Privacy();
         await privacy.LoadAsync();
@@ -94,7 +92,7 @@ public class CatalogPagesTests
     public async Task Power_lists_the_plans_with_the_active_one_chosen_and_a_pick_makes_it_active()
     {
         var plans = new FakePowerPlans();
-        var power = new PowerOptimizationsViewModel(plans, plans, new NoDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
+        var power = new PowerOptimizationsViewModel(plans, plans, new CoverageSummaryServiceTests.ConfirmingDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(), null!);
         await power.LoadAsync();
         var card = power.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "power-plan-selection");
@@ -130,25 +128,4 @@ public class CatalogPagesTests
         public Task<bool> SetActivePowerPlanAsync(string powerPlanGuid) => throw new NotSupportedException();
     }
 
-    /// <summary>Records each action and puts the machine in its state.</summary>
-    private sealed class RecordingApply(FakeDetection machine) : ISettingApplicationService
-    {
-        internal readonly List<ApplyAction> Actions = [];
-
-        public Task<SettingApplyResult> ApplyAsync(ApplyAction action)
-        {
-            Actions.Add(action);
-            machine.States[action.SettingId] = action.StateLabel;
-            return Task.FromResult(new SettingApplyResult([action.SettingId], []));
-        }
-    }
-
-    private sealed class NoDialogs : IDialogService
-    {
-        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => throw new NotSupportedException();
-        public Task ShowInformationAsync(string message, string title) => throw new NotSupportedException();
-        public Task ShowErrorAsync(string message) => throw new NotSupportedException();
-        public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
-        public Task<SummaryResult> AskSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
-    }
 }

@@ -1,6 +1,5 @@
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Interfaces;
-using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Optimize.ViewModels;
 using Microsoft.UI.Xaml;
@@ -14,7 +13,7 @@ public class SettingItemViewModelTests
 
     private SettingItemViewModel PowerSetting()
     {
-        var setting = new SettingItemViewModel("power-sleep-timeout", new KeyLocalization(), new FakeLog())
+        var setting = new SettingItemViewModel("power-sleep-timeout", new EchoLocalization(), new FakeLog())
         {
             ApplyChange = (_, mode) =>
             {
@@ -86,20 +85,4 @@ public class SettingItemViewModelTests
         Assert.Empty(_applied);
     }
 
-    private sealed class KeyLocalization : ILocalizationService
-    {
-        public event EventHandler? LanguageChanged { add { } remove { } }
-
-        public string GetString(string key, params object?[] args) => key;
-
-        public bool HasString(string key) => true;
-
-        public void SetLanguage(string language)
-        {
-        }
-
-        public void KeepOnly(IReadOnlyCollection<string> prefixes)
-        {
-        }
-    }
 }

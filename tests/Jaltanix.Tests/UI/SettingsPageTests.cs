@@ -2,7 +2,6 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Enums;
 using Jaltanix.Infrastructure.Features.Common.Services;
-using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Settings.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;

@@ -7,12 +7,10 @@ using Jaltanix.Core.Features.WimUtil.Interfaces;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;
 using Jaltanix.Infrastructure.Features.Common.Services;
-using Jaltanix.Tests.Infrastructure;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.WimUtil.Models;
 using Jaltanix.UI.Features.WimUtil.ViewModels;
 using Xunit;
-using WimFiles = Jaltanix.Tests.Infrastructure.MemoryFiles;
 
 namespace Jaltanix.Tests.UI;
 
@@ -103,7 +101,7 @@ public class WimUtilViewModelTests
             var localization = new EchoLocalization();
             var log = new FakeLog();
             Wizard = new WimUtilViewModel(this, this, this, new WimStep4UpdatesViewModel(this, localization, log, this, this),
-                Selection, new AnswerFileCheckState(), this, files ?? new WimFiles(), new HomeUser(home), this, localization, log);
+                Selection, new AnswerFileCheckState(), this, files ?? new MemoryFiles(), new HomeUser(home), this, localization, log);
         }
 
         public Task<ImageFormatInfo?> DetectImageFormatAsync(string workingDirectory) => Task.FromResult<ImageFormatInfo?>(new ImageFormatInfo

@@ -71,4 +71,24 @@ public class AppListViewModelTests
         Assert.Equal("Git", saved.ExternalApps.Items[1].Name);
         Assert.Empty(_processes.Runs);
     }
+
+    [Fact]
+    public async Task Removing_a_windows_app_runs_its_removal_and_keeps_it_removed()
+    {
+        var files = new MemoryFiles();
+        var registry = new FakeRegistry();
+        var removal = new FakeRemoval(files);
+        var tasks = new BackgroundTaskService(_log, new FakeTasks(), null!, registry, _installed, removal, files, new HomeUser(), isPortable: true);
+        var progress = new FakeTaskProgress();
+        var windows = new WindowsAppsViewModel(_installed, null!, removal, tasks, progress, new CoverageSummaryServiceTests.ConfirmingDialogs(), _strings, _log);
+        _installed.Back.Add("windows-app-copilot");
+        await windows.LoadItemsAsync();
+
+        Assert.Single(windows.Items, row => row.Definition.Id == "windows-app-copilot").IsSelected = true;
+        await windows.RemoveSelectedCommand.ExecuteAsync(null);
+
+        Assert.Equal(["windows-app-copilot"], removal.Removed);
+        Assert.Equal(["start Progress_Task_RemovingApps", "complete"], progress.Events);
+        Assert.True(registry.ValueExists(BackgroundTaskService.KeptKey, "windows-app-copilot"));
+    }
 }

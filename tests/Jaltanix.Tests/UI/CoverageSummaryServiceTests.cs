@@ -2,7 +2,12 @@ using System.Text.Json;
 using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Infrastructure.Features.Common.Catalog;
+using Jaltanix.Infrastructure.Features.Common.Services;
+using Jaltanix.UI;
+using Jaltanix.UI.Features.Common.Interfaces;
 using Jaltanix.UI.Features.Common.Services;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace Jaltanix.Tests.UI;
@@ -49,11 +54,50 @@ public class CoverageSummaryServiceTests
         Assert.Equal(["context-menu-take-ownership", "context-menu-firewall"], copy.Customize.Features["ContextMenu"].Items.Select(i => i.Id));
     }
 
+    [Fact]
+    public async Task A_config_start_backs_up_applies_the_file_through_the_apply_engine_and_shows_the_summary()
+    {
+        var world = new ProfileWorld();
+        var registry = new FakeRegistry();
+        var writer = new WindowsStateWriter(registry, null!, null!, null!, null!, null!, null!, null!, world.Log, new RegImportService(registry));
+        var dialogs = new ConfirmingDialogs();
+        var file = new JaltanixConfigFile
+        {
+            Customize = new() { Features = new() { ["ContextMenu"] = new() { Items =
+                [new() { Id = "context-menu-take-ownership", IsSelected = true }, new() { Id = "context-menu-gone", Name = "Gone", IsSelected = true }] } } },
+        };
+        world.Files.WriteAllText("/in/new.jaltanix", JsonSerializer.Serialize(file, ConfigFileConstants.JsonOptions));
+        // What App.Services holds for this job: the program's load, apply and summary over the fakes. The
+        // setting restarts nothing.
+        typeof(App).GetProperty(nameof(App.Services))!.SetValue(null, new ServiceCollection()
+            .AddSingleton<IConfigLoadService>(world.ConfigLoad)
+            .AddSingleton<IConfigApplicationExecutionService>(new ConfigApplicationExecutionService(writer, new FileStore(world.Files), null!,
+                world.Backups, new OptionProviderRegistry(), world.Localization, world.Log, world.Machine))
+            .AddSingleton<ICoverageSummaryService>(new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
+                world.Localization, world.Log, world.Preferences, world.Snapshot, null!))
+            .AddSingleton<IDialogService>(dialogs)
+            .AddSingleton<ILocalizationService>(world.Localization)
+            .BuildServiceProvider());
+
+        await App.ApplyConfigFileAsync("/in/new.jaltanix");
+
+        Assert.Equal(1, world.Backups.Taken);
+        Assert.Equal("Take Ownership", registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\*\shell\TakeOwnership", ""));
+        Assert.Contains("Gone", Assert.Single(dialogs.Asked).Sections.SelectMany(section => section.Rows).Select(row => row.Title));
+    }
+
     internal sealed class ConfirmingDialogs : IDialogService
     {
         internal readonly List<SummaryRequest> Asked = [];
+        internal readonly List<string> Informed = [];
         public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => Task.FromResult(new ConfirmationResult(true));
-        public Task ShowInformationAsync(string message, string title) => Task.CompletedTask;
+
+        public Task ShowInformationAsync(string message, string title)
+        {
+            Informed.Add(title);
+            return Task.CompletedTask;
+        }
+
         public Task ShowErrorAsync(string message) => throw new InvalidOperationException(message);
         public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
         public Task<SummaryResult> AskSummaryAsync(SummaryRequest request)

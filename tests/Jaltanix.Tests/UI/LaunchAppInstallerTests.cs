@@ -1,4 +1,3 @@
-using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
@@ -26,14 +25,15 @@ public class LaunchAppInstallerTests
     private readonly FakeLog _log = new();
     private readonly InstallOptionsService _options = new(new MemoryPreferences());
 
-    private Task<IReadOnlyList<string>> RunAsync(LaunchOptions launch)
+    private readonly FakeTaskProgress _task = new();
+    private readonly EchoLocalization _strings = new();
+
+    private Task<IReadOnlyList<string>> RunAsync(LaunchOptions launch, IStagedAppInstaller? staged = null)
     {
-        var task = new FakeTaskProgress();
-        var strings = new EchoLocalization();
         // A new PC keeps no removed apps, and picked packages are no capabilities or features.
         var installer = new AppInstallationService(_processes, new WinGetBootstrapper(_processes, _log), _options, new NothingStaged(),
-            null!, null!, null!, null!, task, strings, _log);
-        return new LaunchAppInstaller(installer, new NothingStaged(), _options, task, strings, _log).RunAsync(launch);
+            null!, null!, null!, null!, _task, _strings, _log);
+        return new LaunchAppInstaller(installer, staged ?? new NothingStaged(), _options, _task, _strings, _log).RunAsync(launch);
     }
 
     private IEnumerable<string> WinGetInstalls => _processes.Runs.Where(run => run.StartsWith("winget install"));
@@ -67,5 +67,19 @@ public class LaunchAppInstallerTests
         Assert.Equal(["", "nope"], failed);
         Assert.Contains("\"B.App\"", Assert.Single(WinGetInstalls));
         Assert.Equal(2, _log.Lines.Count(line => line.StartsWith("Warning: --install-apps: no app has the id")));
+    }
+
+    [Fact]
+    public async Task The_installers_staged_in_a_folder_run_with_their_switches()
+    {
+        var files = new MemoryFiles().With(@"C:\Media\Apps\Setup\setup.exe")
+            .With(@"C:\Media\Apps\Setup\setup.yaml", text: "PackageIdentifier: Setup.App\nInstallerType: exe\nInstallerSwitches:\n  Silent: /quiet\n");
+        var staged = new StagedAppInstaller(files, new FakeRegistry(), _processes, null!, null!, _log, _strings, _options, new HomeUser());
+
+        var failed = await RunAsync(LaunchCommandLine.Parse(["--install-folder", @"C:\Media\Apps"], _ => { }), staged);
+
+        Assert.Empty(failed);
+        Assert.Equal([@"C:\Media\Apps\Setup\setup.exe /quiet"], _processes.Runs);
+        Assert.Equal(["start Progress_Task_InstallingExternalApps", "complete"], _task.Events);
     }
 }

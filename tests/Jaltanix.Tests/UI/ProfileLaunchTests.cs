@@ -1,6 +1,4 @@
-using Jaltanix.UI.Features.Common.Interfaces;
-using Jaltanix.UI.Features.Common.Models;
-using Jaltanix.UI.Features.Common.Services;
+using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.UI.Helpers;
 using Xunit;
 
@@ -8,35 +6,29 @@ namespace Jaltanix.Tests.UI;
 
 public class ProfileLaunchTests
 {
+    private readonly ProfileWorld _world = new();
+
     [Fact]
     public async Task A_profile_start_with_an_unknown_name_reports_it_and_applies_nothing()
     {
-        var world = new ProfileWorld();
-        var icon = new NotingTrayIcon();
-        // Only the profiles, the preferences, the strings, the log and the icon take part in this start.
-        var tray = new TrayController(icon, world.Preferences, world.Localization, null!, null!, world.Profiles,
-            null!, null!, world.Log, null!, null!, null!);
+        await _world.Tray().RunBackgroundLaunchAsync(LaunchOptions.None with { Profile = "Nope" });
 
-        await tray.RunBackgroundLaunchAsync(LaunchOptions.None with { Profile = "Nope" });
-
-        Assert.Equal("Profiles_NotFound_Message:Nope", Assert.Single(icon.Notifications));
-        Assert.Empty(world.Execution.Applied);
-        Assert.Null(world.Profiles.ActiveProfileId);
+        Assert.Equal("Profiles_NotFound_Message:Nope", Assert.Single(_world.Icon.Notifications));
+        Assert.Empty(_world.Execution.Applied);
+        Assert.Null(_world.Profiles.ActiveProfileId);
     }
 
-    private sealed class NotingTrayIcon : ISystemTrayIcon
+    [Fact]
+    public async Task A_reapply_start_imposes_the_active_profile_again()
     {
-        internal readonly List<string> Notifications = [];
-        public event EventHandler? Invoked { add { } remove { } }
-        public event EventHandler? NotificationClicked { add { } remove { } }
-        public event EventHandler<int>? MenuItemInvoked { add { } remove { } }
-        public void Attach(nint hwnd) { }
-        public void Show(string tooltip) { }
-        public void Hide() { }
-        public void ShowNotification(string title, string message) => Notifications.Add(message);
-        public void SetBadge(TrayBadge badge, string tooltip) { }
-        public void SetMenu(IReadOnlyList<TrayMenuItem> items) { }
-        public void SetMenuTheme(TrayMenuTheme theme) { }
-        public void Dispose() { }
+        _world.Set("context-menu-take-ownership", true);
+        await _world.Profiles.SwitchAsync((await _world.Profiles.SaveCurrentAsync("Work"))!);
+        _world.Set("context-menu-take-ownership", false);
+
+        await _world.Tray().RunBackgroundLaunchAsync(LaunchCommandLine.Parse(["--reapply-profile", "--tray"], _ => { }));
+
+        Assert.Equal(["context-menu-take-ownership"], _world.Execution.Applied);
+        Assert.Equal(TwoState.Label(ControlKind.Toggle, true), _world.Machine.States["context-menu-take-ownership"]);
+        Assert.Empty(_world.Icon.Notifications);
     }
 }

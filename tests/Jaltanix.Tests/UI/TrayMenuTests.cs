@@ -1,3 +1,4 @@
+using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Common.Models;
 using Jaltanix.UI.Features.Common.Services;
 using Xunit;
@@ -36,5 +37,22 @@ public class TrayMenuTests
         Assert.Equal("Tray_Open", menu[0].Text);
         Assert.DoesNotContain(menu, item => item.Id == TrayController.UpdateAppsItem);
         Assert.False(menu.Single(item => item.Children is not null).Children![0].Enabled);
+    }
+
+    [Fact]
+    public async Task Exit_asks_for_support_when_it_is_due_and_then_closes_the_window()
+    {
+        var world = new ProfileWorld();
+        world.Preferences.Values["SupportAskNextUtc"] = "2024-01-01T00:00:00.0000000Z";
+        var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
+        // The window is WinUI's and is not made here: the exit runs up to closing it.
+        var close = new ApplicationCloseService(null!, new FakeTaskProgress(), dialogs, world.Localization,
+            new SupportAskSchedule(world.Preferences), world.Log);
+
+        await Assert.ThrowsAsync<NullReferenceException>(world.Tray(close).ExitAsync);
+
+        Assert.Equal(["Support_Title"], dialogs.Informed);
+        Assert.True(DateTime.Parse((string)world.Preferences.Values["SupportAskNextUtc"]!).ToUniversalTime() > DateTime.UtcNow.AddDays(29));
+        Assert.Equal("Information: Exiting", world.Log.Lines[^1]);
     }
 }

@@ -7,6 +7,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.UI.Features.Common.Controls;
+using Jaltanix.UI.Features.Common.Converters;
 using Jaltanix.UI.Features.Common.Dialogs;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.SoftwareApps.Services;
@@ -67,7 +68,7 @@ public sealed partial class SoftwareAppsPage : Page
         {
             Title = _localization.GetString("Nav_SoftwareAndApps"),
             Subtitle = _localization.GetString("Apps_Page_Description"),
-            IconGlyph = "\uE71D",
+            IconGlyph = IconConverter.PageGlyphs["SoftwareApps"],
             PageContent = layout,
         };
     }

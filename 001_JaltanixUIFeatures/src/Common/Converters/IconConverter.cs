@@ -15,8 +15,8 @@ namespace Jaltanix.UI.Features.Common.Converters;
 /// </summary>
 public sealed class IconConverter : IValueConverter
 {
-    /// <summary>The glyphs the pages show in their headers, by page key.</summary>
-    private static readonly Dictionary<string, string> PageGlyphs = new()
+    /// <summary>The glyphs the pages show in their headers, by page key; the pages take theirs from here.</summary>
+    internal static readonly IReadOnlyDictionary<string, string> PageGlyphs = new Dictionary<string, string>
     {
         ["Optimize"] = "\uE945",
         ["Customize"] = "\uE771",

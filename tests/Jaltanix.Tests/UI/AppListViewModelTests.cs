@@ -1,7 +1,8 @@
+using System.Text.Json;
+using Jaltanix.Core.Features.Common.Constants;
 using Jaltanix.Core.Features.Common.Enums;
+using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.SoftwareApps.Models;
-using Jaltanix.Infrastructure.Features.Autounattend;
-using Jaltanix.Infrastructure.Features.Autounattend.Services;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
 using Jaltanix.Infrastructure.Features.SoftwareApps.Services.WinGet;
@@ -41,11 +42,11 @@ public class AppListViewModelTests
     }
 
     [Fact]
-    public async Task In_builder_mode_a_removal_and_an_install_land_in_their_own_lists_of_the_saved_answer_file()
+    public async Task In_builder_mode_a_removal_and_an_install_land_in_their_own_lists_of_the_saved_config()
     {
         var world = new ProfileWorld();
-        var builder = new BuilderSelection(_mode, null!, null!, null!);
-        _mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.Autounattend);
+        var builder = new BuilderSelection(_mode, world.Snapshot, world.ConfigLoad, new MachineScope());
+        _mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.CurrentPc);
         _installed.Apps.Add(new InstalledApp("reg:machine:Git_is1", "Git", InstalledAppKind.Program) { WinGetId = "Git.Git" });
         // A program no package manager knows cannot be installed on the new PC.
         _installed.Apps.Add(new InstalledApp("reg:machine:Old", "Old tool", InstalledAppKind.Program));
@@ -62,14 +63,17 @@ public class AppListViewModelTests
         await external.RemoveSelectedCommand.ExecuteAsync(null);
         await windows.RemoveSelectedCommand.ExecuteAsync(null);
         await external.InstallSelectedCommand.ExecuteAsync(null);
-        var path = BuilderService.AnswerFilePath(new HomeUser(), world.Files);
-        await new AutounattendRenderer(world.Files).SaveAsync(builder.Current, null, path);
+        // Saved before anything seeded the builder: the picks stay over this PC's settings.
+        builder.ConfigPath = "/picks.jaltanix";
+        await new BuilderService(builder, _mode, null!, _strings, _log, world.Files, new HomeUser(), null!, null!, null!, null!).SaveAsync();
 
-        var saved = (await new AutounattendReader(world.Files, new ConfigMigrationService(), _log).ReadAsync(path))!.Config!;
+        var saved = JsonSerializer.Deserialize<JaltanixConfigFile>(world.Files.ReadAllText("/picks.jaltanix"), ConfigFileConstants.JsonOptions)!;
         Assert.Equal(["windows-app-copilot"], saved.WindowsApps.Items.Select(item => item.Id));
         Assert.Equal(["external-app-vscode", "winget-Git.Git"], saved.ExternalApps.Items.Select(item => item.Id));
         Assert.Equal("Git", saved.ExternalApps.Items[1].Name);
         Assert.Empty(_processes.Runs);
+        builder.StartFrom(saved);
+        Assert.Equal(["external-app-vscode", "winget-Git.Git"], builder.Current.ExternalApps.Select(app => app.Id));
     }
 
     [Fact]

@@ -53,16 +53,26 @@ public sealed class BuilderSelection
     /// <summary>Raised after the selection started from a seed or a config, so the pages show it.</summary>
     public event EventHandler? Started;
 
-    /// <summary>Starts again from a seed: this PC's settings, the program's recommended or Windows' defaults, or the started-from config.</summary>
+    /// <summary>
+    /// Starts again from a seed: this PC's settings, the program's recommended or Windows' defaults,
+    /// or the started-from config. The first seeding keeps what was picked before it over the seed.
+    /// </summary>
     public async Task SeedAsync(BuilderSeed seed)
     {
-        Current = seed switch
+        var picked = Seed is null ? Current : SelectionSet.Empty;
+        var seeded = seed switch
         {
             BuilderSeed.CurrentMachine => new SelectionSet(await _snapshot.CaptureAsync(_scope.Current), [], []),
             BuilderSeed.ConfigFile => FromConfig(StartedFrom!),
             _ => await _configLoad.ReadEmbeddedConfigurationAsync(seed == BuilderSeed.WindowsDefaults) is { } config
                 ? FromConfig(config)
                 : SelectionSet.Empty,
+        };
+        Current = seeded with
+        {
+            Settings = [.. seeded.Settings.Where(choice => picked.Value(choice.SettingId) is null), .. picked.Settings],
+            WindowsApps = [.. seeded.WindowsApps.UnionBy(picked.WindowsApps, app => app.Id)],
+            ExternalApps = [.. seeded.ExternalApps.UnionBy(picked.ExternalApps, app => app.Id)],
         };
         Seed = seed;
         Started?.Invoke(this, EventArgs.Empty);

@@ -32,7 +32,8 @@ public static class ConfigFileMapper
     }
 
     /// <summary>
-    /// A file holding every chosen setting under its feature, on the side that feature belongs to.
+    /// A file holding every chosen setting under its feature, on the side that feature belongs to,
+    /// and the apps the set removes and installs.
     /// </summary>
     public static JaltanixConfigFile ToFile(SelectionSet set, IReadOnlyDictionary<string, IReadOnlyList<Setting>> byFeature)
     {
@@ -53,8 +54,25 @@ public static class ConfigFileMapper
             side.IsIncluded = true;
             side.Features[feature] = new ConfigSection { IsIncluded = true, Items = items };
         }
+        file.WindowsApps = Apps(set.WindowsApps);
+        file.ExternalApps = Apps(set.ExternalApps);
         return file;
     }
+
+    private static ConfigSection Apps(IReadOnlyList<AppChoice> apps) => new()
+    {
+        IsIncluded = apps.Count > 0,
+        Items = [.. apps.Select(app => new ConfigurationItem
+        {
+            Id = app.Id,
+            Name = app.Name,
+            IsSelected = true,
+            AppxPackageName = app.AppxPackageName,
+            CapabilityName = app.CapabilityName,
+            OptionalFeatureName = app.OptionalFeatureName,
+            WinGetPackageId = app.WinGetPackageId,
+        })],
+    };
 
     /// <summary>The choice an item holds; null when it holds none. A switch and a box differ only by the control.</summary>
     public static ChoiceValue? DecodeValue(Setting setting, ConfigurationItem item) => item switch

@@ -280,23 +280,6 @@ internal sealed class AutounattendRenderer(IFileSystemService files)
         var config = ConfigFileMapper.ToFile(set with { Settings = settings, Files = [] }, SettingCatalog.ByFeature);
         config.Version = version;
         config.TargetBuild = targetBuild;
-        config.WindowsApps = Apps(set.WindowsApps);
-        config.ExternalApps = Apps(set.ExternalApps);
         return config;
     }
-
-    private static ConfigSection Apps(IReadOnlyList<AppChoice> apps) => new()
-    {
-        IsIncluded = apps.Count > 0,
-        Items = [.. apps.Select(app => new ConfigurationItem
-        {
-            Id = app.Id,
-            Name = app.Name,
-            IsSelected = true,
-            AppxPackageName = app.AppxPackageName,
-            CapabilityName = app.CapabilityName,
-            OptionalFeatureName = app.OptionalFeatureName,
-            WinGetPackageId = app.WinGetPackageId,
-        })],
-    };
 }

@@ -17,9 +17,11 @@ public class ConfigReviewModeServiceTests
         var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
         var summary = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
             world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
-        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, null!, null!, null!);
+        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, world.Snapshot, world.Power,
+            new MachineScope(), null!, null!, null!);
         var config = new JaltanixConfigFile
         {
+            Optimize = new() { Features = new() { ["Power"] = new() { Items = [new() { Id = "power-plan-selection", SelectedKey = CatalogPagesTests.FakePowerPlans.Mine, Text = "Mine" }] } } },
             Customize = new()
             {
                 Features = new()
@@ -42,20 +44,23 @@ public class ConfigReviewModeServiceTests
         await review.EnterAsync(config, null);
 
         Assert.True(review.IsInReviewMode);
-        Assert.Equal((4, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
-        var on = TwoState.Label(ControlKind.Toggle, true);
+        Assert.Equal((5, 1, 1), (review.TotalCount, review.MatchingCount, review.ReviewedCount));
+        var on = TwoState.Label(ControlKind.Toggle, true).Value;
         Assert.Equal((on, on), review.Difference("context-menu-take-ownership"));
-        Assert.Equal((TwoState.Label(ControlKind.Toggle, false), on), review.Difference("context-menu-firewall"));
+        Assert.Equal((TwoState.Label(ControlKind.Toggle, false).Value, on), review.Difference("context-menu-firewall"));
+        // The imported plan is compared with the active one, and an accepted plan is applied with the settings.
+        Assert.Equal(("Balanced", "Mine"), review.Difference("power-plan-selection"));
         Assert.False(review.DecisionOf("context-menu-take-ownership"));
 
         review.Decide("context-menu-firewall", true);
         review.Decide("context-menu-toggle-extensions", false);
         review.Decide("WindowsApps", false);
-        Assert.Equal(4, review.ReviewedCount);
+        review.Decide("power-plan-selection", true);
+        Assert.Equal(5, review.ReviewedCount);
 
         await review.ApplyReviewedConfigAsync();
 
-        Assert.Equal(["context-menu-firewall"], world.Execution.Applied);
+        Assert.Equal(["power-plan-selection", "context-menu-firewall"], world.Execution.Applied);
         Assert.False(review.IsInReviewMode);
         var setAside = Assert.Single(Assert.Single(dialogs.Asked).Sections);
         Assert.Equal("Config_SetAside_Format:4", setAside.Heading);

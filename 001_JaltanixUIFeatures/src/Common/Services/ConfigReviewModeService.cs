@@ -4,6 +4,7 @@ using Jaltanix.Core.Features.Common.Interfaces;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 using Jaltanix.Core.Features.Common.Selections;
+using Jaltanix.Core.Features.Optimize.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Interfaces;
 using Jaltanix.Core.Features.SoftwareApps.Models;
 using Jaltanix.Core.Features.SoftwareApps.Utilities;
@@ -15,7 +16,8 @@ namespace Jaltanix.UI.Features.Common.Services;
 /// <summary>
 /// Review mode of an imported config. Each of its settings that this PC offers is compared with
 /// what the PC holds: one that already matches needs no decision, the others wait for one, and the
-/// accepted ones are applied together as the quiet config apply does. Each app section the config
+/// accepted ones are applied together as the quiet config apply does. A power plan is compared with
+/// the active one as a profile compares it. Each app section the config
 /// fills is decided as a whole, and its apps are removed or installed as the apps page does.
 /// </summary>
 public sealed class ConfigReviewModeService(
@@ -24,15 +26,21 @@ public sealed class ConfigReviewModeService(
     IConfigLoadService configLoad,
     ICoverageSummaryService summary,
     ILocalizationService localization,
+    ISettingSnapshotSource snapshot,
+    IPowerService power,
+    ICatalogScopeProvider scope,
     IBloatRemovalService bloatRemoval,
     IBackgroundTaskService backgroundTasks,
     IAppInstallationService installer) : IConfigReviewModeService
 {
-    /// <summary>The state the config puts each reviewed setting in, by setting id.</summary>
-    private readonly Dictionary<string, LocKey> _wanted = [];
+    /// <summary>The text of the state the config puts each reviewed setting in, by setting id.</summary>
+    private readonly Dictionary<string, string> _wanted = [];
 
-    /// <summary>The state this PC held when the review began (null when unreadable), by setting id.</summary>
-    private readonly Dictionary<string, LocKey?> _current = [];
+    /// <summary>The text of the state this PC held when the review began (null when unreadable), by setting id.</summary>
+    private readonly Dictionary<string, string?> _current = [];
+
+    /// <summary>The reviewed settings this PC already holds as the config asks.</summary>
+    private readonly HashSet<string> _matching = [];
 
     /// <summary>Where each reviewed setting stands in the file: its side, its feature and its item.</summary>
     private readonly Dictionary<string, (string Group, string Feature, ConfigurationItem Item)> _items = [];
@@ -57,7 +65,7 @@ public sealed class ConfigReviewModeService(
 
     public int ReviewedCount => _decisions.Count;
 
-    public int MatchingCount { get; private set; }
+    public int MatchingCount => _matching.Count;
 
     public IReadOnlyList<string> SetAsideNames => _setAside;
 
@@ -67,20 +75,32 @@ public sealed class ConfigReviewModeService(
         var offered = configLoad.FilterConfigForCurrentSystem(config).SettingSections()
             .SelectMany(section => section.Items).ToHashSet();
         var setAside = new List<string>();
+        var states = new Dictionary<string, LocKey>();
+        var plans = new List<SettingChoice>();
         // The answer-file side sets up a new install; it is not applied to this PC.
         foreach (var (group, feature, _, items) in config.SettingSections().Where(section => section.Group != "Autounattend"))
         {
             foreach (var item in items)
             {
                 var setting = SettingCatalog.Find(item.Id);
-                // A setting this PC does not offer, or a value that names none of its states, cannot be applied here.
-                if (setting is null || !offered.Contains(item) || StateOf(setting, item) is not { } state)
-                    setAside.Add(setting is null ? item.Name ?? item.Id : localization.SettingName(setting));
+                var value = setting is null || !offered.Contains(item) ? null : ConfigFileMapper.DecodeValue(setting, item);
+                // A setting this PC does not offer, or a value that names none of its states nor a plan, cannot be applied here.
+                if (setting is not null && value is ChoiceValue.Keyed plan && setting.Options?.Source == OptionSource.PowerPlan)
+                {
+                    plans.Add(new SettingChoice(setting.Id, plan));
+                    _wanted[setting.Id] = plan.Label;
+                }
+                else if (setting is not null && StateOf(setting, value) is { } state)
+                {
+                    states[setting.Id] = state;
+                    _wanted[setting.Id] = localization.GetString(state.Value);
+                }
                 else
                 {
-                    _wanted[setting.Id] = state;
-                    _items[setting.Id] = (group, feature, item);
+                    setAside.Add(setting is null ? item.Name ?? item.Id : localization.SettingName(setting));
+                    continue;
                 }
+                _items[setting.Id] = (group, feature, item);
             }
         }
 
@@ -90,21 +110,30 @@ public sealed class ConfigReviewModeService(
                 _apps[name] = apps;
         }
 
-        var found = await detection.DetectAsync([.. _wanted.Keys.Select(id => SettingCatalog.Find(id)!)]);
-        foreach (var (id, state) in _wanted)
+        var found = await detection.DetectAsync([.. states.Keys.Select(id => SettingCatalog.Find(id)!)]);
+        foreach (var (id, state) in states)
         {
-            _current[id] = found.GetValueOrDefault(id)?.State;
-            if (_current[id] == state)
-                _decisions[id] = false;
+            _current[id] = found.GetValueOrDefault(id)?.State is { } now ? localization.GetString(now.Value) : null;
+            if (found.GetValueOrDefault(id)?.State == state)
+                _matching.Add(id);
         }
-        MatchingCount = _decisions.Count;
+        var same = await snapshot.CompareAsync(plans, [], scope.Current);
+        var active = plans.Count == 0 ? null : await power.GetActivePowerPlanAsync();
+        foreach (var plan in plans)
+        {
+            _current[plan.SettingId] = active?.Name;
+            if (same.GetValueOrDefault(plan.SettingId) == SettingMatch.SameValue)
+                _matching.Add(plan.SettingId);
+        }
+        foreach (var id in _matching)
+            _decisions[id] = false;
         _setAside = setAside;
         _sourcePath = sourcePath;
         IsInReviewMode = true;
         ReviewModeChanged?.Invoke(this, EventArgs.Empty);
     }
 
-    public (LocKey? Current, LocKey Wanted)? Difference(string settingId) =>
+    public (string? Current, string Wanted)? Difference(string settingId) =>
         _wanted.TryGetValue(settingId, out var wanted) ? (_current.GetValueOrDefault(settingId), wanted) : null;
 
     public IReadOnlyList<string> AppsOf(string section) =>
@@ -136,7 +165,7 @@ public sealed class ConfigReviewModeService(
     {
         var accepted = _decisions.Where(decision => decision.Value && _wanted.ContainsKey(decision.Key)).Select(decision => decision.Key).ToList();
         var setAside = _setAside.Concat(_decisions
-            .Where(decision => !decision.Value && _wanted.ContainsKey(decision.Key) && _current[decision.Key] != _wanted[decision.Key])
+            .Where(decision => !decision.Value && _wanted.ContainsKey(decision.Key) && !_matching.Contains(decision.Key))
             .Select(decision => localization.SettingName(SettingCatalog.Find(decision.Key)!)))
             .Concat(_apps.Keys.Where(section => DecisionOf(section) == false).SelectMany(AppsOf)).ToList();
         var applied = Subset(accepted.Select(id => _items[id]).ToList());
@@ -170,12 +199,12 @@ public sealed class ConfigReviewModeService(
     {
         _wanted.Clear();
         _current.Clear();
+        _matching.Clear();
         _items.Clear();
         _apps.Clear();
         _decisions.Clear();
         _setAside = [];
         _sourcePath = null;
-        MatchingCount = 0;
     }
 
     private IReadOnlyList<ItemDefinition> Accepted(string section) => DecisionOf(section) == true ? _apps[section] : [];
@@ -207,7 +236,7 @@ public sealed class ConfigReviewModeService(
         return new JaltanixConfigFile { Optimize = Side("Optimize"), Customize = Side("Customize") };
     }
 
-    private static LocKey? StateOf(Setting setting, ConfigurationItem item) => ConfigFileMapper.DecodeValue(setting, item) switch
+    private static LocKey? StateOf(Setting setting, ChoiceValue? value) => value switch
     {
         ChoiceValue.Toggle toggle => TwoState.Label(ControlKind.Toggle, toggle.On),
         ChoiceValue.CheckBox box => TwoState.Label(ControlKind.CheckBox, box.Checked),

@@ -82,8 +82,7 @@ public abstract partial class CatalogPageViewModel : SectionPageViewModel<Sectio
             item.PropertyChanged -= OnReviewChoice;
             var difference = _review.IsInReviewMode ? _review.Difference(item.SettingId) : null;
             item.ReviewDiffMessage = difference is (var current, var wanted)
-                ? Localization.GetString("Review_Mode_Diff_Format", current is { } state ? SettingCards.Text(state, Localization)
-                    : Localization.GetString("Common_UndeterminedState_ShortLabel"), SettingCards.Text(wanted, Localization))
+                ? Localization.GetString("Review_Mode_Diff_Format", current ?? Localization.GetString("Common_UndeterminedState_ShortLabel"), wanted)
                 : null;
             item.IsReviewApproved = _review.DecisionOf(item.SettingId) == true;
             item.IsReviewRejected = _review.DecisionOf(item.SettingId) == false;

@@ -1,4 +1,3 @@
-using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Models;
 
 namespace Jaltanix.Core.Features.Common.Interfaces;
@@ -34,10 +33,10 @@ public interface IConfigReviewModeService
     Task EnterAsync(JaltanixConfigFile config, string? sourcePath);
 
     /// <summary>
-    /// For a setting under review, the state this PC held (null when it could not be read) and the
-    /// state the config asks; null for any other setting.
+    /// For a setting under review, the text of the state this PC held (null when it could not be
+    /// read) and of the state the config asks; null for any other setting.
     /// </summary>
-    (LocKey? Current, LocKey Wanted)? Difference(string settingId);
+    (string? Current, string Wanted)? Difference(string settingId);
 
     /// <summary>The names of the apps an app section under review removes or installs; empty for any other.</summary>
     IReadOnlyList<string> AppsOf(string section);

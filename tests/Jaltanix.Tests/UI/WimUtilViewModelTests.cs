@@ -6,6 +6,7 @@ using Jaltanix.Core.Features.Common.Selections;
 using Jaltanix.Core.Features.WimUtil.Interfaces;
 using Jaltanix.Core.Features.WimUtil.Models;
 using Jaltanix.Infrastructure.Features.Autounattend;
+using Jaltanix.Infrastructure.Features.Autounattend.Services;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Common.Services;
 using Jaltanix.UI.Features.WimUtil.Models;
@@ -28,7 +29,10 @@ public class WimUtilViewModelTests
         Directory.CreateDirectory(Path.GetDirectoryName(answerFile)!);
         var script = new SettingChoice("autounattend-user-script-system",
             new ChoiceValue.List([new(new Dictionary<string, string> { ["script"] = "Write-Output hi" })]));
-        await new AutounattendRenderer(files).SaveAsync(new SelectionSet([script], [], []), 26100, answerFile);
+        var installer = Path.Combine(home, "tool.exe");
+        File.WriteAllText(installer, "MZ");
+        var own = new SettingChoice(OwnInstaller.SettingId, new ChoiceValue.List([new(new Dictionary<string, string> { ["file"] = installer })]));
+        await new AutounattendRenderer(files).SaveAsync(new SelectionSet([script, own], [], []), 26100, answerFile);
         var world = new World(files, home);
         Assert.Equal([true, false, false, false], world.Wizard.Steps.Select(s => s.IsAvailable));
 
@@ -40,6 +44,8 @@ public class WimUtilViewModelTests
         await world.Wizard.BuildInAnswerFileCommand.ExecuteAsync(null);
         // The carried script waits on the media for setup; the answer file lists it instead of carrying it.
         Assert.True(File.Exists(Path.Combine(media, "sources", "$OEM$", "$1", "ProgramData", "Jaltanix", "Unattend", "Scripts", "Custom", "System-1.ps1")));
+        // So do the own installers the file names, though the builder holds none.
+        Assert.True(File.Exists(Path.Combine(media, "sources", "$OEM$", "$1", "ProgramData", "Jaltanix", "Unattend", "Installers", "tool.exe")));
         var extensions = XDocument.Load(Path.Combine(media, "autounattend.xml")).Root!.Element(AutounattendDocument.JaltanixExtensions + "Extensions")!;
         Assert.Empty(extensions.Elements(AutounattendDocument.JaltanixExtensions + "File"));
         Assert.Contains(@"C:\ProgramData\Jaltanix\Unattend\Scripts\Custom\System-1.ps1",
@@ -101,7 +107,8 @@ public class WimUtilViewModelTests
             var localization = new EchoLocalization();
             var log = new FakeLog();
             Wizard = new WimUtilViewModel(this, this, this, new WimStep4UpdatesViewModel(this, localization, log, this, this),
-                Selection, new AnswerFileCheckState(), this, files ?? new MemoryFiles(), new HomeUser(home), this, localization, log);
+                Selection, new AnswerFileCheckState(), this, new AutounattendReader(files ??= new MemoryFiles(), new ConfigMigrationService(), log), files,
+                new HomeUser(home), this, localization, log);
         }
 
         public Task<ImageFormatInfo?> DetectImageFormatAsync(string workingDirectory) => Task.FromResult<ImageFormatInfo?>(new ImageFormatInfo

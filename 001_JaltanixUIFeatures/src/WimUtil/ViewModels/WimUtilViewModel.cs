@@ -49,6 +49,7 @@ public partial class WimUtilViewModel : ObservableObject
     private readonly BuilderSelection _selection;
     private readonly AnswerFileCheckState _answerFileCheck;
     private readonly IAnswerFileValidator _validator;
+    private readonly IAutounattendReader _reader;
     private readonly IFileSystemService _files;
     private readonly IInteractiveUserService _interactiveUser;
     private readonly IDialogService _dialogs;
@@ -97,6 +98,7 @@ public partial class WimUtilViewModel : ObservableObject
         BuilderSelection selection,
         AnswerFileCheckState answerFileCheck,
         IAnswerFileValidator validator,
+        IAutounattendReader reader,
         IFileSystemService files,
         IInteractiveUserService interactiveUser,
         IDialogService dialogs,
@@ -110,6 +112,7 @@ public partial class WimUtilViewModel : ObservableObject
         _selection = selection;
         _answerFileCheck = answerFileCheck;
         _validator = validator;
+        _reader = reader;
         _files = files;
         _interactiveUser = interactiveUser;
         _dialogs = dialogs;
@@ -267,8 +270,9 @@ public partial class WimUtilViewModel : ObservableObject
         var staged = _files.CombinePath(scratch, AnswerFileName);
         await AnswerFileSteps.SaveAsync(_files, staged, doc, CancellationToken.None);
 
-        // The answer file runs the own installers from where the media's $OEM$\$1 folder puts them.
-        var set = _selection.Current;
+        // The answer file runs the own installers it carries from where the media's $OEM$\$1 folder puts them.
+        var set = (await _reader.ReadAsync(source))?.Config is { } carried
+            ? ConfigFileMapper.FromFile(carried, SettingCatalog.ByFeature) : SelectionSet.Empty;
         if (OwnInstaller.StagesApps(set))
         {
             foreach (var installer in OwnInstaller.From(set))

@@ -177,7 +177,7 @@ public static class AutounattendCatalog
             IsAnswerFileOnly = true,
             States =
             [
-                new() { Label = LocKey.Setting.AutounattendDesktopShortcut.Option0, IsFallback = true },
+                new() { Label = LocKey.Setting.AutounattendDesktopShortcut.Option0 },
                 new() { Label = LocKey.Setting.AutounattendDesktopShortcut.Option1 },
                 new() { Label = LocKey.Setting.AutounattendDesktopShortcut.Option2 },
             ]

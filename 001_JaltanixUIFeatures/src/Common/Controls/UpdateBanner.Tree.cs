@@ -1,4 +1,5 @@
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Data;
 
 namespace Jaltanix.UI.Features.Common.Controls;
 
@@ -15,6 +16,8 @@ public sealed partial class UpdateBanner
         Bindings.Set(UpdateInfoBar, InfoBar.TitleProperty, "UpdateInfoBarTitle");
         Bindings.Set(UpdateInfoBar, InfoBar.MessageProperty, "UpdateInfoBarMessage");
         Bindings.Set(UpdateInfoBar, InfoBar.SeverityProperty, "UpdateInfoBarSeverity");
+        // Two-way, so the bar's own close leaves the binding in place for a later offer to open it again.
+        Bindings.Set(UpdateInfoBar, InfoBar.IsOpenProperty, "IsUpdateInfoBarOpen", mode: BindingMode.TwoWay);
         UpdateInfoBar.Closed += UpdateInfoBar_Closed;
         Content = UpdateInfoBar;
     }

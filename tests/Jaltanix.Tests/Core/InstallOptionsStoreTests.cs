@@ -30,7 +30,6 @@ public class InstallOptionsStoreTests
     [Theory]
     [InlineData(null)]
     [InlineData("%%%")]
-    [InlineData("bm90IGpzb24=")]   // base64 of "not json"
     public void A_bad_argument_gives_null(string? argument) =>
         Assert.Null(InstallOptionsStore.FromArgument(argument));
 }

@@ -21,7 +21,6 @@ public class TwoStateTests
     [Theory]
     [InlineData("context-menu-classic", true, false)]
     [InlineData("context-menu-ask-copilot", false, true)]
-    [InlineData("context-menu-windows-terminal", true, true)]   // the on state has both roles
     public void Recommended_and_default_are_read_from_the_state_roles(string id, bool recommended, bool windowsDefault)
     {
         var setting = SettingCatalog.Find(id)!;

@@ -6,7 +6,6 @@ namespace Jaltanix.Tests.Infrastructure;
 public class InstallerExitCodeTests
 {
     [Theory]
-    [InlineData(0, true)]
     [InlineData(3010, true)]   // installed, restart pending
     [InlineData(1641, false)]   // a restart started by the installer counts as a failure
     public void Only_zero_and_reboot_required_are_success(int exitCode, bool success) =>

@@ -43,10 +43,10 @@ public class OfflineServicingServiceTests
         var service = Service();
         Assert.Equal(Plan, service.PhasesFor(_request));
 
-        var phases = new ListProgress<ServicingPhaseUpdate>();
+        var phases = new FakeTaskProgress();
         var result = await service.ServiceAsync(_request, null, phases, CancellationToken.None);
 
-        Assert.Equal(Plan, phases.Reports.Where(u => u.State == ServicingPhaseState.Running).Select(u => u.Phase));
+        Assert.Equal(Plan, phases.Phases.Where(u => u.State == ServicingPhaseState.Running).Select(u => u.Phase));
         Assert.All(result.Phases, p => Assert.Equal(ServicingPhaseState.Done, p.State));
         Assert.Equal((ServicedItemOutcome.Integrated, ServicedItemOutcome.Integrated), (result.Drivers, result.Update));
         Assert.Equal(["/Mount-Image", "/Add-Package", "/Add-Driver", "settings", "/Cleanup-Image", "/Unmount-Image", "export",

@@ -13,10 +13,3 @@ internal sealed class FakeDism(List<string> calls, Func<string, int>? exitCode =
         return Task.FromResult((exitCode?.Invoke(arguments) ?? 0, string.Empty));
     }
 }
-
-/// <summary>Reports as they are made, in order (Progress&lt;T&gt; posts them later).</summary>
-internal sealed class ListProgress<T> : IProgress<T>
-{
-    internal readonly List<T> Reports = [];
-    public void Report(T value) => Reports.Add(value);
-}

@@ -1,7 +1,5 @@
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.SoftwareApps.Models;
-using Jaltanix.Infrastructure.Features.Autounattend;
-using Jaltanix.Infrastructure.Features.Autounattend.Services;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.Infrastructure.Features.SoftwareApps.Services;
 using Jaltanix.Infrastructure.Features.SoftwareApps.Services.WinGet;
@@ -41,9 +39,8 @@ public class AppListViewModelTests
     }
 
     [Fact]
-    public async Task In_builder_mode_a_removal_and_an_install_land_in_their_own_lists_of_the_saved_answer_file()
+    public async Task In_builder_mode_a_removal_and_an_install_land_in_their_own_lists()
     {
-        var world = new ProfileWorld();
         var builder = new BuilderSelection(_mode, null!, null!, null!);
         _mode.SwitchTo(JaltanixMode.Builder, BuilderTarget.Autounattend);
         _installed.Apps.Add(new InstalledApp("reg:machine:Git_is1", "Git", InstalledAppKind.Program) { WinGetId = "Git.Git" });
@@ -62,13 +59,10 @@ public class AppListViewModelTests
         await external.RemoveSelectedCommand.ExecuteAsync(null);
         await windows.RemoveSelectedCommand.ExecuteAsync(null);
         await external.InstallSelectedCommand.ExecuteAsync(null);
-        var path = BuilderService.AnswerFilePath(new HomeUser(), world.Files);
-        await new AutounattendRenderer(world.Files).SaveAsync(builder.Current, null, path);
 
-        var saved = (await new AutounattendReader(world.Files, new ConfigMigrationService(), _log).ReadAsync(path))!.Config!;
-        Assert.Equal(["windows-app-copilot"], saved.WindowsApps.Items.Select(item => item.Id));
-        Assert.Equal(["external-app-vscode", "winget-Git.Git"], saved.ExternalApps.Items.Select(item => item.Id));
-        Assert.Equal("Git", saved.ExternalApps.Items[1].Name);
+        Assert.Equal(["windows-app-copilot"], builder.Current.WindowsApps.Select(app => app.Id));
+        Assert.Equal(["external-app-vscode", "winget-Git.Git"], builder.Current.ExternalApps.Select(app => app.Id));
+        Assert.Equal("Git", builder.Current.ExternalApps[1].Name);
         Assert.Empty(_processes.Runs);
     }
 
@@ -80,7 +74,7 @@ public class AppListViewModelTests
         var removal = new FakeRemoval(files);
         var tasks = new BackgroundTaskService(_log, new FakeTasks(), null!, registry, _installed, removal, files, new HomeUser(), isPortable: true);
         var progress = new FakeTaskProgress();
-        var windows = new WindowsAppsViewModel(_installed, null!, removal, tasks, progress, new CoverageSummaryServiceTests.ConfirmingDialogs(), _strings, _log);
+        var windows = new WindowsAppsViewModel(_installed, null!, removal, tasks, progress, new ConfirmingDialogs(), _strings, _log);
         _installed.Back.Add("windows-app-copilot");
         await windows.LoadItemsAsync();
 

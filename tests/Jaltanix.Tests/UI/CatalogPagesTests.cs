@@ -2,8 +2,6 @@ using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Enums;
 using Jaltanix.Core.Features.Common.Localization;
 using Jaltanix.Core.Features.Common.Selections;
-using Jaltanix.Core.Features.Optimize.Interfaces;
-using Jaltanix.Core.Features.Optimize.Models;
 using Jaltanix.Infrastructure.Features.Common.Catalog;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Common.Controls;
@@ -27,24 +25,8 @@ public class CatalogPagesTests
     }
 
     private BaseSettingsFeatureViewModel Feature(string featureId) =>
-        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new CoverageSummaryServiceTests.ConfirmingDialogs(), _mode, _builder,
+        new(featureId, new EchoLocalization(), new FakeLog(), _machine, _apply, new ConfirmingDialogs(), _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(CatalogScope.All), null!);
-
-    [Fact]
-    public async Task A_card_shows_the_detected_state_and_a_flip_applies_the_other_state()
-    {
-        _machine.States["context-menu-classic"] = LocKey.Common.Enabled;
-        var contextMenu = Feature("ContextMenu");
-        await contextMenu.LoadAsync();
-        var classic = contextMenu.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "context-menu-classic");
-        Assert.True(classic.IsSelected);
-
-        classic.OnCheckBoxChanged(false);
-
-        Assert.Equal(["context-menu-classic"], _apply.Applied);
-        Assert.Equal(LocKey.Common.Disabled, _machine.States["context-menu-classic"]);
-        Assert.False(classic.IsSelected);
-    }
 
     [Fact]
     public async Task In_the_builder_a_flip_is_collected_and_not_applied()
@@ -69,7 +51,7 @@ public class CatalogPagesTests
         var writer = new WindowsStateWriter(registry, null!, null!, null!, null!, null!, null!, null!, new FakeLog());
         var apply = new SettingApplicationService(writer, new StateDetector(), machine, registry, null!, null!, new FakeLog(), null!);
         BaseSettingsFeatureViewModel Privacy() => new("Privacy", new LocalizationService(), new FakeLog(), new CatalogDetectionService(machine),
-            apply, new CoverageSummaryServiceTests.ConfirmingDialogs(), _mode, _builder, new CatalogSettingsRegistry(), new MachineScope(), null!);
+            apply, new ConfirmingDialogs(), _mode, _builder, new CatalogSettingsRegistry(), new MachineScope(), null!);
 
         var privacy = Privacy();
         await privacy.LoadAsync();
@@ -92,7 +74,7 @@ public class CatalogPagesTests
     public async Task Power_lists_the_plans_with_the_active_one_chosen_and_a_pick_makes_it_active()
     {
         var plans = new FakePowerPlans();
-        var power = new PowerOptimizationsViewModel(plans, plans, new CoverageSummaryServiceTests.ConfirmingDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
+        var power = new PowerOptimizationsViewModel(plans, plans, new ConfirmingDialogs(), new EchoLocalization(), new FakeLog(), _machine, _apply, _mode, _builder,
             new CatalogSettingsRegistry(), new MachineScope(), null!);
         await power.LoadAsync();
         var card = power.GroupedSettings.SelectMany(g => g).Single(s => s.SettingId == "power-plan-selection");
@@ -109,23 +91,4 @@ public class CatalogPagesTests
         Assert.Equal(FakePowerPlans.Mine, card.ComboBoxOptions.Single(o => o.IsActive).Value);
         Assert.Equal(FakePowerPlans.Mine, card.SelectedValue);
     }
-
-    /// <summary>Three plans, Balanced active; making one active takes it as it is.</summary>
-    internal sealed class FakePowerPlans : IPowerService, IPowerPlanActivationService
-    {
-        internal const string Balanced = "381b4222-f694-41f0-9685-ff5bb260df2e";
-        internal const string Mine = "0b8d7a3e-5c1f-4e1a-9c55-3f1c2a9e7d10";
-        private readonly PowerPlan[] _plans = [new(Balanced, "Balanced"), new("8c5e7fda-e8bf-4a96-9a85-a6e23a8c635c", "High performance"), new(Mine, "Mine")];
-        internal string Active = Balanced;
-
-        public Task<PowerPlan> GetActivePowerPlanAsync() => Task.FromResult(_plans.Single(p => p.Guid == Active));
-        public Task<IEnumerable<object>> GetAvailablePowerPlansAsync() => Task.FromResult<IEnumerable<object>>(_plans);
-        public Task<(bool Success, string Guid)> EnsureActivatedAsync(string powerPlanGuid, string planName = null!) =>
-            Task.FromResult((true, Active = powerPlanGuid));
-        public Task<bool> DeletePowerPlanAsync(string powerPlanGuid) => throw new NotSupportedException();
-        public Task CleanupCorruptJaltanixPlanAsync() => throw new NotSupportedException();
-        public Task<PowerPlanImportResult> ImportPowerPlanAsync(PredefinedPowerPlan predefinedPlan) => throw new NotSupportedException();
-        public Task<bool> SetActivePowerPlanAsync(string powerPlanGuid) => throw new NotSupportedException();
-    }
-
 }

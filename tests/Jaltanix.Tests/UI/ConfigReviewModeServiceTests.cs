@@ -14,7 +14,7 @@ public class ConfigReviewModeServiceTests
         world.Set("context-menu-take-ownership", true);
         world.Set("context-menu-firewall", false);
         world.Set("context-menu-toggle-extensions", false);
-        var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
+        var dialogs = new ConfirmingDialogs();
         var summary = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
             world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
         var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, null!, null!, null!);

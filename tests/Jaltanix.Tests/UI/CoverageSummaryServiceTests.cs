@@ -85,25 +85,4 @@ public class CoverageSummaryServiceTests
         Assert.Equal("Take Ownership", registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\*\shell\TakeOwnership", ""));
         Assert.Contains("Gone", Assert.Single(dialogs.Asked).Sections.SelectMany(section => section.Rows).Select(row => row.Title));
     }
-
-    internal sealed class ConfirmingDialogs : IDialogService
-    {
-        internal readonly List<SummaryRequest> Asked = [];
-        internal readonly List<string> Informed = [];
-        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => Task.FromResult(new ConfirmationResult(true));
-
-        public Task ShowInformationAsync(string message, string title)
-        {
-            Informed.Add(title);
-            return Task.CompletedTask;
-        }
-
-        public Task ShowErrorAsync(string message) => throw new InvalidOperationException(message);
-        public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
-        public Task<SummaryResult> AskSummaryAsync(SummaryRequest request)
-        {
-            Asked.Add(request);
-            return Task.FromResult(new SummaryResult(true, false));
-        }
-    }
 }

@@ -17,7 +17,7 @@ public class ProfileDriftTests
         await world.Profiles.SwitchAsync((await world.Profiles.SaveCurrentAsync("Work"))!);
         world.Set("context-menu-take-ownership", false);
         world.Set("context-menu-firewall", true);
-        world.Power.Active = CatalogPagesTests.FakePowerPlans.Mine;
+        world.Power.Active = FakePowerPlans.Mine;
         var page = new SettingsViewModel(new ServiceCollection()
             .AddSingleton<ILocalizationService>(world.Localization)
             .AddSingleton<IUserPreferencesService>(world.Preferences)

@@ -26,7 +26,7 @@ public class ProfileEditTests
             .AddSingleton<ILocalizationService>(world.Localization)
             .AddSingleton<IUserPreferencesService>(world.Preferences)
             .AddSingleton<IProfileService>(world.Profiles)
-            .AddSingleton<IDialogService>(new CoverageSummaryServiceTests.ConfirmingDialogs())
+            .AddSingleton<IDialogService>(new ConfirmingDialogs())
             .AddSingleton<IApplicationModeService>(mode)
             .AddSingleton(selection)
             .BuildServiceProvider());

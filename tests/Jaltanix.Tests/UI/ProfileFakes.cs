@@ -17,7 +17,7 @@ internal sealed class ProfileWorld
     internal readonly MemoryFiles Files = new('/');
     internal readonly MemoryPreferences Preferences = new();
     internal readonly FakeDetection Machine = new();
-    internal readonly CatalogPagesTests.FakePowerPlans Power = new();
+    internal readonly FakePowerPlans Power = new();
     internal readonly RecordingApply Execution;
     internal readonly FakeBackups Backups = new();
     internal readonly FakeLog Log = new();

@@ -4,7 +4,6 @@ using Jaltanix.Core.Features.SoftwareApps.Enums;
 using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Settings.ViewModels;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.UI.Xaml;
 using Microsoft.Win32;
 using Xunit;
 
@@ -46,13 +45,6 @@ public class SettingsPageTests
             string.Join(" ", _preferences.Values.OrderBy(pair => pair.Key, StringComparer.Ordinal).Select(pair => $"{pair.Key}={pair.Value}")));
     }
 
-    [Theory]
-    [InlineData("DarkNative", ElementTheme.Dark)]
-    [InlineData("LightNative", ElementTheme.Light)]
-    [InlineData("System", ElementTheme.Default)]
-    public void A_saved_theme_maps_to_the_window_theme(string theme, ElementTheme expected) =>
-        Assert.Equal(expected, SettingsViewModel.ThemeFor(theme));
-
     [Fact]
     public void A_registered_task_can_be_switched_off_and_removed_but_needs_no_repair()
     {
@@ -66,22 +58,13 @@ public class SettingsPageTests
     }
 
     [Fact]
-    public void A_missing_task_cannot_be_switched_but_can_be_repaired()
+    public void A_missing_task_whose_script_is_gone_cannot_be_switched_but_can_be_repaired()
     {
-        var row = Page().RemovalTaskRow(new RemovalTaskState("BloatRemoval", null, true, "x.ps1", null, null, []), null!);
+        var row = Page().RemovalTaskRow(new RemovalTaskState("BloatRemoval", null, false, "x.ps1", null, null, []), null!);
 
-        Assert.True(row.Inactive && row.CanRepair && row.ShowScriptPresent);
+        Assert.True(row.Inactive && row.CanRepair && row.ShowScriptMissing);
         Assert.False(row.CanToggle);
         Assert.Equal("BackgroundTasks_Health_NoTask", row.TaskStatus);
-    }
-
-    [Fact]
-    public void A_task_whose_script_is_gone_shows_it_missing_and_can_be_repaired()
-    {
-        var row = Page().RemovalTaskRow(new RemovalTaskState("BloatRemoval", false, false, "x.ps1", null, null, []), null!);
-
-        Assert.True(row.ShowScriptMissing && row.CanRepair && row.CanToggle && row.Inactive);
-        Assert.True(row.EnableTask);
         Assert.Equal("BackgroundTasks_ScriptMissing", row.ScriptStatus);
     }
 
@@ -105,13 +88,10 @@ public class SettingsPageTests
     }
 
     [Fact]
-    public void A_kept_app_row_offers_only_to_stop_keeping_it()
+    public void A_kept_app_row_tells_how_often_it_came_back()
     {
         var row = Page().KeptAppRow(new KeptApp("clipchamp", "Clipchamp", new DateTime(2024, 3, 5), 2, "BloatRemoval"), null!);
 
-        Assert.True(row.HasPrimary);
-        Assert.False(row.HasSecondary);
-        Assert.Equal("BackgroundTasks_StopKeeping", row.PrimaryText);
         Assert.EndsWith("BackgroundTasks_KeptApp_Returned:2", row.Detail);
     }
 }

@@ -44,7 +44,7 @@ public class TrayMenuTests
     {
         var world = new ProfileWorld();
         world.Preferences.Values["SupportAskNextUtc"] = "2024-01-01T00:00:00.0000000Z";
-        var dialogs = new CoverageSummaryServiceTests.ConfirmingDialogs();
+        var dialogs = new ConfirmingDialogs();
         // The window is WinUI's and is not made here: the exit runs up to closing it.
         var close = new ApplicationCloseService(null!, new FakeTaskProgress(), dialogs, world.Localization,
             new SupportAskSchedule(world.Preferences), world.Log);

@@ -81,17 +81,17 @@ public class WimUtilViewModelTests
         await world.Wizard.WriteUsbCommand.ExecuteAsync(null);
 
         Assert.True(world.Wizard.UsbCard.HasFailed);
-        Assert.Equal(["WIMUtil_Usb_Erased:Stick,boom"], world.Errors);
+        Assert.Equal(["WIMUtil_Usb_Erased:Stick,boom"], world.Dialogs.Errors);
     }
 
     /// <summary>The wizard over fakes: one image of two editions with an update offered, a builder's answer file saved, one USB stick.</summary>
     private sealed class World : IWimImageService, IOfflineServicingService, IUsbMediaWriter, IWindowsUpdateListService,
-        IWindowsUpdateStager, IWimCustomizationService, IAnswerFileValidator, IDialogService
+        IWindowsUpdateStager, IWimCustomizationService, IAnswerFileValidator
     {
         private static readonly RemovableDrive Stick = new(3, "Stick", "USB", 16L << 30, false, false, true, "id");
 
         internal readonly List<string> Calls = [];
-        internal readonly List<string> Errors = [];
+        internal readonly ConfirmingDialogs Dialogs = new();
         internal readonly BuilderSelection Selection = new(new ApplicationModeService(), null!, null!, null!);
         internal readonly WimUtilViewModel Wizard;
         internal OfflineBuildRequest? Request;
@@ -101,7 +101,7 @@ public class WimUtilViewModelTests
             var localization = new EchoLocalization();
             var log = new FakeLog();
             Wizard = new WimUtilViewModel(this, this, this, new WimStep4UpdatesViewModel(this, localization, log, this, this),
-                Selection, new AnswerFileCheckState(), this, files ?? new MemoryFiles(), new HomeUser(home), this, localization, log);
+                Selection, new AnswerFileCheckState(), this, files ?? new MemoryFiles(), new HomeUser(home), Dialogs, localization, log);
         }
 
         public Task<ImageFormatInfo?> DetectImageFormatAsync(string workingDirectory) => Task.FromResult<ImageFormatInfo?>(new ImageFormatInfo
@@ -150,22 +150,11 @@ public class WimUtilViewModelTests
 
         public Task<AnswerFileReport> ValidateAsync(string answerFile) => Task.FromResult(new AnswerFileReport([]));
 
-        public Task<ConfirmationResult> ShowConfirmationAsync(ConfirmationRequest request) => Task.FromResult(new ConfirmationResult(true));
-
-        public Task ShowErrorAsync(string message)
-        {
-            Errors.Add(message);
-            return Task.CompletedTask;
-        }
-
         public bool IsStaged(string workingDirectory) => false;
         public void RemoveStaged(string workingDirectory) => throw new NotSupportedException();
         public Task<ImageRewriteOutcome> KeepEditionAsWimAsync(string workingDirectory, string editionName,
             IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) => throw new NotSupportedException();
         public Task<ImageRewriteOutcome> RewriteAsync(string workingDirectory, ImageFormat format,
             IProgress<TaskProgressDetail>? progress, CancellationToken cancellationToken) => throw new NotSupportedException();
-        public Task ShowInformationAsync(string message, string title) => throw new NotSupportedException();
-        public Task ShowSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
-        public Task<SummaryResult> AskSummaryAsync(SummaryRequest request) => throw new NotSupportedException();
     }
 }

@@ -84,7 +84,7 @@ public class AppListViewModelTests
         var removal = new FakeRemoval(files);
         var tasks = new BackgroundTaskService(_log, new FakeTasks(), null!, registry, _installed, removal, files, new HomeUser(), isPortable: true);
         var progress = new FakeTaskProgress();
-        var windows = new WindowsAppsViewModel(_installed, null!, removal, tasks, progress, new CoverageSummaryServiceTests.ConfirmingDialogs(), _strings, _log);
+        var windows = new WindowsAppsViewModel(_installed, null!, removal, tasks, progress, new ConfirmingDialogs(), _strings, _log);
         _installed.Back.Add("windows-app-copilot");
         await windows.LoadItemsAsync();
 

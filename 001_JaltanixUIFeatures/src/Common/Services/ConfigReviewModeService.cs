@@ -17,8 +17,8 @@ namespace Jaltanix.UI.Features.Common.Services;
 /// Review mode of an imported config. Each of its settings that this PC offers is compared with
 /// what the PC holds: one that already matches needs no decision, the others wait for one, and the
 /// accepted ones are applied together as the quiet config apply does. A power plan is compared with
-/// the active one as a profile compares it. Each app section the config
-/// fills is decided as a whole, and its apps are removed or installed as the apps page does.
+/// the active one as a profile compares it. Each app section the config fills is decided as a
+/// whole, and its apps are removed or installed as the apps page does.
 /// </summary>
 public sealed class ConfigReviewModeService(
     ICatalogDetectionService detection,

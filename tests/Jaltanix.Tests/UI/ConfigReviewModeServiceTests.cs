@@ -1,5 +1,6 @@
 using Jaltanix.Core.Features.Common.Catalog;
 using Jaltanix.Core.Features.Common.Models;
+using Jaltanix.Infrastructure.Features.Common.Services;
 using Jaltanix.UI.Features.Common.Services;
 using Xunit;
 
@@ -17,8 +18,8 @@ public class ConfigReviewModeServiceTests
         var dialogs = new ConfirmingDialogs();
         var summary = new CoverageSummaryService(world.ConfigLoad, world.Registry, world.Files, dialogs,
             world.Localization, world.Log, world.Preferences, world.Snapshot, null!);
-        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, world.Snapshot, world.Power,
-            new MachineScope(), null!, null!, null!);
+        var review = new ConfigReviewModeService(world.Machine, world.Execution, world.ConfigLoad, summary, world.Localization, world.Power,
+            new OptionProviderRegistry(), new FileStore(world.Files), null!, null!, null!);
         var config = new JaltanixConfigFile
         {
             Optimize = new() { Features = new() { ["Power"] = new() { Items = [new() { Id = "power-plan-selection", SelectedKey = FakePowerPlans.Mine, Text = "Mine" }] } } },

@@ -26,9 +26,9 @@ public sealed class ConfigReviewModeService(
     IConfigLoadService configLoad,
     ICoverageSummaryService summary,
     ILocalizationService localization,
-    ISettingSnapshotSource snapshot,
     IPowerService power,
-    ICatalogScopeProvider scope,
+    IOptionProviderRegistry options,
+    IFileStore files,
     IBloatRemovalService bloatRemoval,
     IBackgroundTaskService backgroundTasks,
     IAppInstallationService installer) : IConfigReviewModeService
@@ -76,7 +76,7 @@ public sealed class ConfigReviewModeService(
             .SelectMany(section => section.Items).ToHashSet();
         var setAside = new List<string>();
         var states = new Dictionary<string, LocKey>();
-        var plans = new List<SettingChoice>();
+        var plans = new Dictionary<string, ChoiceValue.Keyed>();
         // The answer-file side sets up a new install; it is not applied to this PC.
         foreach (var (group, feature, _, items) in config.SettingSections().Where(section => section.Group != "Autounattend"))
         {
@@ -87,7 +87,7 @@ public sealed class ConfigReviewModeService(
                 // A setting this PC does not offer, or a value that names none of its states nor a plan, cannot be applied here.
                 if (setting is not null && value is ChoiceValue.Keyed plan && setting.Options?.Source == OptionSource.PowerPlan)
                 {
-                    plans.Add(new SettingChoice(setting.Id, plan));
+                    plans[setting.Id] = plan;
                     _wanted[setting.Id] = plan.Label;
                 }
                 else if (setting is not null && StateOf(setting, value) is { } state)
@@ -113,17 +113,20 @@ public sealed class ConfigReviewModeService(
         var found = await detection.DetectAsync([.. states.Keys.Select(id => SettingCatalog.Find(id)!)]);
         foreach (var (id, state) in states)
         {
-            _current[id] = found.GetValueOrDefault(id)?.State is { } now ? localization.GetString(now.Value) : null;
-            if (found.GetValueOrDefault(id)?.State == state)
+            var now = found.GetValueOrDefault(id)?.State;
+            _current[id] = now is { } held ? localization.GetString(held.Value) : null;
+            if (now == state)
                 _matching.Add(id);
         }
-        var same = await snapshot.CompareAsync(plans, [], scope.Current);
-        var active = plans.Count == 0 ? null : await power.GetActivePowerPlanAsync();
-        foreach (var plan in plans)
+        if (plans.Count > 0 && await power.GetActivePowerPlanAsync() is { } active)
         {
-            _current[plan.SettingId] = active?.Name;
-            if (same.GetValueOrDefault(plan.SettingId) == SettingMatch.SameValue)
-                _matching.Add(plan.SettingId);
+            var live = new ChoiceValue.Keyed(active.Name, active.Guid);
+            foreach (var (id, plan) in plans)
+            {
+                _current[id] = active.Name;
+                if (await KeyedChoiceMatch.IsSameAsync(options, files, SettingCatalog.Find(id)!, plan, live, null))
+                    _matching.Add(id);
+            }
         }
         foreach (var id in _matching)
             _decisions[id] = false;

@@ -29,6 +29,13 @@ public sealed partial class UpdateBanner : UserControl
             // control be released along with the handler removal above.
             Bindings.StopTracking();
         };
+        this.Loaded += (_, _) =>
+        {
+            ViewModel.PropertyChanged -= ViewModel_PropertyChanged;
+            ViewModel.PropertyChanged += ViewModel_PropertyChanged;
+            Bindings.Update();
+            UpdateActionButton();
+        };
     }
 
     public UpdateCheckViewModel ViewModel { get; }

@@ -54,7 +54,7 @@ internal class InstallOptionsDialogBuilder
         _interactiveBox = new CheckBox { Content = _localization.GetString("InstallOptions_Interactive") };
 
         // Fills in the values first, then locks the controls if the app follows the defaults.
-        Show(current.Options);
+        Show(current.FollowsDefaults ? defaults : current.Options);
         SetEditable(!current.FollowsDefaults);
 
         var panel = new StackPanel { Spacing = 12, MinWidth = 360 };

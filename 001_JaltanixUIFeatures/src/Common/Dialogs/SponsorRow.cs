@@ -17,7 +17,7 @@ internal static class SponsorRow
 
     public static List<SponsorEntry> Pick(IEnumerable<SponsorEntry>? sponsors, DateOnly today) =>
         [.. (sponsors ?? Enumerable.Empty<SponsorEntry>())
-            .Where(s => s.Until == null && !HasEnded(s, today) && (IsEmerald(s) || IsGold(s)))
+            .Where(s => !HasEnded(s, today) && (IsEmerald(s) || IsGold(s)))
             .OrderBy(s => IsEmerald(s) ? 0 : 1)];
 
     public static bool IsEmerald(SponsorEntry sponsor) =>

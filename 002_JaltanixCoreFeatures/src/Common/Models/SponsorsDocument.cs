@@ -8,5 +8,4 @@ public sealed record SponsorEntry
     public string? Tier { get; init; }
     /// <summary>The last day shown, as yyyy-MM-dd.</summary>
     public string? Ends { get; init; }
-    public string? Until { get; init; }
 }

@@ -68,7 +68,7 @@ public sealed partial class SettingTemplates : ResourceDictionary, IComponentCon
             Name = ListFieldErrorName,
             Visibility = Visibility.Collapsed
         };
-        errorText.SetBinding(TextBlock.TextProperty, CreateBinding(nameof(ListFieldViewModel.Error), BindingMode.OneTime));
+        errorText.SetBinding(TextBlock.TextProperty, CreateBinding(nameof(ListFieldViewModel.Error), BindingMode.OneWay));
 
         // The input comes first, so the message appears below it.
         panel.Children.Add(CreateListTextField());

@@ -4,6 +4,8 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Automation;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
+using Microsoft.UI.Xaml.Media;
+using Microsoft.UI;
 using Jaltanix.UI.Features.Common.Controls;
 
 namespace Jaltanix.UI.Features.Common.Resources;
@@ -72,7 +74,6 @@ public sealed partial class SettingTemplates : ResourceDictionary
         // clickable nor a tab stop.
         Bind(card, SettingsCard.IsClickEnabledProperty, "HasVisibleChildren");
         Bind(card, UIElement.IsTabStopProperty, "HasVisibleChildren");
-        Bind(card, ToolTipService.ToolTipProperty, "DisabledReason");
         Bind(card, AutomationProperties.NameProperty, "Name");
         Bind(card, AutomationProperties.AutomationIdProperty, "SettingId");
         Bind(card, Control.CornerRadiusProperty, "ParentCornerRadius");
@@ -92,10 +93,12 @@ public sealed partial class SettingTemplates : ResourceDictionary
 
         SettingsCardItem cardItem = new() { Content = cardHost };
         // Disabling the outer item also disables the card and overlay inside it. The tooltip is
-        // bound on the card itself, inside this disabled item.
+        // bound on a host border outside this item, so it still shows while the item is disabled.
         Bind(cardItem, Control.IsEnabledProperty, "EffectiveIsEnabled");
         Bind(cardItem, AutomationProperties.HelpTextProperty, "StatusBannerMessage");
-        Grid.SetRow(cardItem, 0);
+        Border cardItemHost = new() { Child = cardItem, Background = new SolidColorBrush(Colors.Transparent) };
+        Bind(cardItemHost, ToolTipService.ToolTipProperty, "DisabledReason");
+        Grid.SetRow(cardItemHost, 0);
 
         TechnicalDetailsPanel technicalDetails = new();
         Bind(technicalDetails, TechnicalDetailsPanel.BarCornerRadiusProperty, "TechnicalDetailsToggleCornerRadius");
@@ -108,7 +111,7 @@ public sealed partial class SettingTemplates : ResourceDictionary
         BindLoad(childCards, "IsExpanderExpanded");
         Grid.SetRow(childCards, 2);
 
-        root.Children.Add(cardItem);
+        root.Children.Add(cardItemHost);
         root.Children.Add(technicalDetails);
         root.Children.Add(childCards);
 

@@ -6,6 +6,8 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Markup;
+using Microsoft.UI.Xaml.Media;
+using Microsoft.UI;
 using Jaltanix.UI.Features.Common.Controls;
 using Jaltanix.UI.Features.Common.Converters;
 using Jaltanix.UI.Features.Common.Helpers;
@@ -75,7 +77,7 @@ public sealed partial class SettingTemplates
         var root = CreateSettingItemLayout();
         b.Load(root, "EffectiveIsVisible");
 
-        var cardItem = (SettingsCardItem)root.Children[0];
+        var cardItem = (SettingsCardItem)((Border)root.Children[0]).Child;
         b.Set(cardItem, SettingsCardItem.SettingProperty, string.Empty, mode: BindingMode.OneTime);
         var card = (ClickableSettingsCard)((Grid)cardItem.Content).Children[0];
         card.Invoked += (_, _) => (card.DataContext as SettingItemViewModel)?.ToggleExpander();
@@ -109,7 +111,6 @@ public sealed partial class SettingTemplates
         b.Load(description, "ShowsChildDescription");
         var card = new SettingsCard { Header = CardHeader(b, "ChildHeader"), Description = description, Content = WithInput(b, IncludeBox(b, new ContentControl())) };
         b.Set(card, Control.IsEnabledProperty, "IsIncluded");
-        b.Set(card, ToolTipService.ToolTipProperty, "DisabledReason");
         b.Set(card, AutomationProperties.AutomationIdProperty, "SettingId", mode: BindingMode.OneTime);
         b.Set(card, SettingsCard.HeaderIconProperty, "ChildHeaderIcon");
         b.Set(card, Control.CornerRadiusProperty, "ChildCornerRadius");
@@ -154,7 +155,6 @@ public sealed partial class SettingTemplates
             b.Set(card, SettingsCard.HeaderIconProperty, string.Empty, iconConverter);
         }
         b.Set(card, Control.PaddingProperty, "CardPadding");
-        b.Set(card, ToolTipService.ToolTipProperty, "DisabledReason");
         b.Set(card, Control.IsEnabledProperty, "IsIncluded");
         b.Set(card, AutomationProperties.AutomationIdProperty, "SettingId", mode: BindingMode.OneTime);
 
@@ -306,8 +306,11 @@ public sealed partial class SettingTemplates
         return new StackPanel { Orientation = Orientation.Horizontal, Spacing = 8, Children = { includeBox, input } };
     }
 
-    /// <summary>The card in its item, with the ring that covers it while a change applies.</summary>
-    private static SettingsCardItem CardItem(CodeBindings b, SettingsCard card)
+    /// <summary>
+    /// The card in its item, with the ring that covers it while a change applies. The disabled
+    /// reason is the tooltip of a host around the item, as a disabled item shows none.
+    /// </summary>
+    private static Border CardItem(CodeBindings b, SettingsCard card)
     {
         var ring = new ProgressRing();
         b.Set(ring, ProgressRing.IsActiveProperty, "IsApplying");
@@ -318,7 +321,9 @@ public sealed partial class SettingTemplates
         b.Set(cardItem, SettingsCardItem.SettingProperty, string.Empty, mode: BindingMode.OneTime);
         b.Set(cardItem, Control.IsEnabledProperty, "EffectiveIsEnabled");
         b.Set(cardItem, AutomationProperties.HelpTextProperty, "StatusBannerMessage");
-        return cardItem;
+        var host = new Border { Child = cardItem, Background = new SolidColorBrush(Colors.Transparent) };
+        b.Set(host, ToolTipService.ToolTipProperty, "DisabledReason");
+        return host;
     }
 
     /// <summary>The list rows, with the password note and its save-passwords choice under them.</summary>

@@ -357,10 +357,10 @@ namespace Jaltanix.UI.Features.Common.Resources
                     {
                         this.Update_Key(obj.Key, phase);
                     }
-                    // HasVisibleItems refreshes on a full update (bit 31) or a change notification
-                    // (bit 30); it is not tied to phase 0, so during phased rendering the header
-                    // visibility is only set once a notification arrives.
-                    if((phase & ((1 << 31) | (1 << 30))) != 0)
+                    // HasVisibleItems refreshes on a full update (bit 31), a change notification
+                    // (bit 30) or phase 0 (bit 0), so phased rendering also sets the header
+                    // visibility.
+                    if((phase & ((1 << 31) | (1 << 30) | (1 << 0))) != 0)
                     {
                         this.Update_HasVisibleItems(obj.HasVisibleItems, phase);
                     }
@@ -380,7 +380,7 @@ namespace Jaltanix.UI.Features.Common.Resources
             }
             private void Update_HasVisibleItems(global::System.Boolean obj, int phase)
             {
-                if((phase & ((1 << 31) | (1 << 30))) != 0)
+                if((phase & ((1 << 31) | (1 << 30) | (1 << 0))) != 0)
                 {
                     {
                         // Maps true to Visible and false to Collapsed, so a group with no visible
@@ -391,7 +391,7 @@ namespace Jaltanix.UI.Features.Common.Resources
             }
             private void Update_HasVisibleItems_Cast_HasVisibleItems_To_Visibility(global::Microsoft.UI.Xaml.Visibility obj, int phase)
             {
-                if((phase & ((1 << 31) | (1 << 30))) != 0)
+                if((phase & ((1 << 31) | (1 << 30) | (1 << 0))) != 0)
                 {
                 if(this.obj3.Target as global::Microsoft.UI.Xaml.Controls.TextBlock != null)
                 {

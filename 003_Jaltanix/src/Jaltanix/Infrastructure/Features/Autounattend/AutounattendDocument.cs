@@ -140,6 +140,7 @@ internal static class AutounattendDocument
     {
         var commands = shellSetup.Child("FirstLogonCommands");
         var command = new XElement(Unattend + "SynchronousCommand",
+            new XAttribute(Wcm + "action", "add"),
             new XElement(Unattend + "Order", commands.Elements(Unattend + "SynchronousCommand").Count() + 1));
         if (description != null)
         {

@@ -29,8 +29,9 @@ public sealed partial class BuilderModeBar : UserControl
         _logService = logService;
         this.InitializeComponent();
         // Stops x:Bind tracking once the bar is unloaded, so the view model's change notifications
-        // no longer reach this control.
+        // no longer reach this control; a later load binds again.
         this.Unloaded += (_, _) => Bindings.StopTracking();
+        this.Loaded += (_, _) => Bindings.Update();
     }
 
     public BuilderModeBarViewModel ViewModel { get; }

@@ -13,8 +13,9 @@ public sealed partial class OtsElevationBanner : UserControl
         ViewModel = viewModel;
         InitializeComponent();
         // Stops the compiled x:Bind OneWay updates on unload so the view model's change
-        // notifications no longer drive this control.
+        // notifications no longer drive this control; a later load binds again.
         Unloaded += (_, _) => Bindings.StopTracking();
+        Loaded += (_, _) => Bindings.Update();
     }
 
     public MainWindowViewModel ViewModel { get; }

@@ -13,8 +13,9 @@ public sealed partial class ReviewModeBar : UserControl
         ViewModel = viewModel;
         this.InitializeComponent();
         // x:Bind OneWay bindings keep tracking view-model changes; stopping them on unload
-        // prevents updates reaching a detached bar.
+        // prevents updates reaching a detached bar; a later load binds again.
         this.Unloaded += (_, _) => Bindings.StopTracking();
+        this.Loaded += (_, _) => Bindings.Update();
     }
 
     public ReviewModeBarViewModel ViewModel { get; }

@@ -65,7 +65,9 @@ public class AutounattendDocumentTests
         Assert.Equal("PC-1", specialize.Component("Microsoft-Windows-Shell-Setup").Element(U + "ComputerName")!.Value);
         Assert.Null(specialize.Component("Microsoft-Windows-Shell-Setup").Element(U + "TimeZone"));
         Assert.Equal("reg add X", specialize.Component("Microsoft-Windows-Deployment").Descendants(U + "Path").Single().Value);
-        Assert.Equal("powershell -File a.ps1",
-            doc.Pass("oobeSystem").Component("Microsoft-Windows-Shell-Setup").Descendants(U + "CommandLine").Single().Value);
+        var logon = doc.Pass("oobeSystem").Component("Microsoft-Windows-Shell-Setup").Descendants(U + "SynchronousCommand").Single();
+        Assert.Equal("powershell -File a.ps1", logon.Element(U + "CommandLine")!.Value);
+        // Setup takes a list item only with the add action.
+        Assert.Equal("add", (string?)logon.Attribute(AutounattendDocument.Wcm + "action"));
     }
 }

@@ -19,8 +19,10 @@ namespace Jaltanix.UI.Features.Common.Resources;
 
 /// <summary>
 /// The dictionary's templates, built in code. The bindings follow what the XAML compiler's output
-/// (SettingTemplates.cs, .g.cs, .xaml.g.cs, _obj15Bindings.cs, .2–.5) binds; that output is kept
-/// out of the build. Every template except the group header binds a SettingItemViewModel.
+/// (SettingTemplates.cs, .g.cs, .xaml.g.cs, _obj15Bindings.cs, .ChildBindingUpdates.cs,
+/// .ListFieldBindingUpdates.cs, .ListFieldTrackingBannerSetup.cs, .BannerUpdatesCheckBoxSetup.cs)
+/// binds; that output is kept out of the build. Every template except the group header binds a
+/// SettingItemViewModel.
 /// </summary>
 public sealed partial class SettingTemplates
 {

@@ -8,12 +8,12 @@ public abstract record RestartTarget
 {
     /// <summary>Does applying this target restart Explorer?</summary>
     public static bool IsExplorer(RestartTarget target)
-        => target is RestartProcess Process && RestartProcess.NamesExplorer(Process.Name);
+        => target is RestartProcess process && RestartProcess.NamesExplorer(process.Name);
 
     /// <summary>Does applying this restart the regional settings process?</summary>
     public static bool IsRegional(RestartTarget target)
-        => target is RestartProcess Process
-           && Process.Name.Equals(RestartProcess.IntlName, System.StringComparison.OrdinalIgnoreCase);
+        => target is RestartProcess process
+           && process.Name.Equals(RestartProcess.IntlName, System.StringComparison.OrdinalIgnoreCase);
 }
 
 /// <summary>Killed and started again so a changed setting takes effect.</summary>

@@ -41,7 +41,7 @@ namespace Jaltanix.Core.Features.Common.Selections
             var known = new HashSet<string>(StringComparer.Ordinal);
             var moved = 0;
             // Ordinal matching: Ids that differ only in case count as different settings.
-            foreach (var (section, feature, _, items) in config.SettingSections())
+            foreach (var (_, feature, _, items) in config.SettingSections())
             {
                 foreach (var item in items)
                 {

@@ -23,7 +23,7 @@ public static class PictureFileConstants
 
     // The filter syntax the dialogs take: * and ? wildcards, ';' between patterns.
     public static readonly string FilePattern
-        = string.Join(';', Extensions.Select(@extension => "*" + @extension));
+        = string.Join(';', Extensions.Select(extension => "*" + extension));
 
     // Where Jaltanix gives a picture it carries for the user a home that belongs to it.
     public const string CarriedPictureFolder = @"C:\Wallpapers\Jaltanix";

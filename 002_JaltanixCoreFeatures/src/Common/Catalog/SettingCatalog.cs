@@ -88,5 +88,5 @@ public static class SettingCatalog
     public static IReadOnlyDictionary<string, string> FeatureById { get; } =
         ByFeature
             .SelectMany(feature => feature.Value.Select(setting => (setting.Id, feature.Key)))
-            .ToDictionary(pair => pair.Id, pair => pair.Item2);
+            .ToDictionary(pair => pair.Id, pair => pair.Key);
 }

@@ -1,9 +1,6 @@
 namespace Jaltanix.Core.Features.Common.Interfaces;
 
-/// <summary>
-/// What builder mode builds for, and its saves. Its implementation comes with the builder job
-/// (config, answer file and profile writing).
-/// </summary>
+/// <summary>What builder mode builds for, and its saves (config, answer file and profile).</summary>
 public interface IBuilderService
 {
     /// <summary>The Windows build the result is for; null for any version.</summary>

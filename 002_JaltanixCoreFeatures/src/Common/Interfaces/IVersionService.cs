@@ -2,7 +2,7 @@ using Jaltanix.Core.Features.Common.Models;
 
 namespace Jaltanix.Core.Features.Common.Interfaces;
 
-/// <summary>Jaltanix's own version and its updates. The implementation comes with the update job.</summary>
+/// <summary>Jaltanix's own version and its updates.</summary>
 public interface IVersionService
 {
     VersionInfo GetCurrentVersion();

@@ -567,15 +567,15 @@ internal static class FolderLock
         var badOwner = !OwnerIsTrusted(security);
         // This is true when the entry has been cut off from inheritance, so it may not follow the
         // root's lock.
-        var inherited = security.AreAccessRulesProtected;
-        if (unsafeRules.Count == 0 && !badOwner && !inherited)
+        var inheritanceBlocked = security.AreAccessRulesProtected;
+        if (unsafeRules.Count == 0 && !badOwner && !inheritanceBlocked)
         {
             return 0;
         }
 
         if (apply)
         {
-            if (inherited)
+            if (inheritanceBlocked)
             {
                 // Turn inheritance back on, so the child follows the lock on the folder above it.
                 security.SetAccessRuleProtection(isProtected: false, preserveInheritance: true);

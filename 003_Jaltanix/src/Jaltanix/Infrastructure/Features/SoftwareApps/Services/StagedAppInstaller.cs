@@ -62,8 +62,8 @@ internal sealed class StagedAppInstaller(
     {
         try
         {
-            string? packaged = WinGetManifest.InstallerIn(files, installer.Folder);
-            if (packaged is null)
+            string? installerFile = WinGetManifest.InstallerIn(files, installer.Folder);
+            if (installerFile is null)
                 return false;
 
             progress?.Report(new TaskProgressDetail
@@ -72,7 +72,7 @@ internal sealed class StagedAppInstaller(
                 IsActive = true,
                 IsIndeterminate = true,
             });
-            if (!await RunAsync(installer, packaged, progress, cancellationToken).ConfigureAwait(false))
+            if (!await RunAsync(installer, installerFile, progress, cancellationToken).ConfigureAwait(false))
                 return false;
 
             // A DWORD of 1 keeps the staged folder for later; a missing value, another value or

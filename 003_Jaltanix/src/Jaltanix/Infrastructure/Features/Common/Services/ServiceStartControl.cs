@@ -60,8 +60,8 @@ internal sealed class ServiceStartControl : IServiceStartControl
 
     private static unsafe bool ChangeStartType(string serviceName, int start)
     {
-        using var manager = PInvoke.OpenSCManager(null, null, 1u);
-        using var service = PInvoke.OpenService(manager, serviceName, 0x2u);
+        using var manager = PInvoke.OpenSCManager(null, null, PInvoke.SC_MANAGER_CONNECT);
+        using var service = PInvoke.OpenService(manager, serviceName, PInvoke.SERVICE_CHANGE_CONFIG);
         // An invalid handle, from an unknown service or denied access, skips the call and returns
         // false. The start value is cast straight to the start type, so registry values map
         // directly, and the no-change and null arguments keep every other setting.

@@ -66,7 +66,7 @@ internal sealed class ServiceStartControl : IServiceStartControl
         // false. The start value is cast straight to the start type, so registry values map
         // directly, and the no-change and null arguments keep every other setting.
         return !service.IsInvalid && PInvoke.ChangeServiceConfig(service,
-            ENUM_SERVICE_TYPE.SERVICE_NO_CHANGE, (SERVICE_START_TYPE)(uint)start,
+            ENUM_SERVICE_TYPE.SERVICE_NO_CHANGE, (SERVICE_START_TYPE)start,
             SERVICE_ERROR.SERVICE_NO_CHANGE, null, null, null, null, null, null, null);
     }
 }

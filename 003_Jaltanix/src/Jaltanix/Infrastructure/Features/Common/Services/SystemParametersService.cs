@@ -22,10 +22,10 @@ internal class SystemParametersService : ISystemParametersService
         fixed (char* pParam = lpvParam)
         {
             return (int)PInvoke.SystemParametersInfo(
-                (SYSTEM_PARAMETERS_INFO_ACTION)(uint)uAction,
+                (SYSTEM_PARAMETERS_INFO_ACTION)uAction,
                 (uint)uParam,
                 pParam,
-                (SYSTEM_PARAMETERS_INFO_UPDATE_FLAGS)(uint)fuWinIni);
+                (SYSTEM_PARAMETERS_INFO_UPDATE_FLAGS)fuWinIni);
         }
     }
 

@@ -111,8 +111,7 @@ internal partial class BackgroundTaskService : IBackgroundTaskService
 
     public IReadOnlyList<KeptApp> GetKeptApps()
     {
-        var ids = KeptIds();
-        return ids.Select(id =>
+        return KeptIds().Select(id =>
             {
                 // IDs missing from the catalog are shown under the ID itself and filed as
                 // BloatRemoval.

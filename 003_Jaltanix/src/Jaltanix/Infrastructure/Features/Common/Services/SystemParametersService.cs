@@ -31,8 +31,7 @@ internal class SystemParametersService : ISystemParametersService
 
     public bool SetSysColors(int index, uint colorRef)
     {
-        int idx = index;
-        var indices = new ReadOnlySpan<int>(in idx);
+        var indices = new ReadOnlySpan<int>(in index);
         var color = (COLORREF)colorRef;
         var colors = new ReadOnlySpan<COLORREF>(in color);
         return PInvoke.SetSysColors(indices, colors);

@@ -55,8 +55,7 @@ internal sealed class DismComponentReader(ILogService logService)
     /// </summary>
     private HashSet<string> ReadCapabilities(uint session)
     {
-        var getResult = DismApi.DismGetCapabilities(session, out var capabilities, out var count);
-        DismApi.ThrowIfFailed(getResult, "GetCapabilities");
+        DismApi.ThrowIfFailed(DismApi.DismGetCapabilities(session, out var capabilities, out var count), "GetCapabilities");
 
         try
         {

@@ -17,8 +17,7 @@ internal static class DriverStaging
     /// </summary>
     internal static bool IsStaged(IFileSystemService files, string workingDirectory)
     {
-        var folder = FolderOf(files, workingDirectory);
-        return HasFiles(files, folder);
+        return HasFiles(files, FolderOf(files, workingDirectory));
     }
 
     /// <summary>The folder Windows Setup loads drivers from while it runs.</summary>

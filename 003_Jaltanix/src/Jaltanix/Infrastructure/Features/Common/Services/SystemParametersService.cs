@@ -22,17 +22,16 @@ internal class SystemParametersService : ISystemParametersService
         fixed (char* pParam = lpvParam)
         {
             return (int)PInvoke.SystemParametersInfo(
-                (SYSTEM_PARAMETERS_INFO_ACTION)(uint)uAction,
+                (SYSTEM_PARAMETERS_INFO_ACTION)uAction,
                 (uint)uParam,
                 pParam,
-                (SYSTEM_PARAMETERS_INFO_UPDATE_FLAGS)(uint)fuWinIni);
+                (SYSTEM_PARAMETERS_INFO_UPDATE_FLAGS)fuWinIni);
         }
     }
 
     public bool SetSysColors(int index, uint colorRef)
     {
-        int idx = index;
-        var indices = new ReadOnlySpan<int>(in idx);
+        var indices = new ReadOnlySpan<int>(in index);
         var color = (COLORREF)colorRef;
         var colors = new ReadOnlySpan<COLORREF>(in color);
         return PInvoke.SetSysColors(indices, colors);

@@ -101,7 +101,7 @@ internal class SummaryDialogBuilder(ILocalizationService localization)
         var dialog = new ContentDialog
         {
             Title = request.Title,
-            Content = DialogListLayout.Wrap(xamlRoot, content, scroll, 320),
+            Content = DialogListLayout.Wrap(xamlRoot, content, scroll, DialogListLayout.SummaryListLimit),
             PrimaryButtonText = hasConfirm ? request.ConfirmButtonText : string.Empty,
             CloseButtonText = !string.IsNullOrEmpty(request.CancelButtonText)
                 ? request.CancelButtonText

@@ -221,10 +221,10 @@ internal sealed class TrayHost
     /// </summary>
     internal static string[]? ArgumentsFor(int item, IReadOnlyList<SettingsProfile> profiles) => item switch
     {
-        0 or 3 => [],
-        1 => ["--check-app-updates", "Manual", "--tray"],
-        4 => ["--check-app-updates", "Install", "--tray"],
-        >= 100 when item - 100 < profiles.Count => ["--profile", profiles[item - 100].Id, "--tray"],
+        TrayController.OpenItem or TrayController.StateItem => [],
+        TrayController.CheckItem => ["--check-app-updates", "Manual", "--tray"],
+        TrayController.UpdateAppsItem => ["--check-app-updates", "Install", "--tray"],
+        >= TrayController.FirstProfileItem when item - TrayController.FirstProfileItem < profiles.Count => ["--profile", profiles[item - TrayController.FirstProfileItem].Id, "--tray"],
         _ => null,
     };
 
@@ -381,7 +381,7 @@ internal sealed class TrayHost
     private void OnMenuItemInvoked(object? sender, int item)
     {
         // Item 2 is exit and starts no process; ArgumentsFor returns null for it.
-        if (item == 2)
+        if (item == TrayController.ExitItem)
         {
             ExitAsync().FireAndForget(_logService, nameof(OnMenuItemInvoked));
             return;

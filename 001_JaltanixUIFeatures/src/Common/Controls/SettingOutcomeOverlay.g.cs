@@ -72,7 +72,7 @@ namespace Jaltanix.UI.Features.Common.Controls
         /// <summary>
         /// Returns the outcome icon as a FluentIcons Icon enum value.
         /// </summary>
-        public static global::FluentIcons.Common.Icon Icon(global::Jaltanix.UI.Features.Optimize.ViewModels.SettingItemViewModel setting, global::Jaltanix.UI.Features.Common.Controls.SettingInputMode mode, global::Jaltanix.Core.Features.Common.Enums.SettingDetectionOutcome _1, int _2, int _3, object _4) => setting?.OverlayIconForMode(mode) ?? (global::FluentIcons.Common.Icon)731;
+        public static global::FluentIcons.Common.Icon Icon(global::Jaltanix.UI.Features.Optimize.ViewModels.SettingItemViewModel setting, global::Jaltanix.UI.Features.Common.Controls.SettingInputMode mode, global::Jaltanix.Core.Features.Common.Enums.SettingDetectionOutcome _1, int _2, int _3, object _4) => setting?.OverlayIconForMode(mode) ?? global::FluentIcons.Common.Icon.QuestionCircle;
 
         /// <summary>
         /// Returns the outcome text or an empty string when there is no setting.

@@ -6,13 +6,13 @@ namespace Jaltanix.UI.Features.Common.Controls
     public sealed partial class SettingOutcomeOverlay : SettingBoundControl
     {
         public static readonly global::Microsoft.UI.Xaml.DependencyProperty ModeProperty = global::Microsoft.UI.Xaml.DependencyProperty.Register(
-            "Mode", typeof(global::Jaltanix.UI.Features.Common.Controls.SettingInputMode), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata((global::Jaltanix.UI.Features.Common.Controls.SettingInputMode) (Jaltanix.UI.Features.Common.Controls.SettingInputMode.Single)));
+            "Mode", typeof(global::Jaltanix.UI.Features.Common.Controls.SettingInputMode), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata(Jaltanix.UI.Features.Common.Controls.SettingInputMode.Single));
 
         public static readonly global::Microsoft.UI.Xaml.DependencyProperty IsInteractiveProperty = global::Microsoft.UI.Xaml.DependencyProperty.Register(
-            "IsInteractive", typeof(bool), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata((bool) (false)));
+            "IsInteractive", typeof(bool), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata(false));
 
         public static readonly global::Microsoft.UI.Xaml.DependencyProperty IsTwoStateProperty = global::Microsoft.UI.Xaml.DependencyProperty.Register(
-            "IsTwoState", typeof(bool), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata((bool) (false)));
+            "IsTwoState", typeof(bool), typeof(global::Jaltanix.UI.Features.Common.Controls.SettingOutcomeOverlay), new global::Microsoft.UI.Xaml.PropertyMetadata(false));
 
         public SettingOutcomeOverlay()
         {
@@ -28,7 +28,7 @@ namespace Jaltanix.UI.Features.Common.Controls
 
             set
             {
-                this.SetValue(ModeProperty, (SettingInputMode)value);
+                this.SetValue(ModeProperty, value);
             }
         }
 
@@ -41,7 +41,7 @@ namespace Jaltanix.UI.Features.Common.Controls
 
             set
             {
-                this.SetValue(IsInteractiveProperty, (bool)value);
+                this.SetValue(IsInteractiveProperty, value);
             }
         }
 
@@ -54,7 +54,7 @@ namespace Jaltanix.UI.Features.Common.Controls
 
             set
             {
-                this.SetValue(IsTwoStateProperty, (bool)value);
+                this.SetValue(IsTwoStateProperty, value);
             }
         }
 

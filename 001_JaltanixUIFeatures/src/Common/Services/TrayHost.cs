@@ -472,7 +472,7 @@ internal sealed class TrayHost
             case JaltanixCheckedMessage:
                 ApplyStatus();
                 // A version is announced only the first time it is found.
-                if ((nint)wParam.Value == 1)
+                if (wParam.Value == 1)
                 {
                     _icon.ShowNotification(
                         _localization.GetString("Tray_JaltanixUpdate_Title"),

@@ -43,10 +43,10 @@ public sealed partial class BuilderModeBar : UserControl
     /// </summary>
     public void Fit(double available)
     {
-        // Passes 4 as surfacedAtCompactLane and a 12-pixel right margin for the inline banner; the
+        // Passes 4 as laneSpan and a 12-pixel right margin for the inline banner; the
         // column spacing in the XAML is also 12.
         ModeBarLayout.Fit(available, BarGrid, BuilderModeDescriptionText, BuilderTargetPanel,
-            surfacedAtCompactLane: 4, inlineBannerMargin: new Thickness(0, 0, 12, 0));
+            laneSpan: 4, inlineBannerMargin: new Thickness(0, 0, 12, 0));
     }
 
     private void BuilderSaveButton_Click(object sender, RoutedEventArgs e)

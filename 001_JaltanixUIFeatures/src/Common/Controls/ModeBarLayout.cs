@@ -34,19 +34,19 @@ internal static class ModeBarLayout
         : rowWidth - secondaryWidth <= available ? Fitting.Lane
         : Fitting.Compact;
 
-    /// <param name="surfacedAtCompactLane">How many columns, from the first, the lane spans.</param>
+    /// <param name="laneSpan">How many columns, from the first, the lane spans.</param>
     /// <param name="inlineBannerMargin">The description's margin while the row holds everything.</param>
     public static void Fit(double available, Grid bar, FrameworkElement description, FrameworkElement secondary,
-        int surfacedAtCompactLane, Thickness inlineBannerMargin)
+        int laneSpan, Thickness inlineBannerMargin)
     {
         var inlineColumn = InlineColumns.GetValue(secondary, s => new StrongBox<int>(Grid.GetColumn(s))).Value;
-        Place(bar, description, secondary, Fitting.Inline, inlineColumn, surfacedAtCompactLane, inlineBannerMargin);
+        Place(bar, description, secondary, Fitting.Inline, inlineColumn, laneSpan, inlineBannerMargin);
 
         // Measured one-row and unconstrained: the width the whole row asks for, and the secondary part's share.
         var unbounded = new Size(double.PositiveInfinity, double.PositiveInfinity);
         bar.Measure(unbounded);
         var fitting = Choose(available, bar.DesiredSize.Width, secondary.DesiredSize.Width);
-        Place(bar, description, secondary, fitting, inlineColumn, surfacedAtCompactLane, inlineBannerMargin);
+        Place(bar, description, secondary, fitting, inlineColumn, laneSpan, inlineBannerMargin);
     }
 
     private static void Place(Grid bar, FrameworkElement description, FrameworkElement secondary, Fitting fitting,

@@ -442,13 +442,13 @@ internal sealed class TrayHost
                 {
                     // Launch runs only when the app check is due, because && stops early; a failed
                     // launch counts as not running.
-                    var appFlightRuns = AppUpdateMonitor.IsDue(_preferences, DateTime.UtcNow) && Launch(ScheduledCheckArguments);
+                    var appCheckLaunched = AppUpdateMonitor.IsDue(_preferences, DateTime.UtcNow) && Launch(ScheduledCheckArguments);
                     // An install is only started here when the main app was
                     // not just launched for its own check.
                     var work = AppUpdateMonitor.JaltanixCheckIsDue(_preferences, DateTime.UtcNow)
-                        ? CheckJaltanixUpdateAsync(mayInstall: !appFlightRuns)
+                        ? CheckJaltanixUpdateAsync(mayInstall: !appCheckLaunched)
                         // A version found earlier may still be installed here.
-                        : appFlightRuns
+                        : appCheckLaunched
                             ? null
                             : TryInstallJaltanixUpdateAsync(_status.JaltanixVersion!);
                     if (work is not null)

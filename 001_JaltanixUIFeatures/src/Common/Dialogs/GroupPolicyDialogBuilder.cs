@@ -11,21 +11,21 @@ internal static class GroupPolicyDialogBuilder
     public static UIElement BuildContent(ILocalizationService localization)
     {
         // This text is used twice: inside the explanation and as the info bar message.
-        var featureName = localization.GetString("GroupPolicy_ManagedMessage");
+        var managedMessage = localization.GetString("GroupPolicy_ManagedMessage");
         var panel = new StackPanel
         {
             Spacing = 12,
             MaxWidth = 520
         };
 
-        panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Explanation", featureName)));
+        panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Explanation", managedMessage)));
         panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Dialog_Preview")));
         panel.Children.Add(new InfoBar
         {
             IsOpen = true,
             IsClosable = false,
             Severity = InfoBarSeverity.Informational,
-            Message = featureName
+            Message = managedMessage
         });
         // The disabled card shows how a policy-managed setting looks. The enabled card beside it
         // shows a setting the user can still change.

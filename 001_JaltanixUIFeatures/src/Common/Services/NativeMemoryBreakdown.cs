@@ -107,13 +107,13 @@ internal sealed unsafe class NativeMemoryBreakdown
                 IDXGIAdapter1? adapter = TryGetAdapter(factory, adapterIndex);
                 if (adapter is null)
                     break;
-                if (adapter is not IDXGIAdapter3 gpu1)
+                if (adapter is not IDXGIAdapter3 adapter3)
                     continue;
 
                 var description = adapter.GetDesc1();
                 // Only node 0 of each adapter is queried.
-                gpu1.QueryVideoMemoryInfo(0, DXGI_MEMORY_SEGMENT_GROUP.DXGI_MEMORY_SEGMENT_GROUP_LOCAL, out var local);
-                gpu1.QueryVideoMemoryInfo(0, DXGI_MEMORY_SEGMENT_GROUP.DXGI_MEMORY_SEGMENT_GROUP_NON_LOCAL, out var shared);
+                adapter3.QueryVideoMemoryInfo(0, DXGI_MEMORY_SEGMENT_GROUP.DXGI_MEMORY_SEGMENT_GROUP_LOCAL, out var local);
+                adapter3.QueryVideoMemoryInfo(0, DXGI_MEMORY_SEGMENT_GROUP.DXGI_MEMORY_SEGMENT_GROUP_NON_LOCAL, out var shared);
 
                 adapters.Add(
                     $"{description.Description.ToString().Trim()} " +

@@ -442,7 +442,7 @@ internal static class ScrollMemory
     {
         var restore = default(ScrollRestore?);
 
-        void waitForScroll(object? sender, object e)
+        void scrollTowardTarget(object? sender, object e)
         {
             if (restore is null)
             {
@@ -469,7 +469,7 @@ internal static class ScrollMemory
             }
 
             restore = null;
-            CompositionTarget.Rendering -= waitForScroll;
+            CompositionTarget.Rendering -= scrollTowardTarget;
         }
 
         void startRestoring()
@@ -482,7 +482,7 @@ internal static class ScrollMemory
             }
 
             restore = new ScrollRestore(offset, viewer.VerticalOffset);
-            CompositionTarget.Rendering += waitForScroll;
+            CompositionTarget.Rendering += scrollTowardTarget;
         }
 
         // handledEventsToo is true so that wheel, press and key events already handled by child

@@ -35,13 +35,11 @@ internal static class GroupPolicyDialogBuilder
 
         // Wraps the panel in a scroller so the content can scroll when it is taller than the
         // dialog.
-        var scroller = new ScrollViewer
+        return new ScrollViewer
         {
             Content = panel,
             VerticalScrollBarVisibility = ScrollBarVisibility.Auto
         };
-
-        return scroller;
     }
 
     private static TextBlock Paragraph(string text) => new()
@@ -52,7 +50,7 @@ internal static class GroupPolicyDialogBuilder
 
     private static SettingsCard PreviewCard(ILocalizationService localization, string keyPrefix, bool isEnabled)
     {
-        var card = new SettingsCard
+        return new SettingsCard
         {
             Header = localization.GetString(keyPrefix + "_Name"),
             Description = localization.GetString(keyPrefix + "_Description"),
@@ -63,7 +61,5 @@ internal static class GroupPolicyDialogBuilder
                 OffContent = localization.GetString("Common_Off")
             }
         };
-
-        return card;
     }
 }

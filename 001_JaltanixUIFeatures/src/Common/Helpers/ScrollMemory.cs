@@ -116,9 +116,8 @@ internal static class ScrollMemory
         Restoring.Add(key);
         try
         {
-            var lineHeight = -1.0;
             var tries = 0;
-            var lastHeight = lineHeight;
+            var lastHeight = -1.0;
             var settled = 0;
             // The panel measures as the scroller is moved, so the position is
             // re-checked after a frame and rescrolled while it is out. The
@@ -328,11 +327,9 @@ internal static class ScrollMemory
         Restoring.Add(key);
         try
         {
-            var top = double.NaN;
-            var lineHeight = -1.0;
             var tries = 0;
-            var lastHeight = lineHeight;
-            var lastTop = top;
+            var lastHeight = -1.0;
+            var lastTop = double.NaN;
             var settled = 0;
             // Until the row has stood still for five frames running, or for at
             // most 120 passes.

@@ -204,9 +204,8 @@ public sealed class CoverageSummaryService : ICoverageSummaryService
         {
             // Measured as given, not migrated, for the same reason as an imported file: folding
             // retired IDs first would hide settings the profile lacks.
-            var unmigrated = config;
             var savable = await SavableAsync();
-            return ConfigCoverage.Measure(unmigrated, savable).Missing;
+            return ConfigCoverage.Measure(config, savable).Missing;
         }
         catch (Exception ex)
         {

@@ -11,21 +11,21 @@ internal static class GroupPolicyDialogBuilder
     public static UIElement BuildContent(ILocalizationService localization)
     {
         // This text is used twice: inside the explanation and as the info bar message.
-        var featureName = localization.GetString("GroupPolicy_ManagedMessage");
+        var managedMessage = localization.GetString("GroupPolicy_ManagedMessage");
         var panel = new StackPanel
         {
             Spacing = 12,
             MaxWidth = 520
         };
 
-        panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Explanation", featureName)));
+        panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Explanation", managedMessage)));
         panel.Children.Add(Paragraph(localization.GetString("GroupPolicy_Dialog_Preview")));
         panel.Children.Add(new InfoBar
         {
             IsOpen = true,
             IsClosable = false,
             Severity = InfoBarSeverity.Informational,
-            Message = featureName
+            Message = managedMessage
         });
         // The disabled card shows how a policy-managed setting looks. The enabled card beside it
         // shows a setting the user can still change.
@@ -35,13 +35,11 @@ internal static class GroupPolicyDialogBuilder
 
         // Wraps the panel in a scroller so the content can scroll when it is taller than the
         // dialog.
-        var scroller = new ScrollViewer
+        return new ScrollViewer
         {
             Content = panel,
             VerticalScrollBarVisibility = ScrollBarVisibility.Auto
         };
-
-        return scroller;
     }
 
     private static TextBlock Paragraph(string text) => new()
@@ -52,7 +50,7 @@ internal static class GroupPolicyDialogBuilder
 
     private static SettingsCard PreviewCard(ILocalizationService localization, string keyPrefix, bool isEnabled)
     {
-        var card = new SettingsCard
+        return new SettingsCard
         {
             Header = localization.GetString(keyPrefix + "_Name"),
             Description = localization.GetString(keyPrefix + "_Description"),
@@ -63,7 +61,5 @@ internal static class GroupPolicyDialogBuilder
                 OffContent = localization.GetString("Common_Off")
             }
         };
-
-        return card;
     }
 }

@@ -221,10 +221,10 @@ internal sealed class TrayHost
     /// </summary>
     internal static string[]? ArgumentsFor(int item, IReadOnlyList<SettingsProfile> profiles) => item switch
     {
-        0 or 3 => [],
-        1 => ["--check-app-updates", "Manual", "--tray"],
-        4 => ["--check-app-updates", "Install", "--tray"],
-        >= 100 when item - 100 < profiles.Count => ["--profile", profiles[item - 100].Id, "--tray"],
+        TrayController.OpenItem or TrayController.StateItem => [],
+        TrayController.CheckItem => ["--check-app-updates", "Manual", "--tray"],
+        TrayController.UpdateAppsItem => ["--check-app-updates", "Install", "--tray"],
+        >= TrayController.FirstProfileItem when item - TrayController.FirstProfileItem < profiles.Count => ["--profile", profiles[item - TrayController.FirstProfileItem].Id, "--tray"],
         _ => null,
     };
 
@@ -381,7 +381,7 @@ internal sealed class TrayHost
     private void OnMenuItemInvoked(object? sender, int item)
     {
         // Item 2 is exit and starts no process; ArgumentsFor returns null for it.
-        if (item == 2)
+        if (item == TrayController.ExitItem)
         {
             ExitAsync().FireAndForget(_logService, nameof(OnMenuItemInvoked));
             return;
@@ -442,13 +442,13 @@ internal sealed class TrayHost
                 {
                     // Launch runs only when the app check is due, because && stops early; a failed
                     // launch counts as not running.
-                    var appFlightRuns = AppUpdateMonitor.IsDue(_preferences, DateTime.UtcNow) && Launch(ScheduledCheckArguments);
+                    var appCheckLaunched = AppUpdateMonitor.IsDue(_preferences, DateTime.UtcNow) && Launch(ScheduledCheckArguments);
                     // An install is only started here when the main app was
                     // not just launched for its own check.
                     var work = AppUpdateMonitor.JaltanixCheckIsDue(_preferences, DateTime.UtcNow)
-                        ? CheckJaltanixUpdateAsync(mayInstall: !appFlightRuns)
+                        ? CheckJaltanixUpdateAsync(mayInstall: !appCheckLaunched)
                         // A version found earlier may still be installed here.
-                        : appFlightRuns
+                        : appCheckLaunched
                             ? null
                             : TryInstallJaltanixUpdateAsync(_status.JaltanixVersion!);
                     if (work is not null)
@@ -472,7 +472,7 @@ internal sealed class TrayHost
             case JaltanixCheckedMessage:
                 ApplyStatus();
                 // A version is announced only the first time it is found.
-                if ((nint)wParam.Value == 1)
+                if (wParam.Value == 1)
                 {
                     _icon.ShowNotification(
                         _localization.GetString("Tray_JaltanixUpdate_Title"),

@@ -1,4 +1,3 @@
-using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
 using Jaltanix.Core.Features.Common.Extensions;
@@ -72,7 +71,7 @@ internal sealed class PageCurtain
             opened.TrySetResult();
 
             // A page that says when it is ready is waited for, but not forever.
-            if (((ContentControl)_frame).Content is IPageReadiness entering)
+            if (_frame.Content is IPageReadiness entering)
                 await Task.WhenAny(entering.WhenReadyAsync(), Task.Delay(ReadyTimeout));
 
             // Let the built page lay out and render before it is shown.
@@ -108,15 +107,15 @@ internal sealed class PageCurtain
 
     private void Cover()
     {
-        ((UIElement)_frame).Opacity = 0;
-        ((UIElement)_frame).IsHitTestVisible = false;
+        _frame.Opacity = 0;
+        _frame.IsHitTestVisible = false;
         _loader.IsActive = true;
     }
 
     private void Reveal()
     {
-        ((UIElement)_frame).Opacity = 1;
-        ((UIElement)_frame).IsHitTestVisible = true;
+        _frame.Opacity = 1;
+        _frame.IsHitTestVisible = true;
         _loader.IsActive = false;
     }
 }

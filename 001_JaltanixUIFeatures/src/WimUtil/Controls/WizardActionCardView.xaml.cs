@@ -21,7 +21,7 @@ namespace Jaltanix.UI.Features.WimUtil.Controls
             "Icon",
             typeof(global::FluentIcons.Common.Icon),
             typeof(global::Jaltanix.UI.Features.WimUtil.Controls.WizardActionCardView),
-            new global::Microsoft.UI.Xaml.PropertyMetadata((global::FluentIcons.Common.Icon)257));
+            new global::Microsoft.UI.Xaml.PropertyMetadata(global::FluentIcons.Common.Icon.Settings));
 
         /// <summary>
         /// Card is the single source for the XAML bindings. They are all OneWay x:Bind, so
@@ -36,7 +36,7 @@ namespace Jaltanix.UI.Features.WimUtil.Controls
 
         /// <summary>
         /// Icon is set on the view, not taken from Card. The header icon can differ per placement
-        /// without changing the card model. Its default is the enum value 257 from the registration
+        /// without changing the card model. Its default is Icon.Settings, from the registration
         /// metadata.
         /// </summary>
         public global::FluentIcons.Common.Icon Icon

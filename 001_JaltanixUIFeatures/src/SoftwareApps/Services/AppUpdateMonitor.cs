@@ -228,9 +228,9 @@ public sealed class AppUpdateMonitor(ExternalAppsViewModel externalApps, Windows
     private async Task<bool> ScanRowsAsync()
     {
         // A page that was never opened counts as read, and both refreshes run concurrently.
-        var lists = externalApps.IsInitialized ? externalApps.RefreshInstalledAppsAsync() : Task.FromResult(true);
+        var external = externalApps.IsInitialized ? externalApps.RefreshInstalledAppsAsync() : Task.FromResult(true);
         var windows = windowsApps.IsInitialized ? windowsApps.RefreshUpdatesAsync() : Task.FromResult(true);
-        return (await Task.WhenAll(lists, windows)).All(known => known);
+        return (await Task.WhenAll(external, windows)).All(known => known);
     }
 
     private async Task<bool> RunCheckAsync(bool manual, bool install)
@@ -251,10 +251,10 @@ public sealed class AppUpdateMonitor(ExternalAppsViewModel externalApps, Windows
 
             // UTC, which is what the timestamps are stored in; the clock is read from the
             // abstraction rather than System.DateTime so the check is testable.
-            var now = time.GetUtcNow().UtcDateTime - Tick;
+            var freshSince = time.GetUtcNow().UtcDateTime - Tick;
 
             // Scans that have not gone a full tick stale are reused, not redone.
-            var fresh = !manual && externalApps.UpdatesReadUtc >= now && windowsApps.UpdatesReadUtc >= now;
+            var fresh = !manual && externalApps.UpdatesReadUtc >= freshSince && windowsApps.UpdatesReadUtc >= freshSince;
             // Manual checks always rescan; background checks reuse scans read within the last
             // tick.
             if (!fresh && !await ScanRowsAsync())
@@ -362,12 +362,12 @@ public sealed class AppUpdateMonitor(ExternalAppsViewModel externalApps, Windows
         return started;
     }
 
-    private void ReportRows(bool finished)
+    private void ReportRows(bool succeeded)
     {
         // Counts rows as they stand now, which for a joining caller is after the shared pass
         // ended.
         var pending = UpdatableRows().Count();
-        if (!finished)
+        if (!succeeded)
         {
             Raise(AppUpdateNoticeKind.CheckFailed, "Notify_CheckFailed_Title", "Notify_CheckFailed_Message");
         }

@@ -25,22 +25,22 @@ public sealed partial class IncludedFromFeaturesView
         b.Set(startedFrom, SettingsCard.DescriptionProperty, "StartedFromDescription");
 
         var installed = ViewModel.InstalledApps;
-        var i = new CodeBindings(() => installed);
+        var installedBindings = new CodeBindings(() => installed);
         var addInstaller = new Button();
-        i.Set(addInstaller, ContentControl.ContentProperty, "AddOwnInstallerLabel");
+        installedBindings.Set(addInstaller, ContentControl.ContentProperty, "AddOwnInstallerLabel");
         addInstaller.Click += (_, _) => installed.AddOwnInstaller();
-        var ownInstallers = new SettingsCard { Description = Wrapped(i, "OwnInstallersDescription"), Content = addInstaller };
-        i.Set(ownInstallers, SettingsCard.HeaderProperty, "OwnInstallersName");
-        i.Set(ownInstallers, Control.CornerRadiusProperty, "OwnInstallersCornerRadius");
+        var ownInstallers = new SettingsCard { Description = Wrapped(installedBindings, "OwnInstallersDescription"), Content = addInstaller };
+        installedBindings.Set(ownInstallers, SettingsCard.HeaderProperty, "OwnInstallersName");
+        installedBindings.Set(ownInstallers, Control.CornerRadiusProperty, "OwnInstallersCornerRadius");
         var rows = new ItemsControl { ItemTemplate = (DataTemplate)new SettingTemplates()["ListRowTemplate"] };
-        i.Set(rows, ItemsControl.ItemsSourceProperty, "OwnInstallerRows");
+        installedBindings.Set(rows, ItemsControl.ItemsSourceProperty, "OwnInstallerRows");
         var ownInstallersList = new SettingsCard { Header = rows };
-        i.Load(ownInstallersList, "HasOwnInstallers");
+        installedBindings.Load(ownInstallersList, "HasOwnInstallers");
         var stageOnMedia = new CheckBox();
-        i.Set(stageOnMedia, ContentControl.ContentProperty, "StageOnMediaLabel");
-        i.Set(stageOnMedia, ToggleButton.IsCheckedProperty, "StageOnMedia", mode: BindingMode.TwoWay);
+        installedBindings.Set(stageOnMedia, ContentControl.ContentProperty, "StageOnMediaLabel");
+        installedBindings.Set(stageOnMedia, ToggleButton.IsCheckedProperty, "StageOnMedia", mode: BindingMode.TwoWay);
         var installerCards = new StackPanel { Spacing = 4, Children = { ownInstallers, ownInstallersList, stageOnMedia } };
-        i.Load(installerCards, "HasInstallerCards");
+        installedBindings.Load(installerCards, "HasInstallerCards");
 
         Content = new StackPanel
         {

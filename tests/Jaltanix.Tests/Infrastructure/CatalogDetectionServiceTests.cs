@@ -24,6 +24,9 @@ public class CatalogDetectionServiceTests
                 foreach (var (key, value) in state.Set)
                     if (value.WritePayload is { } payload && RegTargetReader.Target(setting, key) is var target)
                         registry.SetValue(target.Paths[0], target.ValueName!, payload, target.Kind);
+                // An apply imports the state's .reg payload after its values, so the payload must agree with them.
+                foreach (var reg in state.Effects.OfType<RegContentEffect>())
+                    await new RegImportService(registry).RunRegImportAsync(reg.Content);
 
                 Assert.Equal(new CatalogDetectionResult(state.Label, SettingDetectionOutcome.Matched),
                     await DetectAsync(registry, setting));
